@@ -1,0 +1,31 @@
+using System.Data;
+using System.Windows.Forms;
+using System.Data.SQLite;
+
+namespace VALDERO.DataObjects
+{
+    /// <summary>
+    /// This is the engine-neutral data access contract. dbaseType must return "MSAccess" for
+    /// Access, because AccessDate compares against that exact text.
+    /// </summary>
+    abstract class AFIdbase
+    {
+
+        public abstract void executeQuery(string SQL);
+
+        public abstract string dbaseType();
+
+        public abstract void AFIclose();
+
+        public abstract string SQLDate(string inDate);
+
+        public abstract DataTable VALDERODataTable(string SQL);
+
+        public abstract DataSet VALDERODataSet(string SQL);
+
+        public abstract bool VALDEROColumnExists(string tableName, string columnName);
+
+        
+    }
+
+}
