@@ -11,7 +11,7 @@ namespace VALDERO.DataObjects
 
     internal class AFISQLitedb : AFIdbase
     {
-        private String ConnStr = @"Data Source=|DataDirectory|\VALDERO.db;Version=3;New=False;Compress=True;datetimeformat=CurrentCulture";
+        private String ConnStr = @"Data Source=|DataDirectory|/VALDERO.db;Version=3;New=False;Compress=True;datetimeformat=CurrentCulture";
         private SQLiteConnection MyConn;
         public AFISQLitedb()
         {

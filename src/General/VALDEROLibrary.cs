@@ -24,7 +24,7 @@ namespace VALDERO.General
     }
 
 
-    class VALDEROLibrary
+    static class VALDEROLibrary
     {
 
 
@@ -239,19 +239,19 @@ namespace VALDERO.General
         
         }
 
-        public static bool isNumericDecimal(string str)
+        public static bool isNumericDecimal(this string str)
         {
             decimal d;
             return decimal.TryParse(str, out d);
         }
 
-        public static bool isNumericInt(string str)
+        public static bool isNumericInt(this string str)
         {
             int i;
             return int.TryParse(str, out i);
         }
 
-        public static string StringNullVal(object inString)
+        public static string StringNullVal(this object inString)
         {
             if (inString == null)
             {
@@ -266,7 +266,7 @@ namespace VALDERO.General
         /// <summary>
         /// Null and empty give 0, but any other non-integer text throws FormatException.
         /// </summary>
-        public static int intNullVal(Object inNUM)
+        public static int intNullVal(this Object inNUM)
         {
             if (inNUM == null) return 0;
             if (inNUM.ToString() == "") return 0;
@@ -279,7 +279,7 @@ namespace VALDERO.General
         /// <summary>
         /// Null and empty give 0; text that is not a decimal in the current culture throws.
         /// </summary>
-        public static decimal decNullVal(object inNUM)
+        public static decimal decNullVal(this object inNUM)
         {
             if (inNUM == null) 
             {
@@ -376,7 +376,7 @@ namespace VALDERO.General
 
         }
 
-        public decimal NetAmount(decimal GrossAmount)
+        public static decimal NetAmount(decimal GrossAmount)
         {
             return GrossAmount;
         }
@@ -385,7 +385,7 @@ namespace VALDERO.General
         /// Goes through double, so "12.9" becomes 12 by truncation. Null or non-numeric text
         /// throws.
         /// </summary>
-        public static long toLong(string Value)
+        public static long toLong(this string Value)
         {
                   
             if (Value == "")

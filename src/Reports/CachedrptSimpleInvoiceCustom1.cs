@@ -10,7 +10,7 @@ using System.Drawing;
 using System.ComponentModel;
 
 namespace VALDERO.Reports {
-    [ToolboxBitmap(typeof(ExportOptions), "report.bmp")]
+    [ToolboxBitmap(typeof(CrystalDecisions.Shared.ExportOptions), "report.bmp")]
     public class CachedrptSimpleInvoiceCustom1 : Component, ICachedReport {
 
         public CachedrptSimpleInvoiceCustom1() {

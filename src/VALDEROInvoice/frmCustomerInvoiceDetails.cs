@@ -83,7 +83,7 @@ namespace VALDERO.VALDEROInvoice
 
             VALDERO.DataObjects.AFIdbase    mydatabase = VALDERO.General.VALDEROLibrary.dataBase();
             DataTable                   customers = new DataTable();
-            long                        lCompanyId = VALDERO.VALDEROInvoice.AFIcontrol.Instance.ActiveCompanyId;
+            long                        lCompanyId = VALDERO.AFIcontrol.Instance.ActiveCompanyId;
 
             string sqlcustomers = "SELECT CustomerName, CustomerNo  "
                                 + "FROM tblCustomers "
@@ -387,7 +387,7 @@ namespace VALDERO.VALDEROInvoice
             this.lblCustomer = new System.Windows.Forms.Label();
             this.cboStatus = new System.Windows.Forms.ComboBox();
             this.label1 = new System.Windows.Forms.Label();
-            this.dgCustomers = new VALDERO.VALDEROInvoice.VALDERODataGridView();
+            this.dgCustomers = new VALDERO.VALDERODataGridView();
             this.IDInvoiceNo = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.IDInvoiceId = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.IDCustomerId = new System.Windows.Forms.DataGridViewTextBoxColumn();

@@ -327,7 +327,7 @@ namespace VALDERO.VALDEROInvoice
 
             }
 
-            string strStatus = VALDEROLibrary.ConvertStatus(cboStatus.SelectedItem.ToString());
+            string strStatus = VALDEROLibrary.ConvertStatus(cboStatus.SelectedItem.ToString()).ToString();
             int ID = Convert.ToInt32(VALDEROLibrary.intNullVal(cboCustomers.SelectedValue));
 
             // The status filter here is always Unpaid, whatever cboStatus shows.
@@ -487,7 +487,7 @@ namespace VALDERO.VALDEROInvoice
         /// </summary>
         private void fillGrid()
         {
-            string strStatus = VALDEROLibrary.ConvertStatus(cboStatus.SelectedItem.ToString());
+            string strStatus = VALDEROLibrary.ConvertStatus(cboStatus.SelectedItem.ToString()).ToString();
             string strSQL = "";
             AFIcontrol myProjectControl = AFIcontrol.Instance;
 

@@ -1,0 +1,10 @@
+using System;
+using System.Windows.Forms;
+
+namespace VALDERO.VALDEROInvoice
+{
+    // SKELETON: to be written
+    public class frmViewInvoice : Form
+    {
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+using System.Windows.Forms;
+
+namespace VALDERO
+{
+    // SKELETON: to be written
+    public class frmFastCheque : Form
+    {
+    }
+}
