@@ -21,6 +21,13 @@ namespace VALDERO.DataObjects
 
         public abstract DataTable VALDERODataTable(string SQL);
 
+        /// <summary>
+        /// Runs SQL whose values stand as ? placeholders, filled from values in order.
+        /// </summary>
+        public abstract DataTable VALDERODataTable(string SQL, params object[] values);
+
+        public abstract void executeQuery(string SQL, params object[] values);
+
         public abstract DataSet VALDERODataSet(string SQL);
 
         public abstract bool VALDEROColumnExists(string tableName, string columnName);

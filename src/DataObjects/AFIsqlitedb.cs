@@ -76,6 +76,38 @@ namespace VALDERO.DataObjects
             }
         }
 
+        public override DataTable VALDERODataTable(string SQL, params object[] values)
+        {
+            using (var connection = new SQLiteConnection(ConnStr))
+            using (var command = Command(SQL, connection, values))
+            using (SQLiteDataAdapter adaptor = new SQLiteDataAdapter(command))
+            {
+                DataTable dtbl = new DataTable();
+                adaptor.Fill(dtbl);
+                return dtbl;
+            }
+        }
+
+        public override void executeQuery(string SQL, params object[] values)
+        {
+            using (var connection = new SQLiteConnection(ConnStr))
+            using (var command = Command(SQL, connection, values))
+            {
+                connection.Open();
+                command.ExecuteNonQuery();
+            }
+        }
+
+        private static SQLiteCommand Command(string SQL, SQLiteConnection connection, object[] values)
+        {
+            var command = new SQLiteCommand(SQL, connection);
+            foreach (object value in values)
+            {
+                command.Parameters.Add(new SQLiteParameter { Value = value });
+            }
+            return command;
+        }
+
         public override DataSet VALDERODataSet(string SQL)
         {
             using (var connection = new SQLiteConnection(ConnStr))

@@ -79,6 +79,36 @@ namespace VALDERO.DataObjects
             }
         }
 
+        public override DataTable VALDERODataTable(string SQL, params object[] values)
+        {
+            using (OleDbConnection connection = new OleDbConnection(ConnStr))
+            using (OleDbDataAdapter adaptor = new OleDbDataAdapter(Command(SQL, connection, values)))
+            {
+                DataTable dtbl = new DataTable();
+                adaptor.Fill(dtbl);
+                return dtbl;
+            }
+        }
+
+        public override void executeQuery(string SQL, params object[] values)
+        {
+            using (OleDbConnection connection = new OleDbConnection(ConnStr))
+            {
+                connection.Open();
+                Command(SQL, connection, values).ExecuteNonQuery();
+            }
+        }
+
+        private static OleDbCommand Command(string SQL, OleDbConnection connection, object[] values)
+        {
+            OleDbCommand command = new OleDbCommand(SQL, connection);
+            foreach (object value in values)
+            {
+                command.Parameters.AddWithValue("?", value);
+            }
+            return command;
+        }
+
         public override DataSet VALDERODataSet(string SQL)
         {
             try
