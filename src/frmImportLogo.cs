@@ -6,6 +6,11 @@ namespace VALDERO {
     public partial class frmImportLogo : Form {
         public bool FileImported = false;
 
+        /// <summary>Where the logo stationery's invoices find the logo.</summary>
+        internal static string LogoFile {
+            get { return Application.StartupPath + "//reports" + "//logo.jpg"; }
+        }
+
         public frmImportLogo() {
             InitializeComponent();
         }
@@ -19,7 +24,12 @@ namespace VALDERO {
         }
 
         private void btnSave_Click(object sender, EventArgs e) {
-            string strLogoFile = Application.StartupPath + "//reports" + "//logo.jpg";
+            string strLogoFile = LogoFile;
+            if (!System.IO.File.Exists(txtLogoFileName.Text.Trim())) {
+                MessageBox.Show("Choose the logo file to import with Find Logo File", "Import Logo");
+                FileImported = false;
+                return;
+            }
             if (System.IO.File.Exists(strLogoFile)) {
                 if (MessageBox.Show("A logo has previousely been imported.\n Do you wish to overwrite it with this new one?", "Journal Save", MessageBoxButtons.YesNo) == DialogResult.No) {
                     FileImported = false;
@@ -29,7 +39,8 @@ namespace VALDERO {
 
             Cursor.Current = Cursors.WaitCursor;
             try {
-                System.IO.File.Copy(txtLogoFileName.Text, strLogoFile, true);
+                System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(strLogoFile));
+                System.IO.File.Copy(txtLogoFileName.Text.Trim(), strLogoFile, true);
                 MessageBox.Show("Successfully imported logo file ");
                 Cursor.Current = Cursors.Default;
                 FileImported = true;
@@ -42,6 +53,9 @@ namespace VALDERO {
         }
 
         private void btnCancel_Click(object sender, EventArgs e) {
+            // Closing without a save leaves any earlier logo in place.
+            FileImported = false;
+            Close();
         }
     }
 }
