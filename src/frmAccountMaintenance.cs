@@ -224,6 +224,29 @@ namespace VALDERO
             {
                 return 1016;
             }
+            // The period dates: the start dates come from Apply, the closing dates are typed. An
+            // empty one is reported by its own code and one that is not a date by 1025, since
+            // fillAccounts would otherwise skip it and keep the account's earlier date.
+            if (txtMonthStartDate.Text.Trim() == "")
+            {
+                return 1007;
+            }
+            if (txtMonthClosingDate.Text.Trim() == "")
+            {
+                return 1008;
+            }
+            if (txtYearStartDate.Text.Trim() == "")
+            {
+                return 1009;
+            }
+            if (txtYearClosingDate.Text.Trim() == "")
+            {
+                return 1010;
+            }
+            if (!VALDEROLibrary.ValidDate(txtMonthClosingDate.Text.Trim()) || !VALDEROLibrary.ValidDate(txtYearClosingDate.Text.Trim()))
+            {
+                return 1025;
+            }
             return 0;
         }
 
@@ -279,19 +302,54 @@ namespace VALDERO
         }
 
         /// <summary>
-        /// Only code 1001 moves focus. Every other code leaves focus where it was.
+        /// Moves focus to the box that the error code is about. The start dates and balances are
+        /// set through the new commencement date and Apply, so their codes go there.
         /// </summary>
         private void FocusInputField(int errorNo)
         {
+            TextBox box = null;
             switch (errorNo)
             {
                 case 1001:
-                    txtAccountName.Focus();
-                    txtAccountName.SelectAll();
+                case 1006:
+                    box = txtAccountName;
                     break;
-
+                case 1002:
+                    box = txtBankBSB;
+                    break;
+                case 1003:
+                    box = txtBankName;
+                    break;
+                case 1005:
+                    box = txtAccountNo;
+                    break;
+                case 1007:
+                case 1009:
+                case 1011:
+                case 1012:
+                case 1022:
+                case 1023:
+                    box = txtNewCommDate;
+                    break;
+                case 1008:
+                case 1017:
+                case 1021:
+                    box = txtMonthClosingDate;
+                    break;
+                case 1010:
+                case 1018:
+                    box = txtYearClosingDate;
+                    break;
+                case 1025:
+                    box = VALDEROLibrary.ValidDate(txtMonthClosingDate.Text.Trim()) ? txtYearClosingDate : txtMonthClosingDate;
+                    break;
                 default:
                     break;
+            }
+            if (box != null && box.Enabled)
+            {
+                box.Focus();
+                box.SelectAll();
             }
         }
 

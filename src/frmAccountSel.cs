@@ -59,11 +59,18 @@ namespace VALDERO
         /// <summary>Create a new record for a new account.</summary>
         private void btnNew_Click(object sender, EventArgs e)
         {
+            // A new account belongs to the active company, so there must be one.
+            if (AFIcontrol.Instance.ActiveCompanyId == 0)
+            {
+                MessageBox.Show("You must select a company before you can create a Bank Account", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
             frmAccountMaintenance frmAccountSel = new frmAccountMaintenance();
+            frmAccountSel.StartPosition = FormStartPosition.CenterScreen;
             frmAccountSel.ShowDialog(this);
-            // The list is reloaded so a newly saved account shows, but the active selection is not
-            // restored as it is after an edit.
             FillDatagrid();
+            SelectAccount();
+            RefreshMenu();
         }
         /// <summary>Call the edit account screen.</summary>
         private void btnEditBankAccount_Click(object sender, EventArgs e)
@@ -78,6 +85,8 @@ namespace VALDERO
             FillDatagrid();
             // Reloading the grid clears the selection, so the active account is highlighted again.
             SelectAccount();
+            // Set as default there makes the account active.
+            RefreshMenu();
         }
         /// <summary>Close this form.</summary>
         private void btnCancel_Click(object sender, EventArgs e)
@@ -106,6 +115,17 @@ namespace VALDERO
         {
             // Runs on every close, whether the user selected an account or cancelled.
             AFIcontrol.Instance.ToolstripSet("active");
+            RefreshMenu();
+        }
+
+        /// <summary>Shows the active company and account on the main menu.</summary>
+        private void RefreshMenu()
+        {
+            VALDERO.Menu menu = (this.MdiParent as VALDERO.Menu) ?? (this.Owner as VALDERO.Menu);
+            if (menu != null)
+            {
+                menu.ReSet();
+            }
         }
 
         private void dgAccount_CellContentClick(object sender, DataGridViewCellEventArgs e)
@@ -170,7 +190,21 @@ namespace VALDERO
                 MessageBox.Show("Unable to delete the Account. Error Message: \r\n" + err.Message, "Delete Error", MessageBoxButtons.OK);
                 return;
             }
+            // A deleted account is no longer the company's default nor the active one.
+            AFIbase.executeQuery("UPDATE tblCompany SET DEF_ACCOUNT = 0 WHERE DEF_ACCOUNT = " + intAccountId);
+            AFIcontrol control = AFIcontrol.Instance;
+            if (control.ActiveAccountId == intAccountId)
+            {
+                control.ActiveAccountId = 0;
+                control.ActiveAccount = "";
+            }
+            if (control.DefaultAccountId == intAccountId)
+            {
+                control.DefaultAccountId = 0;
+                control.DefaultAccount = "";
+            }
             FillDatagrid();
+            RefreshMenu();
         }
 
         private void frmAccountSel_HelpRequested(object sender, HelpEventArgs hlpevent)

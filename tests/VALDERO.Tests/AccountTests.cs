@@ -1,0 +1,202 @@
+using System;
+using System.Data;
+using System.Globalization;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using VALDERO.BusinessObjects;
+using VALDERO.General;
+using Xunit;
+
+namespace VALDERO.Tests
+{
+    /// <summary>
+    /// The bank account screens: frmAccountMaintenance, opened from frmAccountSel, creates an
+    /// account for the active company with its period dates and opening balance, changes it, sets
+    /// it as the default, and reports VALDEROError's code for each empty or wrong field.
+    /// </summary>
+    public class AccountTests : DatabaseTest
+    {
+        private readonly Company company;
+
+        public AccountTests()
+        {
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-AU");
+            company = new Company();
+            Assert.Null(frmCompanySel.SaveCompany(company, "Acme Pty Ltd", "", "", "", "", "", "", frmCompanySel.DEFAULTINVOICE));
+            frmCompanySel.SetDefault(company);
+        }
+
+        private static void Type(Form form, string box, string text)
+        {
+            ((TextBox)Field(form, box)).Text = text;
+        }
+
+        private static object Field(Form form, string name)
+        {
+            return form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        private static object Call(Form form, string method, params object[] args)
+        {
+            return form.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
+        }
+
+        private static void Click(Form form, string handler)
+        {
+            Call(form, handler, null, EventArgs.Empty);
+        }
+
+        /// <summary>Fills a new account's screen as a user does, up to Save.</summary>
+        private static frmAccountMaintenance NewAccountScreen()
+        {
+            var form = new frmAccountMaintenance();
+            Type(form, "txtAccountName", "Cheque Account");
+            Type(form, "txtBankBSB", "086-000");
+            Type(form, "txtBankName", "National Bank");
+            Type(form, "txtAccountNo", "123456");
+            Type(form, "txtBankAddress1", "1 High St");
+            Type(form, "txtNewCommDate", "01/07/2024");
+            Type(form, "txtNewCommBalance", "1500.00");
+            Click(form, "btnApply_Click");
+            Type(form, "txtMonthClosingDate", "31/07/2024");
+            Type(form, "txtYearClosingDate", "30/06/2025");
+            return form;
+        }
+
+        [Fact]
+        public void CreatesAnAccountForTheActiveCompanyAndSetsItAsDefault()
+        {
+            using (frmAccountMaintenance form = NewAccountScreen())
+            {
+                Assert.True(((Button)Field(form, "btnSave")).Enabled);
+                ((CheckBox)Field(form, "chkDefaultAccount")).Checked = true;
+                Assert.Equal(0, Call(form, "validateInputFields"));
+                Click(form, "btnSave_Click");
+            }
+
+            DataTable rows = VALDEROLibrary.dataBase().VALDERODataTable("SELECT ACCOUNT_ID FROM tblAccount");
+            Assert.Equal(1, rows.Rows.Count);
+            var account = new Account(Convert.ToInt64(rows.Rows[0]["ACCOUNT_ID"]));
+            Assert.Equal(company.CompanyId, account.CompanyId);
+            Assert.Equal("Cheque Account", account.AccountName);
+            Assert.Equal(new DateTime(2024, 7, 1), account.SystemStartDate);
+            Assert.Equal(new DateTime(2024, 7, 1), account.MonthStartDate);
+            Assert.Equal(new DateTime(2024, 7, 31), account.MonthEndDate);
+            Assert.Equal(new DateTime(2024, 7, 1), account.YearStartDate);
+            Assert.Equal(new DateTime(2025, 6, 30), account.YearEndDate);
+            Assert.Equal(1500m, account.SystemOpenBalance);
+            Assert.Equal(1500m, account.MonthOpeningBalance);
+            Assert.Equal(1500m, account.YearOpeningBalance);
+
+            Assert.Equal(account.AccountId, new Company(company.CompanyId).DefAccount);
+            AFIcontrol control = AFIcontrol.Instance;
+            Assert.Equal(account.AccountId, control.ActiveAccountId);
+            Assert.Equal("Cheque Account", control.ActiveAccount);
+            Assert.Equal(account.AccountId, control.DefaultAccountId);
+        }
+
+        [Fact]
+        public void ChangesAnAccount()
+        {
+            using (frmAccountMaintenance form = NewAccountScreen())
+            {
+                Click(form, "btnSave_Click");
+            }
+            long accountId = Convert.ToInt64(VALDEROLibrary.dataBase().VALDERODataTable("SELECT ACCOUNT_ID FROM tblAccount").Rows[0][0]);
+
+            using (var form = new frmAccountMaintenance(accountId))
+            {
+                Assert.Equal("Cheque Account", ((TextBox)Field(form, "txtAccountName")).Text);
+                Type(form, "txtAccountName", "Business Cheque");
+                Type(form, "txtMonthClosingDate", "15/08/2024");
+                Assert.Equal(0, Call(form, "validateInputFields"));
+                Click(form, "btnSave_Click");
+            }
+
+            var account = new Account(accountId);
+            Assert.Equal("Business Cheque", account.AccountName);
+            Assert.Equal(new DateTime(2024, 8, 15), account.MonthEndDate);
+            Assert.Equal(1500m, account.YearOpeningBalance);
+            Assert.Equal(1, Account.noOfAccounts());
+        }
+
+        [Theory]
+        [InlineData("txtAccountName", "", 1001)]
+        [InlineData("txtBankBSB", "", 1002)]
+        [InlineData("txtBankName", "", 1003)]
+        [InlineData("txtAccountNo", "", 1005)]
+        [InlineData("txtMonthClosingDate", "", 1008)]
+        [InlineData("txtYearClosingDate", "", 1010)]
+        [InlineData("txtMonthClosingDate", "31/13/2024", 1025)]
+        [InlineData("txtYearClosingDate", "next June", 1025)]
+        public void ScreenReportsEachEmptyOrBadField(string box, string text, int errorNo)
+        {
+            using (frmAccountMaintenance form = NewAccountScreen())
+            {
+                Type(form, box, text);
+                Assert.Equal(errorNo, Call(form, "validateInputFields"));
+                // Each code has its VALDEROError message.
+                Assert.False(string.IsNullOrEmpty(new VALDEROError(errorNo).errorMessage));
+            }
+        }
+
+        [Theory]
+        [InlineData("31/07/2024", "30/06/2025", "01/07/2024", 0)]
+        [InlineData("01/07/2024", "30/06/2025", "01/07/2024", 1017)]
+        [InlineData("31/07/2024", "01/07/2024", "01/07/2024", 1018)]
+        [InlineData("30/06/2025", "30/06/2025", "01/07/2024", 1021)]
+        [InlineData("31/07/2024", "30/06/2025", "01/08/2024", 1022)]
+        [InlineData("31/07/2024", "30/06/2025", "01/06/2024", 1023)]
+        public void AccountRefusesWrongPeriodDates(string monthEnd, string yearEnd, string yearStart, int errorNo)
+        {
+            var account = new Account();
+            account.AccountName = "Cheque Account";
+            account.BSB = "086-000";
+            account.BankName = "National Bank";
+            account.AccountNo = "123456";
+            account.SystemStartDate = account.MonthStartDate = new DateTime(2024, 7, 1);
+            account.MonthEndDate = Convert.ToDateTime(monthEnd);
+            account.YearStartDate = Convert.ToDateTime(yearStart);
+            account.YearEndDate = Convert.ToDateTime(yearEnd);
+            Assert.Equal(errorNo, account.ValidateAccount());
+        }
+
+        [Fact]
+        public void AccountRefusesPeriodDatesNeverSet()
+        {
+            var account = new Account();
+            account.AccountName = "Cheque Account";
+            account.BSB = "086-000";
+            account.BankName = "National Bank";
+            account.AccountNo = "123456";
+            Assert.Equal(1007, account.ValidateAccount());
+            account.MonthStartDate = new DateTime(2024, 7, 1);
+            Assert.Equal(1008, account.ValidateAccount());
+            account.MonthEndDate = new DateTime(2024, 7, 31);
+            Assert.Equal(1009, account.ValidateAccount());
+            account.YearStartDate = new DateTime(2024, 7, 1);
+            Assert.Equal(1010, account.ValidateAccount());
+            account.YearEndDate = new DateTime(2025, 6, 30);
+            Assert.Equal(0, account.ValidateAccount());
+
+            account.AccountName = "";
+            Assert.Equal(1001, account.ValidateAccount());
+        }
+
+        [Fact]
+        public void AccountListOpensOnTheActiveCompanysAccounts()
+        {
+            using (frmAccountMaintenance form = NewAccountScreen())
+            {
+                Click(form, "btnSave_Click");
+            }
+            using (var list = new frmAccountSel())
+            {
+                var grid = (DataGridView)Field(list, "dgAccount");
+                Assert.Equal(1, grid.Rows.Count);
+                Assert.Equal("Cheque Account", grid.Rows[0].Cells[0].Value.ToString());
+            }
+        }
+    }
+}
