@@ -78,6 +78,7 @@ namespace VALDERO
             this.dgCOA.TabIndex = 0;
             this.dgCOA.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dgCOA.SelectionChanged += new System.EventHandler(this.dgCOA_SelectionChanged);
+            this.dgCOA.DataBindingComplete += new System.Windows.Forms.DataGridViewBindingCompleteEventHandler(this.dgCOA_DataBindingComplete);
             this.dgCOA.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgCOA_CellDoubleClick);
             this.dgCOA.KeyDown += new System.Windows.Forms.KeyEventHandler(this.dgCOA_KeyDown);
             // 

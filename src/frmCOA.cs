@@ -268,6 +268,20 @@ namespace VALDERO
         {
             blnLoading = true;
             dgCOA.DataSource = LoadCOAs(AFIcontrol.Instance.ActiveCompanyId, strPickType);
+            FormatColumns();
+            blnLoading = false;
+        }
+
+        /// <summary>
+        /// Headings, widths and the hidden id. Run again when binding completes, because the grid
+        /// may make its columns anew then.
+        /// </summary>
+        private void FormatColumns()
+        {
+            if (dgCOA.Columns.Count <= COL_ID)
+            {
+                return;
+            }
             dgCOA.Columns[COL_NAME].HeaderText = "COA";
             dgCOA.Columns[COL_NAME].Width = 90;
             dgCOA.Columns[COL_TYPE].HeaderText = "Type";
@@ -277,7 +291,11 @@ namespace VALDERO
             dgCOA.Columns[COL_GST].HeaderText = "GST";
             dgCOA.Columns[COL_GST].Width = 45;
             dgCOA.Columns[COL_ID].Visible = false;
-            blnLoading = false;
+        }
+
+        private void dgCOA_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
+        {
+            FormatColumns();
         }
 
         private void SelectRow(int index)

@@ -91,6 +91,7 @@ namespace VALDERO
             this.dgCompany.TabIndex = 0;
             this.dgCompany.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dgCompany.SelectionChanged += new System.EventHandler(this.dgCompany_SelectionChanged);
+            this.dgCompany.DataBindingComplete += new System.Windows.Forms.DataGridViewBindingCompleteEventHandler(this.dgCompany_DataBindingComplete);
             // 
             // btnNew
             // 

@@ -31,8 +31,10 @@ namespace VALDERO
         {
             InitializeComponent();
             // Company keeps the bank details and stationery only outside the "VALDERO" package.
-            grpInvoice.Visible = AFIcontrol.Instance.Package != "VALDERO";
-            if (!grpInvoice.Visible)
+            // (Visible reads false until the form is shown, so the choice is kept aside.)
+            bool invoiceDetails = AFIcontrol.Instance.Package != "VALDERO";
+            grpInvoice.Visible = invoiceDetails;
+            if (!invoiceDetails)
             {
                 ClientSize = new System.Drawing.Size(ClientSize.Width, grpInvoice.Top);
             }
@@ -132,6 +134,20 @@ namespace VALDERO
         {
             blnLoading = true;
             dgCompany.DataSource = LoadCompanies();
+            FormatColumns();
+            blnLoading = false;
+        }
+
+        /// <summary>
+        /// Headings, widths and the hidden id. Run again when binding completes, because the grid
+        /// may make its columns anew then.
+        /// </summary>
+        private void FormatColumns()
+        {
+            if (dgCompany.Columns.Count <= COL_ID)
+            {
+                return;
+            }
             dgCompany.Columns[0].HeaderText = "Company Name";
             dgCompany.Columns[0].Width = 220;
             dgCompany.Columns[1].HeaderText = "ABN";
@@ -140,7 +156,11 @@ namespace VALDERO
             dgCompany.Columns[2].Width = 110;
             // COMPANY_ID stays hidden but must remain the fourth column.
             dgCompany.Columns[COL_ID].Visible = false;
-            blnLoading = false;
+        }
+
+        private void dgCompany_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
+        {
+            FormatColumns();
         }
 
         private void SelectRow(int index)
