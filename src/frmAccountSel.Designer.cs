@@ -66,6 +66,7 @@ namespace VALDERO
             this.dgAccount.Size = new System.Drawing.Size(400, 227);
             this.dgAccount.TabIndex = 0;
             this.dgAccount.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgAccount_CellContentClick);
+            this.dgAccount.DataBindingComplete += new System.Windows.Forms.DataGridViewBindingCompleteEventHandler(this.dgAccount_DataBindingComplete);
             // 
             // btnNew
             // 

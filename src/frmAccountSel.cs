@@ -45,6 +45,19 @@ namespace VALDERO
 
             datTable = AFIbase.VALDERODataTable(strSQL);
             dgAccount.DataSource = datTable;
+            FormatColumns();
+        }
+
+        /// <summary>
+        /// Headings, widths and the hidden id. Run again when binding completes, because under
+        /// Mono the grid makes its columns anew then and the first list showed raw column names.
+        /// </summary>
+        private void FormatColumns()
+        {
+            if (dgAccount.Columns.Count < 4)
+            {
+                return;
+            }
             dgAccount.Columns[0].HeaderText = "Account Name";
             dgAccount.Columns[0].Width = 150;
             dgAccount.Columns[1].HeaderText = "Bank BSB";
@@ -54,6 +67,11 @@ namespace VALDERO
             // ACCOUNT_ID stays hidden but must remain the fourth column: edit, select and delete
             // all read it from Cells[3].
             dgAccount.Columns[3].Visible = false;
+        }
+
+        private void dgAccount_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
+        {
+            FormatColumns();
         }
 
         /// <summary>Create a new record for a new account.</summary>

@@ -441,8 +441,11 @@ namespace VALDERO
             txtCOADesc.Text = "";
             cboCOAType.SelectedIndex = -1;
             cboGST.Items.Clear();
-            blnLoading = false;
+            // No row stays current, or its selection event would load that entry back over the
+            // new one and Save would change it instead of adding.
+            dgCOA.CurrentCell = null;
             dgCOA.ClearSelection();
+            blnLoading = false;
             txtCOAName.Focus();
         }
 

@@ -259,6 +259,8 @@ namespace VALDERO
             myCompany = new Company();
             fillFields();
             blnLoading = true;
+            // No row stays current, so nothing loads another company over the new one.
+            dgCompany.CurrentCell = null;
             dgCompany.ClearSelection();
             blnLoading = false;
         }

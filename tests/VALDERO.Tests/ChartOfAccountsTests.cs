@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Globalization;
+using System.Reflection;
 using System.Threading;
 using VALDERO.BusinessObjects;
 using VALDERO.General;
@@ -144,6 +145,20 @@ namespace VALDERO.Tests
             {
                 Assert.Equal("frmCOA", form.Name);
             }
+        }
+
+        [Fact]
+        public void NewOnTheMaintenanceFormAddsRatherThanChangesTheShownEntry()
+        {
+            COA sales = Add("SALES", "I", "Sales", "Y");
+            using (var form = new frmCOA())
+            {
+                BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
+                Assert.False(((COA)typeof(frmCOA).GetField("myCOA", flags).GetValue(form)).isNew());
+                typeof(frmCOA).GetMethod("NewEntry", flags).Invoke(form, null);
+                Assert.True(((COA)typeof(frmCOA).GetField("myCOA", flags).GetValue(form)).isNew());
+            }
+            Assert.Equal("SALES", new COA(sales.COAId).COAName);
         }
 
         private static string[] Names(DataTable table)
