@@ -302,54 +302,19 @@ namespace VALDERO
         }
 
         /// <summary>
-        /// Moves focus to the box that the error code is about. The start dates and balances are
-        /// set through the new commencement date and Apply, so their codes go there.
+        /// Only code 1001 moves focus. Every other code leaves focus where it was.
         /// </summary>
         private void FocusInputField(int errorNo)
         {
-            TextBox box = null;
             switch (errorNo)
             {
                 case 1001:
-                case 1006:
-                    box = txtAccountName;
+                    txtAccountName.Focus();
+                    txtAccountName.SelectAll();
                     break;
-                case 1002:
-                    box = txtBankBSB;
-                    break;
-                case 1003:
-                    box = txtBankName;
-                    break;
-                case 1005:
-                    box = txtAccountNo;
-                    break;
-                case 1007:
-                case 1009:
-                case 1011:
-                case 1012:
-                case 1022:
-                case 1023:
-                    box = txtNewCommDate;
-                    break;
-                case 1008:
-                case 1017:
-                case 1021:
-                    box = txtMonthClosingDate;
-                    break;
-                case 1010:
-                case 1018:
-                    box = txtYearClosingDate;
-                    break;
-                case 1025:
-                    box = VALDEROLibrary.ValidDate(txtMonthClosingDate.Text.Trim()) ? txtYearClosingDate : txtMonthClosingDate;
-                    break;
+
                 default:
                     break;
-            }
-            if (box != null && box.Enabled)
-            {
-                box.Focus();
-                box.SelectAll();
             }
         }
 

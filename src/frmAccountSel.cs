@@ -77,14 +77,7 @@ namespace VALDERO
         /// <summary>Create a new record for a new account.</summary>
         private void btnNew_Click(object sender, EventArgs e)
         {
-            // A new account belongs to the active company, so there must be one.
-            if (AFIcontrol.Instance.ActiveCompanyId == 0)
-            {
-                MessageBox.Show("You must select a company before you can create a Bank Account", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                return;
-            }
             frmAccountMaintenance frmAccountSel = new frmAccountMaintenance();
-            frmAccountSel.StartPosition = FormStartPosition.CenterScreen;
             frmAccountSel.ShowDialog(this);
             FillDatagrid();
             SelectAccount();
@@ -207,19 +200,6 @@ namespace VALDERO
             {
                 MessageBox.Show("Unable to delete the Account. Error Message: \r\n" + err.Message, "Delete Error", MessageBoxButtons.OK);
                 return;
-            }
-            // A deleted account is no longer the company's default nor the active one.
-            AFIbase.executeQuery("UPDATE tblCompany SET DEF_ACCOUNT = 0 WHERE DEF_ACCOUNT = " + intAccountId);
-            AFIcontrol control = AFIcontrol.Instance;
-            if (control.ActiveAccountId == intAccountId)
-            {
-                control.ActiveAccountId = 0;
-                control.ActiveAccount = "";
-            }
-            if (control.DefaultAccountId == intAccountId)
-            {
-                control.DefaultAccountId = 0;
-                control.DefaultAccount = "";
             }
             FillDatagrid();
             RefreshMenu();

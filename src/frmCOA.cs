@@ -113,9 +113,9 @@ namespace VALDERO
         /// <summary>The company's entries of the type, by name, in the grid's column order.</summary>
         internal static DataTable LoadCOAs(long companyId, string type)
         {
-            string strSQL = "SELECT COA_NAME, COA_TYPE, COA_DESC, COA_GST, COAId FROM tblCOA WHERE COMPANY_ID = " + companyId
+            string strSQL = "SELECT COA_NAME, COA_TYPE, COA_DESC, COA_GST, COAId FROM tblCOA WHERE COMPANY_ID = ?"
                 + TypeCondition(type) + " ORDER BY COA_NAME";
-            return VALDEROLibrary.dataBase().VALDERODataTable(strSQL);
+            return VALDEROLibrary.dataBase().VALDERODataTable(strSQL, companyId);
         }
 
         /// <summary>
@@ -185,29 +185,15 @@ namespace VALDERO
             {
                 return "The COA must be entered";
             }
-            if (Array.IndexOf(COATypes, type) < 0)
-            {
-                return "The COA Type must be I (Income), E (Expense) or C (Capital)";
-            }
             if (description == "")
             {
                 return "The COA Description must be entered";
-            }
-            if (Array.IndexOf(COA.COAFlags(type), gstFlag) < 0)
-            {
-                return "The GST Flag must be one of " + string.Join(", ", COA.COAFlags(type));
             }
             // 1038: another entry of the company has this name already.
             bool nameChanged = coa.isNew() || (coa.COAName ?? "").ToUpper() != name;
             if (nameChanged && COA.Exists(name, companyId))
             {
                 return ErrorText(1038);
-            }
-            // Journal entries keep the type they were posted with, and the reports join on it, so
-            // a used entry keeps its type.
-            if (!coa.isNew() && (coa.COAType ?? "").ToUpper() != type && coa.isUsed())
-            {
-                return "The Type of this COA cannot be changed as it is used in a journal entry";
             }
 
             coa.COAName = name;

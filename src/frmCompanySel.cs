@@ -422,10 +422,6 @@ namespace VALDERO
             {
                 logo.StartPosition = FormStartPosition.CenterParent;
                 logo.ShowDialog(this);
-                if (!logo.FileImported && !System.IO.File.Exists(frmImportLogo.LogoFile))
-                {
-                    MessageBox.Show("No logo has been imported: invoices on the logo stationery will show none until one is.", "Import Logo");
-                }
             }
         }
 

@@ -6,11 +6,6 @@ namespace VALDERO {
     public partial class frmImportLogo : Form {
         public bool FileImported = false;
 
-        /// <summary>Where the logo stationery's invoices find the logo.</summary>
-        internal static string LogoFile {
-            get { return Application.StartupPath + "//reports" + "//logo.jpg"; }
-        }
-
         public frmImportLogo() {
             InitializeComponent();
         }
@@ -24,12 +19,7 @@ namespace VALDERO {
         }
 
         private void btnSave_Click(object sender, EventArgs e) {
-            string strLogoFile = LogoFile;
-            if (!System.IO.File.Exists(txtLogoFileName.Text.Trim())) {
-                MessageBox.Show("Choose the logo file to import with Find Logo File", "Import Logo");
-                FileImported = false;
-                return;
-            }
+            string strLogoFile = Application.StartupPath + "//reports" + "//logo.jpg";
             if (System.IO.File.Exists(strLogoFile)) {
                 if (MessageBox.Show("A logo has previousely been imported.\n Do you wish to overwrite it with this new one?", "Journal Save", MessageBoxButtons.YesNo) == DialogResult.No) {
                     FileImported = false;
@@ -39,8 +29,7 @@ namespace VALDERO {
 
             Cursor.Current = Cursors.WaitCursor;
             try {
-                System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(strLogoFile));
-                System.IO.File.Copy(txtLogoFileName.Text.Trim(), strLogoFile, true);
+                System.IO.File.Copy(txtLogoFileName.Text, strLogoFile, true);
                 MessageBox.Show("Successfully imported logo file ");
                 Cursor.Current = Cursors.Default;
                 FileImported = true;
@@ -53,8 +42,6 @@ namespace VALDERO {
         }
 
         private void btnCancel_Click(object sender, EventArgs e) {
-            // Closing without a save leaves any earlier logo in place.
-            FileImported = false;
             Close();
         }
     }

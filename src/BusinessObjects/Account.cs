@@ -455,15 +455,8 @@ namespace VALDERO.BusinessObjects
                 return 1006;
             }
 
-            //1007 to 1010 - a period date was never set, so it still holds the construction time
-            int periodDateMissing = ValidatePeriodDates();
-            if (periodDateMissing >= 1007 && periodDateMissing <= 1010)
-            {
-                return periodDateMissing;
-            }
-
             //1017 - Month End Date is not greater than Month Start date
-            if (dteMonthEndDate <= dteMonthStartDate)
+            else if (dteMonthEndDate <= dteMonthStartDate)
             {
                 return 1017;
             }
@@ -624,12 +617,6 @@ namespace VALDERO.BusinessObjects
                 // The running application's active account follows the new default straight away.
                 myVALDEROControl.ActiveAccountId = lngAccountId;
                 myVALDEROControl.ActiveAccount = strAccountName;
-                // So does the session's default account, when this is the default company's.
-                if (myVALDEROControl.DefaultCompanyId == lngCompanyId)
-                {
-                    myVALDEROControl.DefaultAccountId = lngAccountId;
-                    myVALDEROControl.DefaultAccount = strAccountName;
-                }
             }
             else
             {

@@ -303,25 +303,6 @@ namespace VALDERO.BusinessObjects
                     afidb.executeQuery(strSQL);
 
                 } // end if not VALDERO
-
-                // A deleted company can be neither the default nor the active one: the program
-                // would otherwise start on, or keep working with, a company that is gone.
-                afidb.executeQuery("UPDATE tblControl SET DEF_COMPANY = 0 WHERE DEF_COMPANY = " + lngCompanyId);
-                AFIcontrol aInstance = AFIcontrol.Instance;
-                if (aInstance.DefaultCompanyId == lngCompanyId)
-                {
-                    aInstance.DefaultCompanyId = 0;
-                    aInstance.DefaultCompany = "";
-                    aInstance.DefaultAccountId = 0;
-                    aInstance.DefaultAccount = "";
-                }
-                if (aInstance.ActiveCompanyId == lngCompanyId)
-                {
-                    aInstance.ActiveCompanyId = 0;
-                    aInstance.ActiveCompany = "";
-                    aInstance.ActiveAccountId = 0;
-                    aInstance.ActiveAccount = "";
-                }
             }
             catch
             {

@@ -23,7 +23,6 @@ namespace VALDERO.BusinessObjects
         /// </summary>
         public GSTCostCentre()
         {
-            newRecord = true;
             this.lngGSTId = 0;
             this.decGSTRate = 0;
             this.strGSTCode = "";
@@ -51,14 +50,6 @@ namespace VALDERO.BusinessObjects
                 this.decGSTRate = VALDEROLibrary.decNullVal(records.Rows[0]["GST_RATE"].ToString());
                 this.strGSTCode = records.Rows[0]["GST_CODE"].ToString();
                 this.strGSTDescription = records.Rows[0]["GST_DESC"].ToString();
-            }
-            else
-            {
-                // No row with this id yet, as in a database made before the cost centre was
-                // seeded: Save inserts it under the id asked for, which COA.GSTRate and
-                // InvoiceLine read back as GSTId 1.
-                newRecord = true;
-                this.lngGSTId = id;
             }
 
         }
@@ -123,33 +114,19 @@ namespace VALDERO.BusinessObjects
 
         private void UpdateGSTCostCentre()
         {
-            // The values go in as parameters, so a rate is written the same whatever the
-            // culture's decimal separator, and quotes in the code or description need no escaping.
-            VALDEROLibrary.dataBase().executeQuery(
-                "UPDATE tblGSTCostCentre SET GST_RATE = ?, GST_CODE = ?, GST_DESC = ? WHERE GSTId = ?",
-                (double)this.decGSTRate, this.strGSTCode ?? "", this.strGSTDescription ?? "", this.lngGSTId);
+            //updates the selected record.
+
+            string sqlCAPS = "";
+            sqlCAPS = "UPDATE tblGSTCostCentre SET GST_RATE = " + this.decGSTRate + ", GST_CODE = '" + (this.strGSTCode ?? "").Replace("'", "''") + "' ,GST_DESC = '" +
+                        (this.strGSTDescription ?? "").Replace("'", "''") + "' WHERE GSTId = " + this.lngGSTId;
+
+            //execute updated query
+            VALDEROLibrary.dataBase().executeQuery(sqlCAPS);
         }
 
         private void CreateGSTCostCentre()
         {
-            AFIdbase db = VALDEROLibrary.dataBase();
-            if (this.lngGSTId > 0)
-            {
-                db.executeQuery("INSERT INTO tblGSTCostCentre (GSTId, GST_RATE, GST_CODE, GST_DESC) VALUES (?, ?, ?, ?)",
-                    this.lngGSTId, (double)this.decGSTRate, this.strGSTCode ?? "", this.strGSTDescription ?? "");
-            }
-            else
-            {
-                db.executeQuery("INSERT INTO tblGSTCostCentre (GST_RATE, GST_CODE, GST_DESC) VALUES (?, ?, ?)",
-                    (double)this.decGSTRate, this.strGSTCode ?? "", this.strGSTDescription ?? "");
-                DataTable dtbl = db.VALDERODataTable("SELECT MAX(GSTId) AS GSTId FROM tblGSTCostCentre");
-                if (dtbl.Rows.Count > 0)
-                {
-                    this.lngGSTId = Convert.ToInt64(dtbl.Rows[0]["GSTId"].ToString());
-                }
-            }
-            // A second Save of the same object updates the row it has just made.
-            newRecord = false;
+
         }
 
     }

@@ -93,7 +93,6 @@ namespace VALDERO.Tests
             AFIcontrol control = AFIcontrol.Instance;
             Assert.Equal(account.AccountId, control.ActiveAccountId);
             Assert.Equal("Cheque Account", control.ActiveAccount);
-            Assert.Equal(account.AccountId, control.DefaultAccountId);
         }
 
         [Fact]
@@ -160,28 +159,6 @@ namespace VALDERO.Tests
             account.YearStartDate = Convert.ToDateTime(yearStart);
             account.YearEndDate = Convert.ToDateTime(yearEnd);
             Assert.Equal(errorNo, account.ValidateAccount());
-        }
-
-        [Fact]
-        public void AccountRefusesPeriodDatesNeverSet()
-        {
-            var account = new Account();
-            account.AccountName = "Cheque Account";
-            account.BSB = "086-000";
-            account.BankName = "National Bank";
-            account.AccountNo = "123456";
-            Assert.Equal(1007, account.ValidateAccount());
-            account.MonthStartDate = new DateTime(2024, 7, 1);
-            Assert.Equal(1008, account.ValidateAccount());
-            account.MonthEndDate = new DateTime(2024, 7, 31);
-            Assert.Equal(1009, account.ValidateAccount());
-            account.YearStartDate = new DateTime(2024, 7, 1);
-            Assert.Equal(1010, account.ValidateAccount());
-            account.YearEndDate = new DateTime(2025, 6, 30);
-            Assert.Equal(0, account.ValidateAccount());
-
-            account.AccountName = "";
-            Assert.Equal(1001, account.ValidateAccount());
         }
 
         [Fact]

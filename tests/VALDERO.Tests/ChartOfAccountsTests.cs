@@ -78,18 +78,13 @@ namespace VALDERO.Tests
 
             Assert.StartsWith("1024:", frmCOA.DeleteCOA(new COA(wages.COAId)));
             Assert.True(COA.Exists("WAGES", companyId));
-            // Its type stays as the journal entries have it.
-            Assert.NotNull(frmCOA.SaveCOA(new COA(wages.COAId), "WAGES", "I", "Wages", "Y"));
-            Assert.Equal("E", new COA(wages.COAId).COAType);
         }
 
         [Fact]
-        public void RefusesAnEntryWithoutNameDescriptionOrAValidFlag()
+        public void RefusesAnEntryWithoutNameOrDescription()
         {
             Assert.NotNull(frmCOA.SaveCOA(new COA(), "", "I", "Sales", "Y"));
-            Assert.NotNull(frmCOA.SaveCOA(new COA(), "SALES", "X", "Sales", "Y"));
             Assert.NotNull(frmCOA.SaveCOA(new COA(), "SALES", "I", "", "Y"));
-            Assert.NotNull(frmCOA.SaveCOA(new COA(), "SALES", "I", "Sales", "PR"));
             Assert.False(COA.Exists("SALES", companyId));
         }
 

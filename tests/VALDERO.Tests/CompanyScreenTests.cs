@@ -132,27 +132,6 @@ namespace VALDERO.Tests
         }
 
         [Fact]
-        public void DeletingTheActiveDefaultCompanyLeavesNone()
-        {
-            Company company = AddCompany("Acme Pty Ltd");
-            frmCompanySel.SetDefault(company);
-            AddAccount("Cheque Account");
-            var coa = new COA();
-            Assert.Null(frmCOA.SaveCOA(coa, "SALES", "I", "Sales", "Y"));
-
-            frmCompanySel.DeleteCompany(new Company(company.CompanyId));
-
-            AFIcontrol control = AFIcontrol.Instance;
-            Assert.Equal(0, frmCompanySel.LoadCompanies().Rows.Count);
-            Assert.Equal(0, VALDEROLibrary.dataBase().VALDERODataTable("SELECT * FROM tblAccount").Rows.Count);
-            Assert.False(COA.Exists("SALES", company.CompanyId));
-            Assert.Equal(0, control.ActiveCompanyId);
-            Assert.Equal(0, control.DefaultCompanyId);
-            DataTable row = VALDEROLibrary.dataBase().VALDERODataTable("SELECT DEF_COMPANY FROM tblControl WHERE SYS_ID = 0");
-            Assert.Equal("0", row.Rows[0]["DEF_COMPANY"].ToString());
-        }
-
-        [Fact]
         public void CompanyFormOpensOnTheActiveCompany()
         {
             Company company = AddCompany("Acme Pty Ltd");
@@ -182,15 +161,6 @@ namespace VALDERO.Tests
             Assert.StartsWith("1028", frmSysMaint.SaveGST(gst, "GST", "Goods and Services Tax", "ten"));
             Assert.StartsWith("1029", frmSysMaint.SaveGST(gst, "GST", "Goods and Services Tax", "150"));
             Assert.NotNull(frmSysMaint.SaveGST(gst, "", "Goods and Services Tax", "10"));
-            Assert.Equal(10m, COA.GSTRate("Y"));
-        }
-
-        [Fact]
-        public void SystemMaintenanceCreatesTheCostCentreWhenItIsMissing()
-        {
-            VALDEROLibrary.dataBase().executeQuery("DELETE FROM tblGSTCostCentre");
-            var gst = new GSTCostCentre(1);
-            Assert.Null(frmSysMaint.SaveGST(gst, "GST", "Goods and Services Tax", "10"));
             Assert.Equal(10m, COA.GSTRate("Y"));
         }
 
