@@ -1,0 +1,64 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace VALDERO.Tests
+{
+    public class DissectionTests : CashbookTest
+    {
+        /// <summary>
+        /// A stored receipt of 150 is split 60/40 over two COAs in frmDissection, as the cashbook's
+        /// Dissect button opens it. The remainder only reaches zero once the lines add up to the
+        /// banked amount; the save replaces the entry with two lines and the account counts the
+        /// receipt once.
+        /// </summary>
+        [Fact]
+        public void ReceiptSplitOverTwoCOAsReplacesTheEntry()
+        {
+            var other = new COA { COAName = "110", COAType = "I", COADesc = "Interest", COAGST = "N" };
+            other.save();
+            var receipt = new Transact
+            {
+                TransDate = new DateTime(2023, 7, 15), TransType = "JNR", COAId = Sales.COAId, COAType = "I",
+                PayerPayee = "Smith", RefNo = "7", RecAmt = 150, BankedAmount = 150, NetAmount = 136.36m,
+                GSTAmount = 13.64m, GSTFlag = "Y", ParentEntry = "P",
+            };
+            receipt.save();
+            Assert.Equal(150, Reload().TotalReceivedMTD);
+
+            var form = new frmDissection(receipt.TransID, "15/07/2023", "I");
+            form.Show();
+            var grid = Field<DataGridView>(form, "dgTransaction");
+            var remaining = Field<TextBox>(form, "txtRemaining");
+            Assert.Equal("0.00", remaining.Text);
+
+            grid.Rows[0].Cells["PERCENTAGE"].Value = 60;
+            Assert.Equal("60.00", remaining.Text);
+
+            Field<System.Data.DataTable>(form, "dt").Rows.Add(null, null, 0, "Smith", 150, 0, "8", 0, "N", 0, 0, other.COAId, "110", "Interest");
+            grid.CurrentCell = grid.Rows[1].Cells["PAYER_PAYEE"];
+            grid.Rows[1].Cells["PERCENTAGE"].Value = 40;
+            Assert.Equal("0.00", remaining.Text);
+
+            Call(form, "btnSave_Click", form, EventArgs.Empty);
+
+            Assert.True(form.saved);
+            var lines = Rows("SELECT ENTRY_NO, COA_ID, REC_AMT, PAY_AMT, BANKED_AMT, PARENT_ENTRY, DISSECTION, GST_AMT FROM tblTransact ORDER BY ENTRY_NO");
+            Assert.Equal(2, lines.Rows.Count);
+            Assert.Equal(Sales.COAId, Convert.ToInt64(lines.Rows[1]["COA_ID"]));
+            Assert.Equal(90m, Convert.ToDecimal(lines.Rows[1]["REC_AMT"]));
+            Assert.Equal(8.18m, Convert.ToDecimal(lines.Rows[1]["GST_AMT"]));
+            Assert.Equal(other.COAId, Convert.ToInt64(lines.Rows[0]["COA_ID"]));
+            Assert.Equal(60m, Convert.ToDecimal(lines.Rows[0]["REC_AMT"]));
+            Assert.Equal("P", lines.Rows[0]["PARENT_ENTRY"]);
+            Assert.Equal(150m, Convert.ToDecimal(lines.Rows[0]["BANKED_AMT"]));
+            Assert.All(lines.Rows.Cast<System.Data.DataRow>(), r => Assert.Equal(0m, Convert.ToDecimal(r["PAY_AMT"])));
+            Assert.True(new Transact(receipt.TransID).Dissection);
+            var account = Reload();
+            Assert.Equal(150, account.TotalReceivedMTD);
+            Assert.Equal(0, account.TotalPaidMTD);
+            Assert.Equal(150, account.OutstandingReceivedAmount);
+        }
+    }
+}
