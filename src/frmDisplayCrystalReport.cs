@@ -245,7 +245,7 @@ namespace VALDERO
             if (Account == "all")
             {
                 _ReportName = "All";
-                _SQL += " WHERE COMPANY_ID = " + _activeCompanyId;
+                _SQL += " WHERE tblTransact.COMPANY_ID = " + _activeCompanyId;
             }
             else
             {
@@ -456,6 +456,7 @@ namespace VALDERO
 
             if (PrintDirect == true)
             {
+                myReportDoc.RecordSelectionFormula = _ReportFilter;
                 myReportDoc.PrintToPrinter(1, false, 0, 0);
             }
             else
@@ -510,7 +511,7 @@ namespace VALDERO
                             " tblTransact.BANKED_AMT, tblTransact.NET_AMT, " +
                             " tblTransact.GST_AMT, tblTransact.TRANS_TYPE, tblTransact.ACCOUNT_ID, tblTransact.COMPANY_ID  " +
                             " FROM(tblCOA INNER JOIN tblTransact ON(tblCOA.COA_TYPE = tblTransact.COA_TYPE) " +
-                            " AND(tblCOA.COAid = tblTransact.COA_ID)) INNER JOIN tblAccount ON tblTransact.ACCOUNT_ID = tblAccount.ACCOUNT_ID WHERE COMPANY_ID = " + _ActiveCompanyId;
+                            " AND(tblCOA.COAid = tblTransact.COA_ID)) INNER JOIN tblAccount ON tblTransact.ACCOUNT_ID = tblAccount.ACCOUNT_ID WHERE tblTransact.COMPANY_ID = " + _ActiveCompanyId;
                 }
             }
 
