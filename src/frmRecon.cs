@@ -683,7 +683,9 @@ namespace VALDERO
 		{
 			int columnIndex = e.ColumnIndex;
 			int rowIndex = e.RowIndex;
-			if (GridInit)
+			// blnValidating: the recalc and cell writes below end the edit, and on Mono that runs
+			// this handler again inside itself.
+			if (GridInit || blnValidating)
 			{
 				return;
 			}
@@ -707,6 +709,9 @@ namespace VALDERO
 				return;
 			}
 
+			blnValidating = true;
+			try
+			{
 			switch (name)
 			{
 			case "TRANS_DATE":
@@ -773,7 +778,14 @@ namespace VALDERO
 				Console.WriteLine("Default case");
 				break;
 			}
+			}
+			finally
+			{
+				blnValidating = false;
+			}
 		}
+
+		private bool blnValidating;
 
 		/// <summary>
 		/// Works out the GST and net amounts from the gross amount and the GST flag. For example,
@@ -2558,11 +2570,17 @@ namespace VALDERO
 		{
 		}
 
+		// Set while the EndEdit below runs: CellValidating writes cells, and on Mono the EndEdit
+		// those writes would call again re-enters CellValidating without end.
+		private bool blnEndingEdit;
+
 		private void dgTransaction_CellValueChanged(object sender, DataGridViewCellEventArgs e)
 		{
-			if (e.RowIndex != -1 && isNewRow(e.RowIndex))
+			if (e.RowIndex != -1 && isNewRow(e.RowIndex) && !blnEndingEdit)
 			{
+				blnEndingEdit = true;
 				dgTransaction.EndEdit();
+				blnEndingEdit = false;
 			}
 		}
 

@@ -54,4 +54,69 @@ namespace VALDERO.Tests
 
         protected static DataTable Rows(string sql) => VALDEROLibrary.dataBase().VALDERODataTable(sql);
     }
+
+    public class CashbookTests : CashbookTest
+    {
+        /// <summary>Fills the grid's last row as typed and clicks the navigator's Save.</summary>
+        private static void Enter(frmRecon form, string payee, string coa, decimal amount)
+        {
+            var grid = Field<DataGridView>(form, "dgTransaction");
+            DataGridViewRow row = grid.Rows[grid.RowCount - 1];
+            grid.EditingControl.Text = "15/07/2023";   // SetDataGrid leaves the last row's date in edit
+            row.Cells[3].Value = payee;
+            row.Cells[5].Value = new COA(coa, coa == "100" ? "I" : "E", AFIcontrol.Instance.ActiveCompanyId).COAId;
+            row.Cells[6].Value = coa;
+            row.Cells[8].Value = amount;
+            row.Cells[9].Value = "1";
+            row.Cells[12].Value = "Y";
+            row.Cells[13].Value = "Y";
+            grid.CurrentCell = row.Cells[3];
+            Call(form, "saveToolStripButton_Click", form, EventArgs.Empty);
+            Paint();
+        }
+
+        /// <summary>Lets the grid paint: the GST flag combo is filled as rows are displayed.</summary>
+        private static void Paint()
+        {
+            for (int i = 0; i < 10; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+        }
+
+        /// <summary>
+        /// A receipt and a payment entered on their cashbook tabs move the month and year totals
+        /// and the outstanding amounts, and store the GST worked out from the flag; changing the
+        /// payment moves the totals by the difference.
+        /// </summary>
+        [Fact]
+        public void ReceiptAndPaymentMoveBalancesAndGST()
+        {
+            var form = new frmRecon();
+            form.Show();
+            Call(form, "frmRecon_Activated", form, EventArgs.Empty);
+            Enter(form, "Smith", "100", 110);
+            Field<TabControl>(form, "tabCashBook").SelectedIndex = 1;
+            Enter(form, "Landlord", "200", 55);
+
+            Account account = Reload();
+            Assert.Equal(110, account.TotalReceivedMTD);
+            Assert.Equal(55, account.TotalPaidYTD);
+            Assert.Equal(110, account.OutstandingReceivedAmount);
+            Assert.Equal(55, account.OutstandingPaidAmount);
+            Assert.Equal(1055, account.CurrBalanceYTD);
+            DataTable rows = Rows("SELECT TRANS_TYPE, NET_AMT, GST_AMT, BANKED_AMT FROM tblTransact ORDER BY TRANS_TYPE");
+            Assert.Equal(new object[] { "JNP", 50.0, 5.0, 55.0 }, rows.Rows[0].ItemArray);
+            Assert.Equal(new object[] { "JNR", 100.0, 10.0, 110.0 }, rows.Rows[1].ItemArray);
+
+            var grid = Field<DataGridView>(form, "dgTransaction");
+            grid.CurrentCell = grid.Rows[0].Cells[3];
+            grid.Rows[0].Cells[8].Value = 66m;
+            Call(form, "saveToolStripButton_Click", form, EventArgs.Empty);
+            Assert.Equal(66, Reload().TotalPaidMTD);
+            Assert.Equal(6.0, Rows("SELECT GST_AMT FROM tblTransact WHERE TRANS_TYPE = 'JNP'").Rows[0][0]);
+            form.Dispose();
+        }
+    }
 }
