@@ -1344,7 +1344,7 @@ public class frmDissection : System.Windows.Forms.Form
     private void ChangeDisTable(DateTime XnId, long EntryNo, long PaymentNo)
     {
         string strSQL;
-        strSQL = "UPDATE tblDissect SET PaymentNo = " + PaymentNo + " WHERE TRANS_ID = CDATE('" + XnId + "') AND ENTRY_NO = " + EntryNo;
+        strSQL = "UPDATE tblDissect SET PaymentNo = " + PaymentNo + " WHERE TRANS_ID = " + VALDEROLibrary.dataBase().SQLDate(XnId.ToString()) + " AND ENTRY_NO = " + EntryNo;
 
         AFIdbase myDB = VALDEROLibrary.dataBase();
         myDB.executeQuery(strSQL);
