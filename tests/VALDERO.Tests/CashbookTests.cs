@@ -97,6 +97,7 @@ namespace VALDERO.Tests
             form.Show();
             Call(form, "frmRecon_Activated", form, EventArgs.Empty);
             Enter(form, "Smith", "100", 110);
+            System.Threading.Thread.Sleep(1000);   // an entry's TRANS_ID is the second it was made
             Field<TabControl>(form, "tabCashBook").SelectedIndex = 1;
             Enter(form, "Landlord", "200", 55);
 
