@@ -72,9 +72,9 @@ namespace VALDERO
         private void InitializeComponent()
         {
             this.grpType = new GroupBox { Text = "Report", Location = new Point(12, 12), Size = new Size(270, 45) };
-            this.rbReceipts = new RadioButton { Text = "Receipts", Location = new Point(10, 18), AutoSize = true, Checked = true };
-            this.rbPayments = new RadioButton { Text = "Payments", Location = new Point(95, 18), AutoSize = true };
-            this.rbStatement = new RadioButton { Text = "Statement", Location = new Point(180, 18), AutoSize = true };
+            this.rbReceipts = new RadioButton { Text = "Receipts", Location = new Point(10, 18), Size = new Size(80, 20), Checked = true };
+            this.rbPayments = new RadioButton { Text = "Payments", Location = new Point(95, 18), Size = new Size(80, 20) };
+            this.rbStatement = new RadioButton { Text = "Statement", Location = new Point(180, 18), Size = new Size(80, 20) };
             this.lblFrom = new Label { Text = "From", Location = new Point(12, 70), AutoSize = true };
             this.dtpFrom = new DateTimePicker { Format = DateTimePickerFormat.Short, Location = new Point(50, 66), Size = new Size(95, 20) };
             this.lblTo = new Label { Text = "To", Location = new Point(160, 70), AutoSize = true };
