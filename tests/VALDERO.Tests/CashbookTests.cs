@@ -1,0 +1,123 @@
+using System;
+using System.Data;
+using System.Reflection;
+using System.Windows.Forms;
+using VALDERO.BusinessObjects;
+using VALDERO.General;
+using Xunit;
+
+namespace VALDERO.Tests
+{
+    /// <summary>
+    /// A company with a cheque account for July 2023 (year to 30/06/2024, opening balance 1000),
+    /// an income COA 100 and an expense COA 200, both GST "Y" at the shipped 10% rate.
+    /// </summary>
+    public abstract class CashbookTest : DatabaseTest
+    {
+        protected readonly long AccountId;
+        internal readonly COA Sales;
+        internal readonly COA Rent;
+
+        protected CashbookTest()
+        {
+            AFIcontrol control = AFIcontrol.Instance;
+            var company = new Company { CompanyName = "Acme" };
+            company.Save();
+            control.ActiveCompanyId = company.CompanyId;
+            control.ActiveCompany = "Acme";
+            var account = new Account
+            {
+                AccountName = "Cheque", BSB = "062-000", BankName = "Bank", AccountNo = "1234",
+                SystemStartDate = new DateTime(2023, 7, 1), SystemOpenBalance = 1000,
+                MonthStartDate = new DateTime(2023, 7, 1), MonthEndDate = new DateTime(2023, 7, 31),
+                YearStartDate = new DateTime(2023, 7, 1), YearEndDate = new DateTime(2024, 6, 30),
+                MonthOpeningBalance = 1000, YearOpeningBalance = 1000,
+            };
+            account.Save();
+            AccountId = account.AccountId;
+            control.ActiveAccountId = AccountId;
+            control.ActiveAccount = "Cheque";
+            Sales = new COA { COAName = "100", COAType = "I", COADesc = "Sales", COAGST = "Y" };
+            Sales.save();
+            Rent = new COA { COAName = "200", COAType = "E", COADesc = "Rent", COAGST = "Y" };
+            Rent.save();
+        }
+
+        internal Account Reload() => new Account(AccountId);
+
+        protected static T Field<T>(object target, string name) =>
+            (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
+
+        protected static object Call(object target, string name, params object[] args) =>
+            target.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance, null,
+                Array.ConvertAll(args, a => a.GetType()), null).Invoke(target, args);
+
+        protected static DataTable Rows(string sql) => VALDEROLibrary.dataBase().VALDERODataTable(sql);
+    }
+
+    public class CashbookTests : CashbookTest
+    {
+        /// <summary>Fills the grid's last row as typed and clicks the navigator's Save.</summary>
+        private static void Enter(frmRecon form, string payee, string coa, decimal amount)
+        {
+            var grid = Field<DataGridView>(form, "dgTransaction");
+            DataGridViewRow row = grid.Rows[grid.RowCount - 1];
+            grid.EditingControl.Text = "15/07/2023";   // SetDataGrid leaves the last row's date in edit
+            row.Cells[3].Value = payee;
+            row.Cells[5].Value = new COA(coa, coa == "100" ? "I" : "E", AFIcontrol.Instance.ActiveCompanyId).COAId;
+            row.Cells[6].Value = coa;
+            row.Cells[8].Value = amount;
+            row.Cells[9].Value = "1";
+            row.Cells[12].Value = "Y";
+            row.Cells[13].Value = "Y";
+            grid.CurrentCell = row.Cells[3];
+            Call(form, "saveToolStripButton_Click", form, EventArgs.Empty);
+            Paint();
+        }
+
+        /// <summary>Lets the grid paint: the GST flag combo is filled as rows are displayed.</summary>
+        private static void Paint()
+        {
+            for (int i = 0; i < 10; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+        }
+
+        /// <summary>
+        /// A receipt and a payment entered on their cashbook tabs move the month and year totals
+        /// and the outstanding amounts, and store the GST worked out from the flag; changing the
+        /// payment moves the totals by the difference.
+        /// </summary>
+        [Fact]
+        public void ReceiptAndPaymentMoveBalancesAndGST()
+        {
+            var form = new frmRecon();
+            form.Show();
+            Call(form, "frmRecon_Activated", form, EventArgs.Empty);
+            Enter(form, "Smith", "100", 110);
+            System.Threading.Thread.Sleep(1000);   // an entry's TRANS_ID is the second it was made
+            Field<TabControl>(form, "tabCashBook").SelectedIndex = 1;
+            Enter(form, "Landlord", "200", 55);
+
+            Account account = Reload();
+            Assert.Equal(110, account.TotalReceivedMTD);
+            Assert.Equal(55, account.TotalPaidYTD);
+            Assert.Equal(110, account.OutstandingReceivedAmount);
+            Assert.Equal(55, account.OutstandingPaidAmount);
+            Assert.Equal(1055, account.CurrBalanceYTD);
+            DataTable rows = Rows("SELECT TRANS_TYPE, NET_AMT, GST_AMT, BANKED_AMT FROM tblTransact ORDER BY TRANS_TYPE");
+            Assert.Equal(new object[] { "JNP", 50.0, 5.0, 55.0 }, rows.Rows[0].ItemArray);
+            Assert.Equal(new object[] { "JNR", 100.0, 10.0, 110.0 }, rows.Rows[1].ItemArray);
+
+            var grid = Field<DataGridView>(form, "dgTransaction");
+            grid.CurrentCell = grid.Rows[0].Cells[3];
+            grid.Rows[0].Cells[8].Value = 66m;
+            Call(form, "saveToolStripButton_Click", form, EventArgs.Empty);
+            Assert.Equal(66, Reload().TotalPaidMTD);
+            Assert.Equal(6.0, Rows("SELECT GST_AMT FROM tblTransact WHERE TRANS_TYPE = 'JNP'").Rows[0][0]);
+            form.Dispose();
+        }
+    }
+}
