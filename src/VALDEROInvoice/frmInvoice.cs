@@ -263,7 +263,7 @@ namespace VALDERO.VALDEROInvoice {
 			cboTerms.DisplayMember = "Description";    //TermsDescription from tblTerms
 			cboTerms.ValueMember = "ID";        //TermsId from tblTerms
 			// Set selected value if adding a new user, -1 = no selection
-			cboTerms.SelectedValue = TermId;
+			cboTerms.SelectedValue = (long)TermId;
 			return;
 		}
 
@@ -420,7 +420,7 @@ namespace VALDERO.VALDEROInvoice {
 
 			address += " " + Cust.PostCode;
 			txtAddress.Text = address;
-			cboTerms.SelectedValue = Cust.Terms;
+			cboTerms.SelectedValue = (long)Cust.Terms;
 			if (dgInvoiceItems.CurrentRow == null) {
 				try {
 					AddNewInvoiceItems();
