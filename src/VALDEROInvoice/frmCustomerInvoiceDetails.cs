@@ -92,12 +92,12 @@ namespace VALDERO.VALDEROInvoice
 
             customers = mydatabase.VALDERODataTable(sqlcustomers);
 
-            cboCustomer.DataSource = customers;
             cboCustomer.DisplayMember = "CustomerName";
             cboCustomer.ValueMember   = "CustomerNo";
+            cboCustomer.DataSource = customers;
             // Set after ValueMember so that CustomerNo is matched against the CustomerNo column
             // and not the row object.
-            cboCustomer.SelectedValue = CustomerNo;
+            cboCustomer.SelectedValue = (long)CustomerNo;
 
         }
 
