@@ -286,7 +286,7 @@ namespace VALDERO.VALDEROInvoice {
 			cboCustomers.ValueMember = "CustomerNo";   //CustomerNo from tblCustomers
 			// Set selected value if adding a new Invoice
 			// Set selected value if adding a new user, -1 = no selection
-			cboCustomers.SelectedValue = CustomerNo;
+			cboCustomers.SelectedValue = (long)CustomerNo;
 			return;
 		}
 
@@ -392,6 +392,8 @@ namespace VALDERO.VALDEROInvoice {
 			frmCustomerList frm = new frmCustomerList("Select");
 			frm.CustomerSelected+=new EventHandler(CustomerSelected);
 			frm.ShowDialog(this);
+			// Closed without a choice, the customer already chosen stays.
+			if (frm.CustomerNo == 0) return;
 			SelectedCustomerNo = frm.CustomerNo;
 			// Fill customer combo first time.
 			initCustomerCombo(SelectedCustomerNo);
