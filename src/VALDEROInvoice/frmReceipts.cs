@@ -508,7 +508,7 @@ namespace VALDERO.VALDEROInvoice
                     strSQL += " AND InvoiceStatus = 'Unpaid' ";
                     break;
                 case "Paid":
-                    strSQL += "AND InvoiceStatus = 'Paid' ";
+                    strSQL += " AND InvoiceStatus = 'Paid' ";
                     break;
                 case "All":
                     strSQL += " ";
