@@ -429,20 +429,17 @@ namespace VALDERO.VALDEROInvoice
         }
 
         /// <summary>
-        /// Invoice package layout: a taller form, the cashbook grid shown, buttons moved below it,
-        /// and the fixed cashbook rows created.
+        /// Invoice package layout: the designer's taller form with the cashbook grid shown and the
+        /// buttons below it, and the fixed cashbook rows created. The designer places are kept
+        /// because they scale with the form's font; fixed pixel places put the buttons under the
+        /// grid when the font scales the form (as under Mono).
         /// </summary>
         private void fillFieldsInvoice()
         {
             AFIdbase dataBase = VALDEROLibrary.dataBase();
 
             DataTable dTable = new DataTable();
-            this.Height = 577;
-            this.Width = 786;
             dgTrans.Visible = true;
-            btnSave.Location = new Point(315, 496);
-            btnDelete.Location = new Point(399, 496);
-            btnCancel.Location = new Point(483, 496);
             FillTransGrid();
         }
 
