@@ -587,7 +587,7 @@ namespace VALDERO.VALDEROInvoice
             cboCustomers.DisplayMember = "CustomerName";
             cboCustomers.ValueMember = "CustomerNo";
             cboCustomers.DataSource = dTable;
-            cboCustomers.SelectedValue = Convert.ToInt32(CustomerNo);
+            cboCustomers.SelectedValue = CustomerNo;
         }
 
         private void frmReceipts_FormClosed(object sender, FormClosedEventArgs e)
