@@ -1,10 +1,12 @@
-using System;
-using System.Windows.Forms;
-
 namespace VALDERO
 {
-    // SKELETON: to be written
-    public class frmInvoiceActivitybyInvoice : Form
+    /// <summary>
+    /// frmInvoiceActivity asking for an invoice number range instead of the customer.
+    /// </summary>
+    public class frmInvoiceActivitybyInvoice : frmInvoiceActivity
     {
+        public frmInvoiceActivitybyInvoice() : base(true)
+        {
+        }
     }
 }
