@@ -1,0 +1,179 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Reflection;
+using System.Windows.Forms;
+using VALDERO.BusinessObjects;
+using VALDERO.General;
+using VALDERO.VALDEROInvoice;
+using Xunit;
+
+namespace VALDERO.Tests
+{
+    /// <summary>
+    /// An active company with the invoice package, as a registration would give it, and the
+    /// form driving the invoice tests share.
+    /// </summary>
+    public abstract class InvoicingTest : DatabaseTest
+    {
+        protected readonly long CompanyId;
+
+        protected InvoicingTest()
+        {
+            var company = new Company { CompanyName = "Acme" };
+            company.Save();
+            AFIcontrol.Instance.ActiveCompanyId = CompanyId = company.CompanyId;
+            AFIcontrol.Instance.Package = "VALDEROInvoice";
+        }
+
+        internal static Customer NewCustomer(string name, int terms = 1)
+        {
+            var customer = new Customer { CustomerName = name, Terms = terms };
+            customer.Save();
+            return customer;
+        }
+
+        /// <summary>An invoice of one GST line: 100 plus 10 GST.</summary>
+        internal static Invoice NewInvoice(Customer customer, DateTime date)
+        {
+            var invoice = new Invoice { CustomerId = customer.CustomerNo, Terms = 1, InvoiceDate = date };
+            invoice.InvoiceLines.Add(new InvoiceLine { LineNo = 1, Qty = 1, UnitPrice = 100, Description = "Work" });
+            invoice.Save();
+            return invoice;
+        }
+
+        internal static T Field<T>(object form, string name)
+        {
+            Type type = form.GetType();
+            while (type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance) == null) type = type.BaseType;
+            return (T)type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        internal static void Pump()
+        {
+            for (int i = 0; i < 10; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+        }
+
+        /// <summary>
+        /// Runs the action, pressing the named button on each message box it shows; returns how
+        /// many it showed.
+        /// </summary>
+        internal static int Answering(string button, Action action)
+        {
+            int shown = 0;
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form open in Application.OpenForms)
+                {
+                    if (!open.GetType().Name.Contains("MessageBox")) continue;
+                    shown++;
+                    foreach (Control c in open.Controls)
+                        if (c is Button && c.Text.Replace("&", "") == button) ((Button)c).PerformClick();
+                    break;
+                }
+            };
+            timer.Start();
+            try { action(); } finally { timer.Stop(); timer.Dispose(); }
+            return shown;
+        }
+
+        internal static DataTable Query(string sql, params object[] values)
+        {
+            return VALDEROLibrary.dataBase().VALDERODataTable(sql, values);
+        }
+
+        /// <summary>Types a value into a grid cell as the user does, leaving the edit open.</summary>
+        internal static void Type(DataGridView grid, int row, int col, string value)
+        {
+            grid.CurrentCell = grid.Rows[row].Cells[col];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = value;
+            grid.NotifyCurrentCellDirty(true);
+        }
+    }
+
+    public class InvoiceTests : InvoicingTest
+    {
+        [Fact]
+        public void NewInvoiceIsSavedWithItsLinesTotalsTermsAndDueDate()
+        {
+            Customer customer = NewCustomer("Bob's Shop", 3);
+            var form = new frmInvoice();
+            form.Show();
+            Field<ComboBox>(form, "cboCustomers").SelectedValue = customer.CustomerNo;
+            Pump();
+            var grid = Field<DataGridView>(form, "dgInvoiceItems");
+            Type(grid, 0, 3, "2");
+            Type(grid, 0, 4, "Widgets");
+            Type(grid, 0, 7, "50");
+            grid.CurrentCell = grid.Rows[0].Cells[4];
+            Field<TextBox>(form, "txtDate").Text = "01/03/2024";
+            Assert.Equal(0, Answering("OK", () => Field<Button>(form, "btnSave").PerformClick()));
+            Answering("No", form.Close);
+
+            DataRow invoice = Query("SELECT * FROM tblInvoice").Rows[0];
+            Assert.Equal(customer.CustomerNo.ToString(), invoice["CustomerId"].ToString());
+            Assert.Equal(CompanyId.ToString(), invoice["CompanyId"].ToString());
+            Assert.Equal(100m, Convert.ToDecimal(invoice["TotalCostGST"]));
+            Assert.Equal(10m, Convert.ToDecimal(invoice["TotalGST"]));
+            Assert.Equal("3", invoice["Terms"].ToString());
+            Assert.Equal("20240331", invoice["DueDate"].ToString());
+            DataTable lines = Query("SELECT * FROM tblInvoiceLine WHERE InvoiceNo = ?", invoice["InvoiceId"]);
+            Assert.Single(lines.Rows);
+            Assert.Equal("Widgets", lines.Rows[0]["Description"].ToString());
+            Assert.Equal(110m, new Invoice(Convert.ToInt64(invoice["InvoiceId"])).TotalCost);
+        }
+
+        [Fact]
+        public void ViewInvoiceFindsTheActiveCompanysInvoicesByNumberOrCustomer()
+        {
+            Customer bob = NewCustomer("Bob"), alf = NewCustomer("Alf");
+            NewInvoice(bob, new DateTime(2024, 3, 1));
+            NewInvoice(alf, new DateTime(2024, 3, 2));
+            NewInvoice(bob, new DateTime(2024, 3, 3));
+            var other = new Company { CompanyName = "Other" };
+            other.Save();
+            AFIcontrol.Instance.ActiveCompanyId = other.CompanyId;
+            NewInvoice(NewCustomer("Zed"), new DateTime(2024, 3, 4));
+            AFIcontrol.Instance.ActiveCompanyId = CompanyId;
+
+            var form = new frmViewInvoice();
+            form.Show();
+            var grid = Field<DataGridView>(form, "dgInvoices");
+            Assert.Equal(3, grid.Rows.Count);
+            Field<TextBox>(form, "txtInvoiceNo").Text = "1";
+            Field<Button>(form, "btnFind").PerformClick();
+            Assert.Single(grid.Rows);
+            Assert.Equal("Bob", grid.Rows[0].Cells[3].Value);
+            Field<TextBox>(form, "txtInvoiceNo").Text = "";
+            Field<ComboBox>(form, "cboCustomer").SelectedValue = bob.CustomerNo;
+            Field<Button>(form, "btnFind").PerformClick();
+            Assert.Equal(new[] { "1", "3" }, new[] { grid.Rows[0].Cells[1].Value.ToString(), grid.Rows[1].Cells[1].Value.ToString() });
+            form.Close();
+        }
+
+        [Fact]
+        public void CustomerInvoiceDetailsListsTheChosenCustomersInvoicesOfTheStatus()
+        {
+            Customer alf = NewCustomer("Alf"), bob = NewCustomer("Bob");
+            Invoice paid = NewInvoice(bob, new DateTime(2024, 3, 1));
+            NewInvoice(bob, new DateTime(2024, 3, 2));
+            NewInvoice(alf, new DateTime(2024, 3, 3));
+            var payment = new Payment { CustomerId = bob.CustomerNo, Amount = 110, Date = new DateTime(2024, 3, 5) };
+            payment.InvoicePay.Add(new InvoicePayment { InvoiceID = paid.InvoiceId, Amount = 110, GSTFlag = "Yes" });
+            payment.save();
+
+            var form = new frmCustomerInvoiceDetails((int)bob.CustomerNo, "Unpaid");
+            form.Show();
+            var grid = Field<DataGridView>(form, "dgCustomers");
+            Assert.Equal(bob.CustomerNo, Convert.ToInt64(Field<ComboBox>(form, "cboCustomer").SelectedValue));
+            Assert.Single(grid.Rows);
+            Assert.Equal("2", grid.Rows[0].Cells[0].Value.ToString());
+            Field<ComboBox>(form, "cboStatus").SelectedItem = "Paid";
+            Assert.Single(grid.Rows);
+            Assert.Equal("1", grid.Rows[0].Cells[0].Value.ToString());
+            form.Close();
+        }
+    }
+}
