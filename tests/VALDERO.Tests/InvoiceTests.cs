@@ -55,8 +55,8 @@ namespace VALDERO.Tests
         }
 
         /// <summary>
-        /// Runs the action, pressing the named button on each message box it shows; returns how
-        /// many it showed.
+        /// Runs the action, pressing the named button on each message box it shows (closing a box
+        /// without that button); returns how many it showed.
         /// </summary>
         internal static int Answering(string button, Action action)
         {
@@ -68,8 +68,10 @@ namespace VALDERO.Tests
                 {
                     if (!open.GetType().Name.Contains("MessageBox")) continue;
                     shown++;
+                    Button answer = null;
                     foreach (Control c in open.Controls)
-                        if (c is Button && c.Text.Replace("&", "") == button) ((Button)c).PerformClick();
+                        if (c is Button && c.Text.Replace("&", "") == button) answer = (Button)c;
+                    if (answer != null) answer.PerformClick(); else open.Close();
                     break;
                 }
             };
