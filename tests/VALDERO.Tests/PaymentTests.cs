@@ -1,0 +1,93 @@
+using System;
+using System.Windows.Forms;
+using VALDERO.BusinessObjects;
+using VALDERO.VALDEROInvoice;
+using Xunit;
+
+namespace VALDERO.Tests
+{
+    public class PaymentTests : InvoicingTest
+    {
+        private readonly Customer customer;
+        private readonly Invoice first, second;
+        private readonly COA sales;
+
+        public PaymentTests()
+        {
+            var account = new Account { AccountName = "Cheque", SystemStartDate = DateTime.Today.AddDays(-30), MonthStartDate = DateTime.Today.AddDays(-10), MonthEndDate = DateTime.Today.AddDays(10), YearStartDate = DateTime.Today.AddDays(-30), YearEndDate = DateTime.Today.AddDays(300) };
+            account.Save();
+            AFIcontrol.Instance.ActiveAccountId = account.AccountId;
+            sales = new COA { COAName = "SALES", COADesc = "Sales", COAGST = "Y", COAType = "I", CompanyId = CompanyId };
+            sales.save();
+            customer = NewCustomer("Bob");
+            first = NewInvoice(customer, DateTime.Today.AddDays(-5));
+            second = NewInvoice(customer, DateTime.Today.AddDays(-4));
+        }
+
+        /// <summary>Enters a payment of the amount for the customer, coded to SALES, and saves it.</summary>
+        private frmReceipts Pay(string amount)
+        {
+            var form = new frmReceipts();
+            form.Show();
+            Field<ComboBox>(form, "cboCustomers").SelectedValue = customer.CustomerNo;
+            Field<TextBox>(form, "txtAmount").Text = amount;
+            typeof(frmReceipts).GetMethod("txtAmount_KeyUp", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, new object[] { null, null });
+            var trans = Field<DataGridView>(form, "dgTrans");
+            trans.Rows[0].Cells[9].Value = sales.COAId;
+            trans.Rows[0].Cells[2].Value = sales.COAName;
+            Assert.Equal(0, Answering("OK", () => Field<Button>(form, "btnSave").PerformClick()));
+            return form;
+        }
+
+        [Fact]
+        public void PaymentIsAllocatedOverTwoInvoicesInTurnAndChangesTheirStatus()
+        {
+            frmReceipts form = Pay("165");
+
+            Invoice paid = new Invoice(first.InvoiceId), part = new Invoice(second.InvoiceId);
+            Assert.Equal(110m, paid.AmountPaidGST);
+            Assert.Equal(VALDERO.General.VALDEROLibrary.InvoiceStatus.Paid, paid.InvoiceStatus);
+            Assert.Equal(55m, part.AmountPaidGST);
+            Assert.Equal(VALDERO.General.VALDEROLibrary.InvoiceStatus.Unpaid, part.InvoiceStatus);
+            Assert.Equal(new[] { "Paid", "Unpaid" }, new[] {
+                Query("SELECT InvoiceStatus FROM tblInvoice WHERE InvoiceId = ?", first.InvoiceId).Rows[0][0].ToString(),
+                Query("SELECT InvoiceStatus FROM tblInvoice WHERE InvoiceId = ?", second.InvoiceId).Rows[0][0].ToString() });
+            Assert.Equal("165", Query("SELECT Amount FROM tblPayment WHERE PaymentNo = ?", form.PaymentNo).Rows[0][0].ToString());
+            // The cashbook line handed back: net and GST of the amount, coded and numbered.
+            Assert.Single(form.ListPayments);
+            Assert.Equal(150m, form.ListPayments[0].Amount);
+            Assert.Equal(15m, form.ListPayments[0].GST);
+            Assert.Equal(sales.COAId, form.ListPayments[0].COAId);
+            Assert.Equal(form.PaymentNo, form.ListPayments[0].PaymentNo);
+        }
+
+        [Fact]
+        public void PaymentReopenedFromTheCashbookKeepsItsCustomerAndAllocations()
+        {
+            long paymentNo = Pay("165").PaymentNo;
+
+            var form = new frmReceipts(paymentNo, sales.COAId, -1);
+            form.Show();
+            Assert.Equal(customer.CustomerNo, Convert.ToInt64(Field<ComboBox>(form, "cboCustomers").SelectedValue));
+            var grid = Field<DataGridView>(form, "dgPayment");
+            Assert.Equal(2, grid.Rows.Count);
+            Assert.Equal(165m, Convert.ToDecimal(grid.Rows[0].Cells[6].Value) + Convert.ToDecimal(grid.Rows[1].Cells[6].Value));
+            form.RecordSaved = true;
+            form.Close();
+        }
+
+        [Fact]
+        public void PaidFilterListsTheCustomersPaidInvoices()
+        {
+            Pay("110");
+            var form = new frmReceipts();
+            form.Show();
+            Field<ComboBox>(form, "cboCustomers").SelectedValue = customer.CustomerNo;
+            Field<ComboBox>(form, "cboStatus").SelectedItem = "Paid";
+            var grid = Field<DataGridView>(form, "dgPayment");
+            Assert.Single(grid.Rows);
+            Assert.Equal(first.InvoiceNo.ToString(), grid.Rows[0].Cells[0].Value.ToString());
+            form.Close();
+        }
+    }
+}
