@@ -685,7 +685,9 @@ namespace VALDERO
 			int rowIndex = e.RowIndex;
 			// blnValidating: the recalc and cell writes below end the edit, and on Mono that runs
 			// this handler again inside itself.
-			if (GridInit || blnValidating)
+			// !Created: on Mono an MDI child is activated before its grid's handle exists, and the
+			// grid's handle creation ends the edit SetDataGrid began, validating an untouched cell.
+			if (GridInit || blnValidating || !dgTransaction.Created)
 			{
 				return;
 			}
