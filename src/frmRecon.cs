@@ -1063,6 +1063,13 @@ namespace VALDERO
 					return;
 				}
 
+				// Mono raises RowLeave and RowEnter on every move between cells of one row. RowLeave
+				// has just stored that row in intLastRowIndex, so the row's snapshot is kept.
+				if (e.RowIndex == intLastRowIndex && !DeleteRow)
+				{
+					return;
+				}
+
 				DataGridViewRow dataGridViewRow = dgTransaction.Rows[e.RowIndex];
 				OldRow = dgTransaction.Rows[e.RowIndex];
 				if (isDissection(dataGridViewRow.Index) || isInvoice(dataGridViewRow.Index))

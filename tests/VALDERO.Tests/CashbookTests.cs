@@ -119,5 +119,26 @@ namespace VALDERO.Tests
             Assert.Equal(6.0, Rows("SELECT GST_AMT FROM tblTransact WHERE TRANS_TYPE = 'JNP'").Rows[0][0]);
             form.Dispose();
         }
+
+        /// <summary>
+        /// A COA name typed into a new row fills in its description when the user moves on along
+        /// the row, although Mono raises RowEnter for every cell move within the row.
+        /// </summary>
+        [Fact]
+        public void TypedCOAFillsDescriptionOnMovingAlongTheRow()
+        {
+            var form = new frmRecon();
+            form.Show();
+            Call(form, "frmRecon_Activated", form, EventArgs.Empty);
+            var grid = Field<DataGridView>(form, "dgTransaction");
+            DataGridViewRow row = grid.Rows[grid.RowCount - 1];
+            grid.EditingControl.Text = "15/07/2023";
+            grid.CurrentCell = row.Cells[6];
+            row.Cells[6].Value = "100";
+            grid.CurrentCell = row.Cells[8];
+            Assert.Equal("Sales", row.Cells[7].Value);
+            Assert.Equal("Y", row.Cells[12].Value);
+            form.Dispose();
+        }
     }
 }
