@@ -918,7 +918,9 @@ namespace VALDERO
 				return;
 			}
 
-			int index = dgTransaction.CurrentRow.Index;
+			// The navigator has just appended the new row. Mono's BindingSource.AddNew leaves the
+			// current row where it was, so the new row is taken as the last one.
+			int index = dgTransaction.RowCount - 1;
 			// Adding after an unused blank row is cancelled, so blank rows do not pile up.
 			if (isBlankRow(intLastRowIndex))
 			{

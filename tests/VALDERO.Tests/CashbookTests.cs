@@ -140,5 +140,26 @@ namespace VALDERO.Tests
             Assert.Equal("Y", row.Cells[12].Value);
             form.Dispose();
         }
+
+        /// <summary>
+        /// New Entry on the navigator fills the appended row from the previous one and leaves the
+        /// stored row alone, although Mono's BindingSource.AddNew does not move to the new row.
+        /// </summary>
+        [Fact]
+        public void NewEntryFillsTheNewRowNotTheStoredOne()
+        {
+            var form = new frmRecon();
+            form.Show();
+            Call(form, "frmRecon_Activated", form, EventArgs.Empty);
+            Enter(form, "Smith", "100", 110);
+            Field<ToolStripButton>(form, "bindingNavigatorAddNewItem").PerformClick();
+            var grid = Field<DataGridView>(form, "dgTransaction");
+            Assert.Equal(2, grid.RowCount);
+            Assert.Equal(110m, Convert.ToDecimal(grid.Rows[0].Cells[8].Value));
+            Assert.Equal("Smith", grid.Rows[1].Cells[3].Value);
+            Assert.Equal(0m, Convert.ToDecimal(grid.Rows[1].Cells[8].Value));
+            Assert.Equal(1, grid.CurrentCell.RowIndex);
+            form.Dispose();
+        }
     }
 }
