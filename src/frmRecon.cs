@@ -685,7 +685,9 @@ namespace VALDERO
 			int rowIndex = e.RowIndex;
 			// blnValidating: the recalc and cell writes below end the edit, and on Mono that runs
 			// this handler again inside itself.
-			if (GridInit || blnValidating)
+			// !Created: on Mono an MDI child is activated before its grid's handle exists, and the
+			// grid's handle creation ends the edit SetDataGrid began, validating an untouched cell.
+			if (GridInit || blnValidating || !dgTransaction.Created)
 			{
 				return;
 			}
@@ -916,7 +918,9 @@ namespace VALDERO
 				return;
 			}
 
-			int index = dgTransaction.CurrentRow.Index;
+			// The navigator has just appended the new row. Mono's BindingSource.AddNew leaves the
+			// current row where it was, so the new row is taken as the last one.
+			int index = dgTransaction.RowCount - 1;
 			// Adding after an unused blank row is cancelled, so blank rows do not pile up.
 			if (isBlankRow(intLastRowIndex))
 			{
@@ -1058,6 +1062,13 @@ namespace VALDERO
 				if (GridInit)
 				{
 					RowInitValues();
+					return;
+				}
+
+				// Mono raises RowLeave and RowEnter on every move between cells of one row. RowLeave
+				// has just stored that row in intLastRowIndex, so the row's snapshot is kept.
+				if (e.RowIndex == intLastRowIndex && !DeleteRow)
+				{
 					return;
 				}
 

@@ -119,5 +119,47 @@ namespace VALDERO.Tests
             Assert.Equal(6.0, Rows("SELECT GST_AMT FROM tblTransact WHERE TRANS_TYPE = 'JNP'").Rows[0][0]);
             form.Dispose();
         }
+
+        /// <summary>
+        /// A COA name typed into a new row fills in its description when the user moves on along
+        /// the row, although Mono raises RowEnter for every cell move within the row.
+        /// </summary>
+        [Fact]
+        public void TypedCOAFillsDescriptionOnMovingAlongTheRow()
+        {
+            var form = new frmRecon();
+            form.Show();
+            Call(form, "frmRecon_Activated", form, EventArgs.Empty);
+            var grid = Field<DataGridView>(form, "dgTransaction");
+            DataGridViewRow row = grid.Rows[grid.RowCount - 1];
+            grid.EditingControl.Text = "15/07/2023";
+            grid.CurrentCell = row.Cells[6];
+            row.Cells[6].Value = "100";
+            grid.CurrentCell = row.Cells[8];
+            Assert.Equal("Sales", row.Cells[7].Value);
+            Assert.Equal("Y", row.Cells[12].Value);
+            form.Dispose();
+        }
+
+        /// <summary>
+        /// New Entry on the navigator fills the appended row from the previous one and leaves the
+        /// stored row alone, although Mono's BindingSource.AddNew does not move to the new row.
+        /// </summary>
+        [Fact]
+        public void NewEntryFillsTheNewRowNotTheStoredOne()
+        {
+            var form = new frmRecon();
+            form.Show();
+            Call(form, "frmRecon_Activated", form, EventArgs.Empty);
+            Enter(form, "Smith", "100", 110);
+            Field<ToolStripButton>(form, "bindingNavigatorAddNewItem").PerformClick();
+            var grid = Field<DataGridView>(form, "dgTransaction");
+            Assert.Equal(2, grid.RowCount);
+            Assert.Equal(110m, Convert.ToDecimal(grid.Rows[0].Cells[8].Value));
+            Assert.Equal("Smith", grid.Rows[1].Cells[3].Value);
+            Assert.Equal(0m, Convert.ToDecimal(grid.Rows[1].Cells[8].Value));
+            Assert.Equal(1, grid.CurrentCell.RowIndex);
+            form.Dispose();
+        }
     }
 }
