@@ -120,6 +120,24 @@ namespace VALDERO.Tests
             form.Dispose();
         }
 
+        /// <summary>A deleted entry, as the grid's Delete removes it, comes off the balances.</summary>
+        [Fact]
+        public void DeletedEntryComesOffTheBalances()
+        {
+            var form = new frmRecon();
+            form.Show();
+            Call(form, "frmRecon_Activated", form, EventArgs.Empty);
+            Enter(form, "Smith", "100", 110);
+            string transId = Field<DataGridView>(form, "dgTransaction").Rows[0].Cells[0].Value.ToString();
+
+            new Transact(VALDEROLibrary.dateTransactionId(transId)).delete();
+
+            Assert.Equal(0, Reload().TotalReceivedMTD);
+            Assert.Equal(0, Reload().OutstandingReceivedAmount);
+            Assert.Equal(0, Rows("SELECT * FROM tblTransact").Rows.Count);
+            form.Dispose();
+        }
+
         /// <summary>
         /// A COA name typed into a new row fills in its description when the user moves on along
         /// the row, although Mono raises RowEnter for every cell move within the row.
