@@ -269,13 +269,13 @@ namespace VALDERO.BusinessObjects
         }
 
         /// <summary>
-        /// Amount Net with GST - Readonly
+        /// Amount Net less discount with GST - Readonly
         /// </summary>
         public decimal TotalNetGSTCost
         {
             get
             {
-                return InvoiceLines.Where(p => p.GSTFlag).Sum(p => p.NetPrice);
+                return InvoiceLines.Where(p => p.GSTFlag).Sum(p => p.NetPrice - p.DiscountedAmount);
             }
         }
 

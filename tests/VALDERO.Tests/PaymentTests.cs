@@ -62,6 +62,35 @@ namespace VALDERO.Tests
         }
 
         [Fact]
+        public void DiscountedInvoicePaidItsGSTAndOtherPartsIsPaid()
+        {
+            // 10% off, as frmInvoice discounts the lines: 5 x 20 with GST owes 99, 1 x 60 without 54.
+            Customer shop = NewCustomer("Shop");
+            var invoice = new Invoice { CustomerId = shop.CustomerNo, Terms = 1, InvoiceDate = DateTime.Today, Discount = 10 };
+            invoice.InvoiceLines.Add(new InvoiceLine { LineNo = 1, Qty = 5, UnitPrice = 20, Description = "Shelving units", Discounted = true, DiscountedAmount = 10 });
+            invoice.InvoiceLines.Add(new InvoiceLine { LineNo = 2, Qty = 1, UnitPrice = 60, Description = "Site measure", GSTFlag = false, Discounted = true, DiscountedAmount = 6 });
+            invoice.Save();
+            var fees = new COA { COAName = "FEES", COADesc = "Fees", COAGST = "N", COAType = "I", CompanyId = CompanyId };
+            fees.save();
+
+            var form = new frmReceipts();
+            form.Show();
+            Field<ComboBox>(form, "cboCustomers").SelectedValue = shop.CustomerNo;
+            Field<TextBox>(form, "txtAmount").Text = "153";
+            typeof(frmReceipts).GetMethod("txtAmount_KeyUp", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, new object[] { null, null });
+            var trans = Field<DataGridView>(form, "dgTrans");
+            trans.Rows[0].Cells[9].Value = sales.COAId;
+            trans.Rows[0].Cells[2].Value = sales.COAName;
+            trans.Rows[1].Cells[9].Value = fees.COAId;
+            trans.Rows[1].Cells[2].Value = fees.COAName;
+            Assert.Equal(0, Answering("OK", () => Field<Button>(form, "btnSave").PerformClick()));
+
+            Invoice paid = new Invoice(invoice.InvoiceId);
+            Assert.Equal(new[] { 99m, 54m }, new[] { paid.AmountPaidGST, paid.AmountPaidNonGST });
+            Assert.Equal("Paid", Query("SELECT InvoiceStatus FROM tblInvoice WHERE InvoiceId = ?", invoice.InvoiceId).Rows[0][0].ToString());
+        }
+
+        [Fact]
         public void PaymentReopenedFromTheCashbookKeepsItsCustomerAndAllocations()
         {
             long paymentNo = Pay("165").PaymentNo;
