@@ -119,10 +119,22 @@ namespace VALDERO
             return company.setasActive();
         }
 
-        /// <summary>Deletes the company with its bank accounts, transactions and chart of accounts.</summary>
+        /// <summary>Deletes the company with its bank accounts, transactions and chart of accounts; a deleted default or active company leaves none.</summary>
         internal static void DeleteCompany(Company company)
         {
             company.Delete();
+            AFIcontrol control = AFIcontrol.Instance;
+            if (control.DefaultCompanyId == company.CompanyId)
+            {
+                VALDEROLibrary.dataBase().executeQuery("UPDATE tblControl SET DEF_COMPANY = ? WHERE SYS_ID = ?", 0, 0);
+                control.DefaultCompanyId = control.DefaultAccountId = 0;
+                control.DefaultCompany = control.DefaultAccount = "";
+            }
+            if (control.ActiveCompanyId == company.CompanyId)
+            {
+                control.ActiveCompanyId = control.ActiveAccountId = 0;
+                control.ActiveCompany = control.ActiveAccount = "";
+            }
         }
 
         #endregion

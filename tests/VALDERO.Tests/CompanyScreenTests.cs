@@ -132,6 +132,24 @@ namespace VALDERO.Tests
         }
 
         [Fact]
+        public void DeletingTheDefaultAndActiveCompanyLeavesNoCompanyToOpen()
+        {
+            frmCompanySel.SetDefault(AddCompany("Alpha Pty Ltd"));
+            AddCompany("Beta Pty Ltd");
+            Company gamma = AddCompany("Gamma Temp");
+            frmCompanySel.SetDefault(gamma);
+            AddAccount("Gamma Cheque").setasDefault();
+            frmCompanySel.SetDefault(new Company(gamma.CompanyId));
+
+            frmCompanySel.DeleteCompany(gamma);
+
+            AFIcontrol control = AFIcontrol.Instance;
+            Assert.Equal("0", VALDEROLibrary.dataBase().VALDERODataTable("SELECT DEF_COMPANY FROM tblControl").Rows[0][0].ToString());
+            Assert.Equal(new long[] { 0, 0, 0, 0 }, new[] { control.DefaultCompanyId, control.DefaultAccountId, control.ActiveCompanyId, control.ActiveAccountId });
+            Assert.Equal(2, frmCompanySel.LoadCompanies().Rows.Count);
+        }
+
+        [Fact]
         public void CompanyFormOpensOnTheActiveCompany()
         {
             Company company = AddCompany("Acme Pty Ltd");
