@@ -427,7 +427,8 @@ public class frmDissection : System.Windows.Forms.Form
 		// by RowStateChanged and CellValueChanged.
 		DataGridViewComboBoxColumn combox = new DataGridViewComboBoxColumn();
         combox.Name = "GST_DROPDOWN";
-		combox.DataSource = COAFlags;
+		// Items, not DataSource: on Mono a combo bound to a DataSource opens on its first item.
+		combox.Items.AddRange(COAFlags);
 		combox.HeaderText="Flag";
 		combox.FlatStyle =FlatStyle.Flat ;
 		combox.DefaultCellStyle.BackColor = Color.FromKnownColor(KnownColor.Info);
@@ -533,11 +534,15 @@ public class frmDissection : System.Windows.Forms.Form
         DataGridViewRow CurrentRow;
         CurrentRow = dgTransaction.CurrentRow;
 
-        if (this.RowunderConstruction)
+        // blnValidating: recalc ends the edit, and on Mono that runs this handler again inside itself.
+        if (this.RowunderConstruction || blnValidating)
         {
             return;
         }
 
+        blnValidating = true;
+        try
+        {
         string strHeader = dgTransaction.Columns[ColIndex].Name;
         switch (strHeader)
         {
@@ -583,7 +588,15 @@ public class frmDissection : System.Windows.Forms.Form
                 Console.WriteLine("dgTransaction_CellValidating - Default case - " + strHeader);
                 break;
         }
+        }
+        finally
+        {
+            blnValidating = false;
+        }
     }
+
+    private bool blnValidating;
+    private bool blnEndingEdit;
 	#endregion
 	
 	#region Context Menu
@@ -742,9 +755,17 @@ public class frmDissection : System.Windows.Forms.Form
 	/// </summary>
 	private void recalc()
 	{
+		// On Mono the EndEdit below commits the cell again, and the CellValueChanged that raises
+		// runs recalc again inside itself.
+		if (blnEndingEdit)
+		{
+			return;
+		}
 		// Commits any pending edit first so the values read below are what the user typed, not the
 		// last committed ones.
+		blnEndingEdit = true;
 		dgTransaction.EndEdit();
+		blnEndingEdit = false;
 
         string strFlag;
 		decimal decTotal,decPC,decAmount,decNet,decGST;

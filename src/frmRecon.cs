@@ -1545,7 +1545,9 @@ namespace VALDERO
 			// copies GST_FLAG into it.
 			var dataGridViewComboBoxColumn = new DataGridViewComboBoxColumn();
 			dataGridViewComboBoxColumn.Name = "GST_DROP_DOWN";
-			dataGridViewComboBoxColumn.DataSource = itemsToAdd;
+			// Items, not DataSource: on Mono a combo bound to a DataSource opens on its first item
+			// rather than the cell's flag, and passing through the column then changed the flag.
+			dataGridViewComboBoxColumn.Items.AddRange(itemsToAdd);
 			dataGridViewComboBoxColumn.HeaderText = "Flag";
 			dataGridViewComboBoxColumn.FlatStyle = FlatStyle.Flat;
 			dataGridViewComboBoxColumn.DefaultCellStyle.BackColor = Color.FromKnownColor(KnownColor.Info);
@@ -1668,7 +1670,8 @@ namespace VALDERO
 				DateTime dateTime = DateTime.Today;
 				if (VALDEROLibrary.StringNullVal(dgTransaction.Rows[index].Cells[2].Value.ToString()) != "")
 				{
-					dateTime = ((!(aFIcontrol.dbType == "MSAccess")) ? DateTime.ParseExact(dgTransaction.Rows[index].Cells[2].Value.ToString(), "yyyyMMdd", CultureInfo.InvariantCulture) : Convert.ToDateTime(dgTransaction.Rows[index].Cells[2].Value.ToString()));
+					// On Mono the EndEdit above also commits an unchanged date edit as its display text.
+					dateTime = VALDEROLibrary.dateTransactionDate(dgTransaction.Rows[index].Cells[2].Value.ToString());
 				}
 
 				string strDate = dateTime.ToString("dd/MM/yyyy");
@@ -2619,7 +2622,7 @@ namespace VALDERO
 		/// </summary>
 		private void dgTransaction_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
 		{
-			if (e.ColumnIndex == BANKED_AMT && VALDEROLibrary.decNullVal(e.Value.ToString()) == 0m)
+			if (e.ColumnIndex == BANKED_AMT && VALDEROLibrary.decNullVal(e.Value) == 0m)
 			{
 				e.Value = string.Empty;
 				e.FormattingApplied = true;
@@ -2632,7 +2635,7 @@ namespace VALDERO
 
 			try
 			{
-				if (e.Value.ToString() != "")
+				if (VALDEROLibrary.StringNullVal(e.Value) != "")
 				{
 					string value = DateTime.ParseExact(e.Value.ToString(), "yyyyMMdd", null).ToString("dd/MM/yyyy");
 					e.Value = value;
