@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using VALDERO.BusinessObjects;
@@ -156,6 +157,63 @@ namespace VALDERO.Tests
             grid.CurrentCell = row.Cells[8];
             Assert.Equal("Sales", row.Cells[7].Value);
             Assert.Equal("Y", row.Cells[12].Value);
+            form.Dispose();
+        }
+
+        /// <summary>
+        /// Tabbing through the Flag column keeps a COA's N flag, although Mono's combo opens on its
+        /// first item; choosing another flag in the combo still changes it.
+        /// </summary>
+        [Fact]
+        public void FlagColumnKeepsTheFlagUnlessAnotherIsChosen()
+        {
+            new COA { COAName = "110", COAType = "I", COADesc = "Interest", COAGST = "N" }.save();
+            var form = new frmRecon();
+            form.Show();
+            Call(form, "frmRecon_Activated", form, EventArgs.Empty);
+            var grid = Field<DataGridView>(form, "dgTransaction");
+            DataGridViewRow row = grid.Rows[grid.RowCount - 1];
+            grid.EditingControl.Text = "15/07/2023";
+            grid.CurrentCell = row.Cells[6];
+            row.Cells[6].Value = "110";
+            grid.CurrentCell = row.Cells[8];
+            grid.EditingControl.Text = "10";
+            grid.CurrentCell = row.Cells[13];   // the cashbook begins the edit on entering a cell
+            grid.CurrentCell = row.Cells[14];
+            Assert.Equal("N", row.Cells[12].Value);
+            Assert.Equal(0m, Convert.ToDecimal(row.Cells[15].Value));
+
+            grid.CurrentCell = row.Cells[13];
+            ((ComboBox)grid.EditingControl).SelectedItem = "Y";
+            grid.CurrentCell = row.Cells[14];
+            Assert.Equal("Y", row.Cells[12].Value);
+            Assert.Equal(0.91m, Convert.ToDecimal(row.Cells[15].Value));
+            form.Dispose();
+        }
+
+        /// <summary>
+        /// The repaint after a refused entry formats a Banked cell that holds no value, and the
+        /// Dissect button reads a stored row's date that Mono committed back as its display text.
+        /// </summary>
+        [Fact]
+        public void EmptyBankedCellFormatsAndDissectReadsACommittedDisplayDate()
+        {
+            var form = new frmRecon();
+            form.Show();
+            Call(form, "frmRecon_Activated", form, EventArgs.Empty);
+            var grid = Field<DataGridView>(form, "dgTransaction");
+            var e = new DataGridViewCellFormattingEventArgs(10, 0, null, typeof(string), new DataGridViewCellStyle());
+            Call(form, "dgTransaction_CellFormatting", grid, e);
+            Assert.Equal(string.Empty, e.Value);
+
+            Enter(form, "Smith", "100", 110);
+            grid.CurrentCell = grid.Rows[0].Cells[2];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = "15/07/2023";
+            EventHandler closeDissection = (sender, args) => Application.OpenForms.OfType<frmDissection>().FirstOrDefault()?.Close();
+            Application.Idle += closeDissection;
+            Call(form, "btnDissect_Click", form, EventArgs.Empty);
+            Application.Idle -= closeDissection;
             form.Dispose();
         }
 

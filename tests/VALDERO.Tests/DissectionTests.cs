@@ -60,5 +60,56 @@ namespace VALDERO.Tests
             Assert.Equal(0, account.TotalPaidMTD);
             Assert.Equal(150, account.OutstandingReceivedAmount);
         }
+
+        /// <summary>
+        /// Totals typed into the grid split a receipt of 110 as 60 with GST and 50 without: typing
+        /// a total and moving through the percentage and flag cells no longer re-enter themselves
+        /// on Mono, and the flag cell keeps the COA's N flag.
+        /// </summary>
+        [Fact]
+        public void TypedTotalsSplitAReceiptOverTwoCOAs()
+        {
+            var other = new COA { COAName = "110", COAType = "I", COADesc = "Interest", COAGST = "N" };
+            other.save();
+            var receipt = new Transact
+            {
+                TransDate = new DateTime(2023, 7, 15), TransType = "JNR", COAId = Sales.COAId, COAType = "I",
+                PayerPayee = "Smith", RefNo = "7", RecAmt = 110, BankedAmount = 110, NetAmount = 100,
+                GSTAmount = 10, GSTFlag = "Y", ParentEntry = "P",
+            };
+            receipt.save();
+            var form = new frmDissection(receipt.TransID, "15/07/2023", "I");
+            form.Show();
+            var grid = Field<DataGridView>(form, "dgTransaction");
+            Type(grid, grid.Rows[0].Cells["TOTAL"], "60");
+            Type(grid, grid.Rows[0].Cells["PERCENTAGE"], null);
+            Assert.Equal("50.00", Field<TextBox>(form, "txtRemaining").Text);
+
+            Call(form, "dgTransaction_KeyDown", grid, new KeyEventArgs(Keys.Down));
+            Type(grid, grid.Rows[1].Cells["COA_NAME"], "110");
+            grid.CurrentCell = grid.Rows[1].Cells["COA_DESC"];
+            Type(grid, grid.Rows[1].Cells["TOTAL"], "50");
+            Type(grid, grid.Rows[1].Cells["GST_DROPDOWN"], null);
+            Assert.Equal("N", grid.Rows[1].Cells["GST_FLAG"].Value);
+            Assert.Equal("0.00", Field<TextBox>(form, "txtRemaining").Text);
+            Call(form, "btnSave_Click", form, EventArgs.Empty);
+
+            var lines = Rows("SELECT COA_ID, REC_AMT, GST_FLAG, GST_AMT, DISSECTION FROM tblTransact ORDER BY REC_AMT");
+            Assert.Equal(new object[] { other.COAId, 50.0, "N", 0.0, true }, lines.Rows[0].ItemArray);
+            Assert.Equal(new object[] { Sales.COAId, 60.0, "Y", 5.45, true }, lines.Rows[1].ItemArray);
+            Assert.Equal(110, Reload().TotalReceivedMTD);
+        }
+
+        /// <summary>Edits a cell as typing does and moves on: Mono ends the edit by committing it.</summary>
+        private static void Type(DataGridView grid, DataGridViewCell cell, string text)
+        {
+            grid.CurrentCell = cell;
+            grid.BeginEdit(true);
+            if (text != null)
+            {
+                grid.EditingControl.Text = text;
+            }
+            grid.EndEdit();
+        }
     }
 }
