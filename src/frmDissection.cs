@@ -819,14 +819,17 @@ public class frmDissection : System.Windows.Forms.Form
 	}
 	
 	/// <summary>
-	/// Fills the current row from the row last left, which RowLeave records, with zero amounts and
+	/// Fills the new row from the row last left, which RowLeave records, with zero amounts and
 	/// 100 percent. RowunderConstruction suppresses cell validation while these cells are set. On
 	/// the first row nothing is filled and the flag is left set.
 	/// </summary>
 	private void bindingNavigatorAddNewItem_Click(object sender, System.EventArgs e)						
 
 	{
-        int CurrentIndex = dgTransaction.CurrentRow.Index;
+        // The navigator has just appended the new row. Mono's BindingSource.AddNew leaves the
+        // current row where it was, so the new row is the last one and the current row is the one left.
+        int CurrentIndex = dgTransaction.RowCount - 1;
+        if (dgTransaction.CurrentRow.Index != CurrentIndex) intLastRowIndex = dgTransaction.CurrentRow.Index;
         DataGridViewRow NewRow = dgTransaction.Rows[CurrentIndex];
         RowunderConstruction = true;
         if (CurrentIndex > 0)

@@ -69,6 +69,22 @@ namespace VALDERO.Tests
         [Fact]
         public void TypedTotalsSplitAReceiptOverTwoCOAs()
         {
+            SplitAReceiptOf110(form => Call(form, "dgTransaction_KeyDown", Field<DataGridView>(form, "dgTransaction"), new KeyEventArgs(Keys.Down)));
+        }
+
+        /// <summary>
+        /// The navigator's Add new button appends a line filled from the one being split, as Down
+        /// does, although Mono leaves the current row where it was.
+        /// </summary>
+        [Fact]
+        public void AddNewButtonFillsTheNewLineAndTheSplitSaves()
+        {
+            SplitAReceiptOf110(form => Field<ToolStripButton>(form, "bindingNavigatorAddNewItem").PerformClick());
+        }
+
+        /// <summary>Splits a stored receipt of 110 as 60 SALES and 50 interest, adding the second line with addLine.</summary>
+        private void SplitAReceiptOf110(Action<frmDissection> addLine)
+        {
             var other = new COA { COAName = "110", COAType = "I", COADesc = "Interest", COAGST = "N" };
             other.save();
             var receipt = new Transact
@@ -85,7 +101,8 @@ namespace VALDERO.Tests
             Type(grid, grid.Rows[0].Cells["PERCENTAGE"], null);
             Assert.Equal("50.00", Field<TextBox>(form, "txtRemaining").Text);
 
-            Call(form, "dgTransaction_KeyDown", grid, new KeyEventArgs(Keys.Down));
+            addLine(form);
+            Assert.Equal("Smith", grid.Rows[1].Cells["PAYER_PAYEE"].Value);
             Type(grid, grid.Rows[1].Cells["COA_NAME"], "110");
             grid.CurrentCell = grid.Rows[1].Cells["COA_DESC"];
             Type(grid, grid.Rows[1].Cells["TOTAL"], "50");
@@ -94,6 +111,7 @@ namespace VALDERO.Tests
             Assert.Equal("0.00", Field<TextBox>(form, "txtRemaining").Text);
             Call(form, "btnSave_Click", form, EventArgs.Empty);
 
+            Assert.True(form.saved);
             var lines = Rows("SELECT COA_ID, REC_AMT, GST_FLAG, GST_AMT, DISSECTION FROM tblTransact ORDER BY REC_AMT");
             Assert.Equal(new object[] { other.COAId, 50.0, "N", 0.0, true }, lines.Rows[0].ItemArray);
             Assert.Equal(new object[] { Sales.COAId, 60.0, "Y", 5.45, true }, lines.Rows[1].ItemArray);
