@@ -28,6 +28,11 @@ namespace VALDERO.DataObjects
 
         public abstract void executeQuery(string SQL, params object[] values);
 
+        /// <summary>
+        /// Runs an INSERT and returns the id that the database gave its row, read on the same connection.
+        /// </summary>
+        public abstract long insertQuery(string SQL, params object[] values);
+
         public abstract DataSet VALDERODataSet(string SQL);
 
         public abstract bool VALDEROColumnExists(string tableName, string columnName);

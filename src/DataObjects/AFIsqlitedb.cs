@@ -98,6 +98,17 @@ namespace VALDERO.DataObjects
             }
         }
 
+        public override long insertQuery(string SQL, params object[] values)
+        {
+            using (var connection = new SQLiteConnection(ConnStr))
+            using (var command = Command(SQL, connection, values))
+            {
+                connection.Open();
+                command.ExecuteNonQuery();
+                return connection.LastInsertRowId;
+            }
+        }
+
         private static SQLiteCommand Command(string SQL, SQLiteConnection connection, object[] values)
         {
             var command = new SQLiteCommand(SQL, connection);

@@ -99,6 +99,16 @@ namespace VALDERO.DataObjects
             }
         }
 
+        public override long insertQuery(string SQL, params object[] values)
+        {
+            using (OleDbConnection connection = new OleDbConnection(ConnStr))
+            {
+                connection.Open();
+                Command(SQL, connection, values).ExecuteNonQuery();
+                return Convert.ToInt64(new OleDbCommand("SELECT @@IDENTITY", connection).ExecuteScalar());
+            }
+        }
+
         private static OleDbCommand Command(string SQL, OleDbConnection connection, object[] values)
         {
             OleDbCommand command = new OleDbCommand(SQL, connection);
