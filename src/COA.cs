@@ -23,7 +23,7 @@ namespace VALDERO {
 
             dtbl = VALDEROLibrary.dataBase().VALDERODataTable(strSQL);
             if (dtbl.Rows.Count > 0) {
-                this.lngCompanyId = this.CompanyId;
+                this.lngCompanyId = Convert.ToInt64(dtbl.Rows[0]["COMPANY_ID"].ToString());
                 this.lngCOAId = COA_Id;
                 this.strCOAName = dtbl.Rows[0]["COA_Name"].ToString();
                 this.strCOAType = dtbl.Rows[0]["COA_TYPE"].ToString();
@@ -48,7 +48,7 @@ namespace VALDERO {
             dtbl = mydb.VALDERODataTable(strSQL);
 
             if (dtbl.Rows.Count > 0) {
-                this.lngCompanyId = this.CompanyId;
+                this.lngCompanyId = Convert.ToInt64(dtbl.Rows[0]["COMPANY_ID"].ToString());
                 this.lngCOAId = Convert.ToInt64(dtbl.Rows[0]["COAid"].ToString());
                 this.strCOAName = dtbl.Rows[0]["COA_Name"].ToString();
                 this.strCOAType = dtbl.Rows[0]["COA_TYPE"].ToString();
@@ -211,14 +211,8 @@ namespace VALDERO {
                 + "'" + sqlText(this.strCOAType) + "', "
                 + "'" + (this.strCOADesc).Replace(@"'", @"''") + "', "
                 + "'" + sqlText(this.strCOAGST) + "')";
-            mydb.executeQuery(strSQL);
-
-            strSQL = "SELECT MAX(COAid) as COAId  FROM tblCOA";
-            DataTable dtbl = new DataTable();
-            dtbl = mydb.VALDERODataTable(strSQL);
-            if (dtbl.Rows.Count > 0) {
-                this.lngCOAId = Convert.ToInt64(dtbl.Rows[0]["COAId"].ToString());
-            }
+            this.lngCOAId = mydb.insertQuery(strSQL);
+            newrecord = false;
         }
 
         private void updateCOA() {

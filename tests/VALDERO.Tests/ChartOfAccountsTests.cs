@@ -156,6 +156,32 @@ namespace VALDERO.Tests
             Assert.Equal("SALES", new COA(sales.COAId).COAName);
         }
 
+        /// <summary>
+        /// An entry loaded by its id, or by name, type and company, carries its company. A new
+        /// entry takes its own row's id although another user's row is stored just after it, and
+        /// saving it again changes that row rather than adding another.
+        /// </summary>
+        [Fact]
+        public void EntryKeepsItsCompanyAndItsOwnRow()
+        {
+            COA sales = Add("SALES", "I", "Sales", "Y");
+            Assert.Equal(companyId, new COA(sales.COAId).CompanyId);
+            Assert.Equal(companyId, new COA("SALES", "I", companyId).CompanyId);
+
+            VALDEROLibrary.dataBase().executeQuery(
+                "CREATE TRIGGER OtherUser AFTER INSERT ON tblCOA WHEN NEW.COMPANY_ID <> 99 BEGIN " +
+                "INSERT INTO tblCOA (COMPANY_ID, COA_NAME, COA_TYPE, COA_DESC, COA_GST) VALUES (99, 'OTHER', 'E', 'Other', 'Y'); END");
+            var rent = new COA { COAName = "RENT", COAType = "E", COADesc = "Rent", COAGST = "Y" };
+            rent.save();
+            Assert.Equal("RENT", new COA(rent.COAId).COAName);
+
+            rent.COADesc = "Office rent";
+            rent.save();
+            Assert.Equal(1, VALDEROLibrary.dataBase().VALDERODataTable("SELECT * FROM tblCOA WHERE COA_NAME = 'RENT'").Rows.Count);
+            Assert.Equal("Office rent", new COA(rent.COAId).COADesc);
+            Assert.Equal("Other", new COA("OTHER", "E", 99).COADesc);
+        }
+
         private static string[] Names(DataTable table)
         {
             var names = new string[table.Rows.Count];
