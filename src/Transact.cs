@@ -472,8 +472,9 @@ namespace VALDERO
                 acc.UpdateBalances(dteOldDate, dteTransDate, strTransType, decOldRecAmount, 0, decOldPayAmount, 0, decOldBankedAmount, 0, blnOldCleared, blnCleared);
                 initOldValues();
             }
-            catch 
+            catch (Exception e)
             {
+                MessageBox.Show("Transaction deleted, but unable to update the account balances.\n" + e.Message, "Transaction ", MessageBoxButtons.OK);
             }
         }
 
@@ -579,7 +580,7 @@ namespace VALDERO
                               "TRANS_TYPE=  '" + sqlText(strTransType) + "'" + "," +
                               s +
                              "COA_ID = " + lngCOAId + "," +
-                             "PAYER_PAYEE = '" + strPayerPayee.Replace("'", "''") + "'," +
+                             "PAYER_PAYEE = '" + sqlText(strPayerPayee) + "'," +
                              "REF_NO = '" + sqlText(strRefNo) + "'," +
                              "REC_AMT = " + decRecAmt + "," +
                              "PAY_AMT = " + decPayAmt + "," +
@@ -600,7 +601,7 @@ namespace VALDERO
                               "TRANS_TYPE=  '" + sqlText(strTransType) + "'" +  "," +
                               s +
                              "COA_ID = " + lngCOAId + "," +
-                             "PAYER_PAYEE = '" + strPayerPayee.Replace("'", "''") + "'," +
+                             "PAYER_PAYEE = '" + sqlText(strPayerPayee) + "'," +
                              "REF_NO = '" + sqlText(strRefNo) + "'," +
                              "REC_AMT = " + decRecAmt + "," +
                              "PAY_AMT = " + decPayAmt + "," +
@@ -629,7 +630,7 @@ namespace VALDERO
                                   "TRANS_TYPE=  '" + sqlText(strTransType) + "'" + "," +
                                   s +
                                  "COA_ID = " + lngCOAId + "," +
-                                 "PAYER_PAYEE = '" + strPayerPayee.Replace("'", "''") + "'," +
+                                 "PAYER_PAYEE = '" + sqlText(strPayerPayee) + "'," +
                                  "REF_NO = '" + sqlText(strRefNo) + "'," +
                                  "REC_AMT = " + decRecAmt + "," +
                                  "PAY_AMT = " + decPayAmt + "," +
@@ -652,7 +653,7 @@ namespace VALDERO
                                   "TRANS_TYPE=  '" + sqlText(strTransType) + "'" + "," +
                                   s +
                                  "COA_ID = " + lngCOAId + "," +
-                                 "PAYER_PAYEE = '" + strPayerPayee.Replace("'", "''") + "'," +
+                                 "PAYER_PAYEE = '" + sqlText(strPayerPayee) + "'," +
                                  "REF_NO = '" + sqlText(strRefNo) + "'," +
                                  "REC_AMT = " + decRecAmt + "," +
                                  "PAY_AMT = " + decPayAmt + "," +
@@ -704,7 +705,7 @@ namespace VALDERO
                                                    tranDate + "', " +
                                                    lngAccountId + ", " + lngPaymentNo + ", '" + sqlText(strTransType) + "', " +
                                                    s + ", " + lngCOAId +
-                                                   ", '" + strPayerPayee.Replace("'", "''") + "', '" + sqlText(strRefNo) + "', " + decRecAmt + ", " + decPayAmt + ", '" + sqlText(strCOAType) + "', " + decBankedAmount + ", '" + sqlText(strParentEntry) + "', " +
+                                                   ", '" + sqlText(strPayerPayee) + "', '" + sqlText(strRefNo) + "', " + decRecAmt + ", " + decPayAmt + ", '" + sqlText(strCOAType) + "', " + decBankedAmount + ", '" + sqlText(strParentEntry) + "', " +
                                                    c + ", '" + sqlText(strGSTFlag) + "', " + decNetAmount + ", " + decGSTAmount + ")";
                 else
                     query = "INSERT INTO tblTransact (" +
@@ -716,7 +717,7 @@ namespace VALDERO
                                                    tranDate + "', " +
                                                    lngAccountId + ", '" + sqlText(strTransType) + "', " +
                                                    s + ", " + lngCOAId +
-                                                   ", '" + strPayerPayee.Replace("'", "''") + "', '" + sqlText(strRefNo) + "', " + decRecAmt + ", " + decPayAmt + ", '" + sqlText(strCOAType) + "', " + decBankedAmount + ", '" + sqlText(strParentEntry) + "', " +
+                                                   ", '" + sqlText(strPayerPayee) + "', '" + sqlText(strRefNo) + "', " + decRecAmt + ", " + decPayAmt + ", '" + sqlText(strCOAType) + "', " + decBankedAmount + ", '" + sqlText(strParentEntry) + "', " +
                                                    c + ", '" + sqlText(strGSTFlag) + "', " + decNetAmount + ", " + decGSTAmount + ")";
 
             }
@@ -789,7 +790,7 @@ namespace VALDERO
                                                           t + "', " +
                                                           lngAccountId + ", " + lngPaymentNo + ", '" + sqlText(strTransType) + "', " +
                                                           s + ", " + lngCOAId +
-                                                          ", '" + strPayerPayee.Replace("'", "''") + "', '" + sqlText(strRefNo) + "', " + decRecAmt + ", " + decPayAmt + ", '" + sqlText(strCOAType) + "', " + decBankedAmount + ", '" + sqlText(strParentEntry) + "', " +
+                                                          ", '" + sqlText(strPayerPayee) + "', '" + sqlText(strRefNo) + "', " + decRecAmt + ", " + decPayAmt + ", '" + sqlText(strCOAType) + "', " + decBankedAmount + ", '" + sqlText(strParentEntry) + "', " +
                                                           c + ", '" + sqlText(strGSTFlag) + "', " + decNetAmount + ", " + decGSTAmount + ")";
             else
                 query = "INSERT INTO tblTransact ( TRANS_ID, ENTRY_NO, COMPANY_ID, TRANS_DATE, ACCOUNT_ID, TRANS_TYPE, " +
@@ -799,7 +800,7 @@ namespace VALDERO
                                                           t + "', " +
                                                           lngAccountId + ", '" + sqlText(strTransType) + "', " +
                                                           s + ", " + lngCOAId +
-                                                          ", '" + strPayerPayee.Replace("'", "''") + "', '" + sqlText(strRefNo) + "', " + decRecAmt + ", " + decPayAmt + ", '" + sqlText(strCOAType) + "', " + decBankedAmount + ", '" + sqlText(strParentEntry) + "', " +
+                                                          ", '" + sqlText(strPayerPayee) + "', '" + sqlText(strRefNo) + "', " + decRecAmt + ", " + decPayAmt + ", '" + sqlText(strCOAType) + "', " + decBankedAmount + ", '" + sqlText(strParentEntry) + "', " +
                                                           c + ", '" + sqlText(strGSTFlag) + "', " + decNetAmount + ", " + decGSTAmount + ")";
 
             try
@@ -807,18 +808,14 @@ namespace VALDERO
                 database.executeQuery(query);
                 Account acc = new Account(lngAccountId);
                 acc.UpdateBalances(dteOldDate, dteTransDate, strTransType, decOldRecAmount, decRecAmt, decOldPayAmount, decPayAmt, decOldBankedAmount, decBankedAmount, blnOldCleared, blnCleared);
-                // After this the object counts as stored. It stays flagged new, so calling save
-                // again inserts another row.
+                // After this the object counts as stored, so calling save again updates its row.
                 initOldValues();
+                newrecord = false;
               
                 /********************** Get the next TransID for Journal *************************/
-                query = "SELECT MAX(TRANS_ID) as TransId  FROM tblTransact";
-                DataTable dtTransId = new DataTable();
-                dtTransId = database.VALDERODataTable(query);
-                if (dtTransId.Rows.Count > 0)
-                {
-                    dteTransID = VALDEROLibrary.dateTransactionId(dtTransId.Rows[0]["TransId"].ToString());
-                }
+                // The id is the one written above, as stored (to the second), not the table's
+                // highest, which may be another user's or company's.
+                dteTransID = VALDEROLibrary.dateTransactionId(d);
             }
             catch (Exception e )
             {
@@ -861,7 +858,7 @@ namespace VALDERO
                           "TRANS_TYPE=  '" + sqlText(strTransType) + "'" + "," +
                           s +
                           "COA_ID = " + lngCOAId + "," +
-                          "PAYER_PAYEE = '" + strPayerPayee.Replace("'", "''") + "'," +
+                          "PAYER_PAYEE = '" + sqlText(strPayerPayee) + "'," +
                           "REF_NO = '" + sqlText(strRefNo) + "'," +
                           "REC_AMT = " + decRecAmt + "," +
                           "PAY_AMT = " + decPayAmt + "," +
@@ -881,7 +878,7 @@ namespace VALDERO
                           "TRANS_TYPE=  '" + sqlText(strTransType) + "'" + "," +
                           s +
                           "COA_ID = " + lngCOAId + "," +
-                          "PAYER_PAYEE = '" + strPayerPayee.Replace("'", "''") + "'," +
+                          "PAYER_PAYEE = '" + sqlText(strPayerPayee) + "'," +
                           "REF_NO = '" + sqlText(strRefNo) + "'," +
                           "REC_AMT = " + decRecAmt + "," +
                           "PAY_AMT = " + decPayAmt + "," +

@@ -121,6 +121,45 @@ namespace VALDERO.Tests
             form.Dispose();
         }
 
+        private Transact NewReceipt(decimal amount) => new Transact
+        {
+            TransDate = new DateTime(2023, 7, 15), TransType = "JNR", COAId = Sales.COAId, COAType = "I",
+            RecAmt = amount, BankedAmount = amount, NetAmount = amount, GSTFlag = "N", ParentEntry = "P",
+        };
+
+        /// <summary>
+        /// A new entry keeps its own id although another company's entry has a later one, and
+        /// saving it again changes its row and moves the balances by the difference only.
+        /// </summary>
+        [Fact]
+        public void NewEntrySavedTwiceIsStoredOnceUnderItsOwnId()
+        {
+            VALDEROLibrary.dataBase().executeQuery(
+                "INSERT INTO tblTransact (TRANS_ID, COMPANY_ID, ACCOUNT_ID, TRANS_DATE, PAYER_PAYEE, REC_AMT, PARENT_ENTRY) VALUES (?, ?, ?, ?, ?, ?, ?)",
+                "20991231235959", 99, 99, "20991231", "Other", 7, "P");
+            Transact entry = NewReceipt(110);
+            entry.PayerPayee = "Smith";
+            entry.save();
+            Assert.Equal(Rows("SELECT TRANS_ID FROM tblTransact WHERE COMPANY_ID <> 99").Rows[0][0],
+                         VALDEROLibrary.stringTransactid(entry.TransID));
+
+            entry.RecAmt = 120;
+            entry.save();
+            Assert.Equal(120.0, Rows("SELECT REC_AMT FROM tblTransact WHERE COMPANY_ID <> 99").Rows[0][0]);
+            Assert.Equal(1, Rows("SELECT * FROM tblTransact WHERE COMPANY_ID <> 99").Rows.Count);
+            Assert.Equal(120, Reload().TotalReceivedMTD);
+            Assert.Equal(7.0, Rows("SELECT REC_AMT FROM tblTransact WHERE COMPANY_ID = 99").Rows[0][0]);
+        }
+
+        /// <summary>A new entry with no payer/payee set is stored with an empty one.</summary>
+        [Fact]
+        public void NewEntryWithoutPayerIsStored()
+        {
+            NewReceipt(50).save();
+            Assert.Equal("", Rows("SELECT PAYER_PAYEE FROM tblTransact").Rows[0][0]);
+            Assert.Equal(50, Reload().TotalReceivedMTD);
+        }
+
         /// <summary>A deleted entry, as the grid's Delete removes it, comes off the balances.</summary>
         [Fact]
         public void DeletedEntryComesOffTheBalances()
