@@ -9,7 +9,7 @@ namespace VALDERO.DataObjects
         private string ConnStr = "Provider=Microsoft.ACE.OLEDB.12.0;Data Source=|DataDirectory|\\VALDERO.accdb;";
         private OleDbConnection MyConn;
 
-        public void AFIdbase()
+        public AFIdb()
         {
             
             MyConn = new OleDbConnection(ConnStr);
@@ -103,7 +103,16 @@ namespace VALDERO.DataObjects
             OleDbConnection connection = new OleDbConnection(ConnStr);
             OleDbCommand command = new OleDbCommand(SQL, connection);
             connection.Open();
-            OleDbDataReader reader = command.ExecuteReader(CommandBehavior.CloseConnection);
+            OleDbDataReader reader;
+            try
+            {
+                reader = command.ExecuteReader(CommandBehavior.CloseConnection);
+            }
+            catch
+            {
+                connection.Close();
+                throw;
+            }
             if (reader.HasRows)
             {
                 return reader;
