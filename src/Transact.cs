@@ -582,15 +582,15 @@ namespace VALDERO
                              "COA_ID = " + lngCOAId + "," +
                              "PAYER_PAYEE = '" + sqlText(strPayerPayee) + "'," +
                              "REF_NO = '" + sqlText(strRefNo) + "'," +
-                             "REC_AMT = " + decRecAmt + "," +
-                             "PAY_AMT = " + decPayAmt + "," +
+                             "REC_AMT = " + decRecAmt.ToString(CultureInfo.InvariantCulture) + "," +
+                             "PAY_AMT = " + decPayAmt.ToString(CultureInfo.InvariantCulture) + "," +
                              "COA_TYPE = '" + sqlText(strCOAType) + "'," +
-                             "BANKED_AMT = " + decBankedAmount + " ," +
+                             "BANKED_AMT = " + decBankedAmount.ToString(CultureInfo.InvariantCulture) + " ," +
                              "PARENT_ENTRY = '" + sqlText(strParentEntry) + "'," +
                               c +
                              "GST_FLAG = '" + sqlText(strGSTFlag) + "'," +
-                             "NET_AMT = " + decNetAmount + "," +
-                             "GST_AMT = " + decGSTAmount +
+                             "NET_AMT = " + decNetAmount.ToString(CultureInfo.InvariantCulture) + "," +
+                             "GST_AMT = " + decGSTAmount.ToString(CultureInfo.InvariantCulture) +
                              " WHERE TRANS_ID = " + database.SQLDate(strDateString) + " AND ENTRY_NO = 0";
                 else
                     query = "UPDATE tblTransact " +
@@ -603,15 +603,15 @@ namespace VALDERO
                              "COA_ID = " + lngCOAId + "," +
                              "PAYER_PAYEE = '" + sqlText(strPayerPayee) + "'," +
                              "REF_NO = '" + sqlText(strRefNo) + "'," +
-                             "REC_AMT = " + decRecAmt + "," +
-                             "PAY_AMT = " + decPayAmt + "," +
+                             "REC_AMT = " + decRecAmt.ToString(CultureInfo.InvariantCulture) + "," +
+                             "PAY_AMT = " + decPayAmt.ToString(CultureInfo.InvariantCulture) + "," +
                              "COA_TYPE = '" + sqlText(strCOAType) + "'," +
-                             "BANKED_AMT = " + decBankedAmount + " ," +
+                             "BANKED_AMT = " + decBankedAmount.ToString(CultureInfo.InvariantCulture) + " ," +
                              "PARENT_ENTRY = '" + sqlText(strParentEntry) + "'," +
                               c +
                              "GST_FLAG = '" + sqlText(strGSTFlag) + "'," +
-                             "NET_AMT = " + decNetAmount + "," +
-                             "GST_AMT = " + decGSTAmount +
+                             "NET_AMT = " + decNetAmount.ToString(CultureInfo.InvariantCulture) + "," +
+                             "GST_AMT = " + decGSTAmount.ToString(CultureInfo.InvariantCulture) +
                              " WHERE TRANS_ID = " + database.SQLDate(strDateString) + " AND ENTRY_NO = 0";
                 
             }
@@ -632,15 +632,15 @@ namespace VALDERO
                                  "COA_ID = " + lngCOAId + "," +
                                  "PAYER_PAYEE = '" + sqlText(strPayerPayee) + "'," +
                                  "REF_NO = '" + sqlText(strRefNo) + "'," +
-                                 "REC_AMT = " + decRecAmt + "," +
-                                 "PAY_AMT = " + decPayAmt + "," +
+                                 "REC_AMT = " + decRecAmt.ToString(CultureInfo.InvariantCulture) + "," +
+                                 "PAY_AMT = " + decPayAmt.ToString(CultureInfo.InvariantCulture) + "," +
                                  "COA_TYPE = '" + sqlText(strCOAType) + "'," +
-                                 "BANKED_AMT = " + decBankedAmount + " ," +
+                                 "BANKED_AMT = " + decBankedAmount.ToString(CultureInfo.InvariantCulture) + " ," +
                                  "PARENT_ENTRY = '" + sqlText(strParentEntry) + "'," +
                                   c +
                                  "GST_FLAG = '" + sqlText(strGSTFlag) + "'," +
-                                 "NET_AMT = " + decNetAmount + "," +
-                                 "GST_AMT = " + decGSTAmount +
+                                 "NET_AMT = " + decNetAmount.ToString(CultureInfo.InvariantCulture) + "," +
+                                 "GST_AMT = " + decGSTAmount.ToString(CultureInfo.InvariantCulture) +
                                  " WHERE TRANS_ID = " + database.SQLDate(strDateString) + " AND ENTRY_NO = " + lngEntryNo;
                 }
                 else
@@ -655,15 +655,15 @@ namespace VALDERO
                                  "COA_ID = " + lngCOAId + "," +
                                  "PAYER_PAYEE = '" + sqlText(strPayerPayee) + "'," +
                                  "REF_NO = '" + sqlText(strRefNo) + "'," +
-                                 "REC_AMT = " + decRecAmt + "," +
-                                 "PAY_AMT = " + decPayAmt + "," +
+                                 "REC_AMT = " + decRecAmt.ToString(CultureInfo.InvariantCulture) + "," +
+                                 "PAY_AMT = " + decPayAmt.ToString(CultureInfo.InvariantCulture) + "," +
                                  "COA_TYPE = '" + sqlText(strCOAType) + "'," +
-                                 "BANKED_AMT = " + decBankedAmount + " ," +
+                                 "BANKED_AMT = " + decBankedAmount.ToString(CultureInfo.InvariantCulture) + " ," +
                                  "PARENT_ENTRY = '" + sqlText(strParentEntry) + "'," +
                                   c +
                                  "GST_FLAG = '" + sqlText(strGSTFlag) + "'," +
-                                 "NET_AMT = " + decNetAmount + "," +
-                                 "GST_AMT = " + decGSTAmount +
+                                 "NET_AMT = " + decNetAmount.ToString(CultureInfo.InvariantCulture) + "," +
+                                 "GST_AMT = " + decGSTAmount.ToString(CultureInfo.InvariantCulture) +
                                  " WHERE TRANS_ID = " + database.SQLDate(strDateString) + " AND ENTRY_NO = " + lngEntryNo;
                     
                 }
@@ -705,8 +705,8 @@ namespace VALDERO
                                                    tranDate + "', " +
                                                    lngAccountId + ", " + lngPaymentNo + ", '" + sqlText(strTransType) + "', " +
                                                    s + ", " + lngCOAId +
-                                                   ", '" + sqlText(strPayerPayee) + "', '" + sqlText(strRefNo) + "', " + decRecAmt + ", " + decPayAmt + ", '" + sqlText(strCOAType) + "', " + decBankedAmount + ", '" + sqlText(strParentEntry) + "', " +
-                                                   c + ", '" + sqlText(strGSTFlag) + "', " + decNetAmount + ", " + decGSTAmount + ")";
+                                                   ", '" + sqlText(strPayerPayee) + "', '" + sqlText(strRefNo) + "', " + decRecAmt.ToString(CultureInfo.InvariantCulture) + ", " + decPayAmt.ToString(CultureInfo.InvariantCulture) + ", '" + sqlText(strCOAType) + "', " + decBankedAmount.ToString(CultureInfo.InvariantCulture) + ", '" + sqlText(strParentEntry) + "', " +
+                                                   c + ", '" + sqlText(strGSTFlag) + "', " + decNetAmount.ToString(CultureInfo.InvariantCulture) + ", " + decGSTAmount.ToString(CultureInfo.InvariantCulture) + ")";
                 else
                     query = "INSERT INTO tblTransact (" +
                                   " TRANS_ID, ENTRY_NO, COMPANY_ID, TRANS_DATE, ACCOUNT_ID, " +
@@ -717,8 +717,8 @@ namespace VALDERO
                                                    tranDate + "', " +
                                                    lngAccountId + ", '" + sqlText(strTransType) + "', " +
                                                    s + ", " + lngCOAId +
-                                                   ", '" + sqlText(strPayerPayee) + "', '" + sqlText(strRefNo) + "', " + decRecAmt + ", " + decPayAmt + ", '" + sqlText(strCOAType) + "', " + decBankedAmount + ", '" + sqlText(strParentEntry) + "', " +
-                                                   c + ", '" + sqlText(strGSTFlag) + "', " + decNetAmount + ", " + decGSTAmount + ")";
+                                                   ", '" + sqlText(strPayerPayee) + "', '" + sqlText(strRefNo) + "', " + decRecAmt.ToString(CultureInfo.InvariantCulture) + ", " + decPayAmt.ToString(CultureInfo.InvariantCulture) + ", '" + sqlText(strCOAType) + "', " + decBankedAmount.ToString(CultureInfo.InvariantCulture) + ", '" + sqlText(strParentEntry) + "', " +
+                                                   c + ", '" + sqlText(strGSTFlag) + "', " + decNetAmount.ToString(CultureInfo.InvariantCulture) + ", " + decGSTAmount.ToString(CultureInfo.InvariantCulture) + ")";
 
             }
 
@@ -790,8 +790,8 @@ namespace VALDERO
                                                           t + "', " +
                                                           lngAccountId + ", " + lngPaymentNo + ", '" + sqlText(strTransType) + "', " +
                                                           s + ", " + lngCOAId +
-                                                          ", '" + sqlText(strPayerPayee) + "', '" + sqlText(strRefNo) + "', " + decRecAmt + ", " + decPayAmt + ", '" + sqlText(strCOAType) + "', " + decBankedAmount + ", '" + sqlText(strParentEntry) + "', " +
-                                                          c + ", '" + sqlText(strGSTFlag) + "', " + decNetAmount + ", " + decGSTAmount + ")";
+                                                          ", '" + sqlText(strPayerPayee) + "', '" + sqlText(strRefNo) + "', " + decRecAmt.ToString(CultureInfo.InvariantCulture) + ", " + decPayAmt.ToString(CultureInfo.InvariantCulture) + ", '" + sqlText(strCOAType) + "', " + decBankedAmount.ToString(CultureInfo.InvariantCulture) + ", '" + sqlText(strParentEntry) + "', " +
+                                                          c + ", '" + sqlText(strGSTFlag) + "', " + decNetAmount.ToString(CultureInfo.InvariantCulture) + ", " + decGSTAmount.ToString(CultureInfo.InvariantCulture) + ")";
             else
                 query = "INSERT INTO tblTransact ( TRANS_ID, ENTRY_NO, COMPANY_ID, TRANS_DATE, ACCOUNT_ID, TRANS_TYPE, " +
                                          " DISSECTION, COA_ID, PAYER_PAYEE, REF_NO, REC_AMT, PAY_AMT, COA_TYPE, BANKED_AMT, " +
@@ -800,8 +800,8 @@ namespace VALDERO
                                                           t + "', " +
                                                           lngAccountId + ", '" + sqlText(strTransType) + "', " +
                                                           s + ", " + lngCOAId +
-                                                          ", '" + sqlText(strPayerPayee) + "', '" + sqlText(strRefNo) + "', " + decRecAmt + ", " + decPayAmt + ", '" + sqlText(strCOAType) + "', " + decBankedAmount + ", '" + sqlText(strParentEntry) + "', " +
-                                                          c + ", '" + sqlText(strGSTFlag) + "', " + decNetAmount + ", " + decGSTAmount + ")";
+                                                          ", '" + sqlText(strPayerPayee) + "', '" + sqlText(strRefNo) + "', " + decRecAmt.ToString(CultureInfo.InvariantCulture) + ", " + decPayAmt.ToString(CultureInfo.InvariantCulture) + ", '" + sqlText(strCOAType) + "', " + decBankedAmount.ToString(CultureInfo.InvariantCulture) + ", '" + sqlText(strParentEntry) + "', " +
+                                                          c + ", '" + sqlText(strGSTFlag) + "', " + decNetAmount.ToString(CultureInfo.InvariantCulture) + ", " + decGSTAmount.ToString(CultureInfo.InvariantCulture) + ")";
 
             try
             {
@@ -860,15 +860,15 @@ namespace VALDERO
                           "COA_ID = " + lngCOAId + "," +
                           "PAYER_PAYEE = '" + sqlText(strPayerPayee) + "'," +
                           "REF_NO = '" + sqlText(strRefNo) + "'," +
-                          "REC_AMT = " + decRecAmt + "," +
-                          "PAY_AMT = " + decPayAmt + "," +
+                          "REC_AMT = " + decRecAmt.ToString(CultureInfo.InvariantCulture) + "," +
+                          "PAY_AMT = " + decPayAmt.ToString(CultureInfo.InvariantCulture) + "," +
                           "COA_TYPE = '" + sqlText(strCOAType) + "'," +
-                          "BANKED_AMT = " + decBankedAmount + "," +
+                          "BANKED_AMT = " + decBankedAmount.ToString(CultureInfo.InvariantCulture) + "," +
                           "PARENT_ENTRY = '" + sqlText(strParentEntry) + "'," +
                            c +
                           "GST_FLAG = '" + sqlText(strGSTFlag) + "'," +
-                          "NET_AMT = " + decNetAmount + "," +
-                          "GST_AMT = " + decGSTAmount +
+                          "NET_AMT = " + decNetAmount.ToString(CultureInfo.InvariantCulture) + "," +
+                          "GST_AMT = " + decGSTAmount.ToString(CultureInfo.InvariantCulture) +
                           " WHERE TRANS_ID = " + database.SQLDate(strTransId) + " AND Entry_No = " + lngEntryNo;
             else
                 query = "UPDATE tblTransact " +
@@ -880,15 +880,15 @@ namespace VALDERO
                           "COA_ID = " + lngCOAId + "," +
                           "PAYER_PAYEE = '" + sqlText(strPayerPayee) + "'," +
                           "REF_NO = '" + sqlText(strRefNo) + "'," +
-                          "REC_AMT = " + decRecAmt + "," +
-                          "PAY_AMT = " + decPayAmt + "," +
+                          "REC_AMT = " + decRecAmt.ToString(CultureInfo.InvariantCulture) + "," +
+                          "PAY_AMT = " + decPayAmt.ToString(CultureInfo.InvariantCulture) + "," +
                           "COA_TYPE = '" + sqlText(strCOAType) + "'," +
-                          "BANKED_AMT = " + decBankedAmount + "," +
+                          "BANKED_AMT = " + decBankedAmount.ToString(CultureInfo.InvariantCulture) + "," +
                           "PARENT_ENTRY = '" + sqlText(strParentEntry) + "'," +
                            c +
                           "GST_FLAG = '" + sqlText(strGSTFlag) + "'," +
-                          "NET_AMT = " + decNetAmount + "," +
-                          "GST_AMT = " + decGSTAmount +
+                          "NET_AMT = " + decNetAmount.ToString(CultureInfo.InvariantCulture) + "," +
+                          "GST_AMT = " + decGSTAmount.ToString(CultureInfo.InvariantCulture) +
                           " WHERE TRANS_ID = " + database.SQLDate(strTransId) + " AND Entry_No = " + lngEntryNo;
             try
             {
@@ -971,16 +971,16 @@ namespace VALDERO
                                 "AMOUNT, GST_FLAG,  NET_AMT, GST_AMT, COA_TYPE ) " +
                                 "VALUES ( '" + dteDateString + "', " +
                                 lngEntryNo + ", " + lngCOAId + "," + lngPaymentNo + ", '" +
-                                strPayerPayee.Replace("'", "''") + "', " + dAmount + ", 100," +
-                                "'" + sqlText(strRefNo) + "', " + dAmount + ", '" + sqlText(strGSTFlag) + "', " + decNetAmount + ", " + decGSTAmount + ", '" + sqlText(strCOAType) + "' )";
+                                strPayerPayee.Replace("'", "''") + "', " + dAmount.ToString(CultureInfo.InvariantCulture) + ", 100," +
+                                "'" + sqlText(strRefNo) + "', " + dAmount.ToString(CultureInfo.InvariantCulture) + ", '" + sqlText(strGSTFlag) + "', " + decNetAmount.ToString(CultureInfo.InvariantCulture) + ", " + decGSTAmount.ToString(CultureInfo.InvariantCulture) + ", '" + sqlText(strCOAType) + "' )";
                     else
                         query = "INSERT INTO tblDissect ( " +
                                 "TRANS_ID, ENTRY_NO, COA_ID, PAYER_PAYEE, TOTAL, PERCENTAGE, REF_NO,  " +
                                 "AMOUNT, GST_FLAG,  NET_AMT, GST_AMT, COA_TYPE ) " +
                                 "VALUES ( '" + dteDateString + "', " +
                                 lngEntryNo + ", " + lngCOAId + ", '" +
-                                strPayerPayee.Replace("'", "''") + "', " + dAmount + ", 100," +
-                                "'" + sqlText(strRefNo) + "', " + dAmount + ", '" + sqlText(strGSTFlag) + "', " + decNetAmount + ", " + decGSTAmount + ", '" + sqlText(strCOAType) + "' )";
+                                strPayerPayee.Replace("'", "''") + "', " + dAmount.ToString(CultureInfo.InvariantCulture) + ", 100," +
+                                "'" + sqlText(strRefNo) + "', " + dAmount.ToString(CultureInfo.InvariantCulture) + ", '" + sqlText(strGSTFlag) + "', " + decNetAmount.ToString(CultureInfo.InvariantCulture) + ", " + decGSTAmount.ToString(CultureInfo.InvariantCulture) + ", '" + sqlText(strCOAType) + "' )";
                     
 
                     database.executeQuery(query);
@@ -1010,8 +1010,8 @@ namespace VALDERO
                         "AMOUNT, GST_FLAG,  NET_AMT, GST_AMT, COA_TYPE ) " +
                         "VALUES ( '" + dteDateString + "', " +
                         lngEntryNo + ", " + lngCOAId + ", '" +
-                        strPayerPayee.Replace("'", "''") + "', " + dAmount + ", 100," +
-                        "'" + sqlText(strRefNo) + "', " + dAmount + ", '" + sqlText(strGSTFlag) + "', " + decNetAmount + ", " + decGSTAmount + ", '" + sqlText(strCOAType) + "' )";
+                        strPayerPayee.Replace("'", "''") + "', " + dAmount.ToString(CultureInfo.InvariantCulture) + ", 100," +
+                        "'" + sqlText(strRefNo) + "', " + dAmount.ToString(CultureInfo.InvariantCulture) + ", '" + sqlText(strGSTFlag) + "', " + decNetAmount.ToString(CultureInfo.InvariantCulture) + ", " + decGSTAmount.ToString(CultureInfo.InvariantCulture) + ", '" + sqlText(strCOAType) + "' )";
                 database.executeQuery(query);
 
  

@@ -160,6 +160,32 @@ namespace VALDERO.Tests
             Assert.Equal(50, Reload().TotalReceivedMTD);
         }
 
+        /// <summary>
+        /// Under a culture that writes a decimal comma, a dissection line's cents are stored as
+        /// they are.
+        /// </summary>
+        [Fact]
+        public void DissectionLineWithCentsSavesUnderADecimalCommaCulture()
+        {
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("fr-FR");
+            try
+            {
+                var line = new Transact(new DateTime(2023, 7, 15, 10, 0, 0), 1)
+                {
+                    TransDate = new DateTime(2023, 7, 15), TransType = "JNR", COAId = Sales.COAId, COAType = "I",
+                    PayerPayee = "Smith", RecAmt = 30, BankedAmount = 30, NetAmount = 27.27m, GSTAmount = 2.73m,
+                    GSTFlag = "Y", ParentEntry = "P",
+                };
+                line.saveDissection();
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+            Assert.Equal(new object[] { 30.0, 27.27, 2.73 }, Rows("SELECT REC_AMT, NET_AMT, GST_AMT FROM tblTransact").Rows[0].ItemArray);
+        }
+
         /// <summary>A deleted entry, as the grid's Delete removes it, comes off the balances.</summary>
         [Fact]
         public void DeletedEntryComesOffTheBalances()
