@@ -66,7 +66,7 @@ namespace VALDERO
             // Open Crystal Report
             myReportDoc.Load(Application.StartupPath + "//reports//rptReconSum.rpt");
 
-            string pathToDatabase = Application.StartupPath + "VALDERO.accdb";
+            string pathToDatabase = Application.StartupPath + "\\VALDERO.accdb";
 
             CrystalDecisions.Shared.ConnectionInfo myConnectionInfo;
             myConnectionInfo = new CrystalDecisions.Shared.ConnectionInfo();
@@ -85,8 +85,8 @@ namespace VALDERO
 
 
             myReportDoc.DataDefinition.FormulaFields["ReportName"].Text = "'" + ReportName + "'";
-            myReportDoc.DataDefinition.FormulaFields["AccountName"].Text = "'" + _activeAccount + "'";
-            myReportDoc.DataDefinition.FormulaFields["CompanyName"].Text = "'" + _activeCompany + "'";
+            myReportDoc.DataDefinition.FormulaFields["AccountName"].Text = "'" + VALDEROLibrary.StringNullVal(_activeAccount).Replace("'", "''") + "'";
+            myReportDoc.DataDefinition.FormulaFields["CompanyName"].Text = "'" + VALDEROLibrary.StringNullVal(_activeCompany).Replace("'", "''") + "'";
             myReportDoc.DataDefinition.FormulaFields["DatePeriod"].Text = "'" + _Period + "'";
 
             Cursor.Current = Cursors.Default;
@@ -140,7 +140,7 @@ namespace VALDERO
 
                 if (_mcontrol.dbType == "MSAccess")
                 {
-                    _SQL += " WHERE tblTransact.COMPANY_ID = " + _CompanyId;
+                    _SQL += " WHERE tblGSTCostCentre.GSTId = " + frmSysMaint.GSTCOSTCENTREID + " AND tblTransact.COMPANY_ID = " + _CompanyId;
                 }
                 else
                 {
@@ -157,7 +157,7 @@ namespace VALDERO
 
                 if (_mcontrol.dbType == "MSAccess")
                 {
-                    _SQL += " WHERE tblAccount.ACCOUNT_ID = " + AccountId;
+                    _SQL += " WHERE tblGSTCostCentre.GSTId = " + frmSysMaint.GSTCOSTCENTREID + " AND tblAccount.ACCOUNT_ID = " + AccountId;
                 }
                 else
                 {
@@ -183,7 +183,7 @@ namespace VALDERO
             //load crystal report
             myReportDoc.Load(Application.StartupPath + "//reports//rptStatement.rpt");
 
-            string pathToDatabase = Application.StartupPath + "VALDERO.accdb";
+            string pathToDatabase = Application.StartupPath + "\\VALDERO.accdb";
 
             CrystalDecisions.Shared.ConnectionInfo myConnectionInfo;
             myConnectionInfo = new CrystalDecisions.Shared.ConnectionInfo();
@@ -197,8 +197,8 @@ namespace VALDERO
             ConfigureLogonInfo(myReportDoc, myConnectionInfo);
 
             myReportDoc.DataDefinition.FormulaFields["ReportName"].Text = "'" + ReportName + "'";
-            myReportDoc.DataDefinition.FormulaFields["AccountName"].Text = "'" + _ReportName + "'";
-            myReportDoc.DataDefinition.FormulaFields["CompanyName"].Text = "'" + _ActiveCompany + "'";
+            myReportDoc.DataDefinition.FormulaFields["AccountName"].Text = "'" + VALDEROLibrary.StringNullVal(_ReportName).Replace("'", "''") + "'";
+            myReportDoc.DataDefinition.FormulaFields["CompanyName"].Text = "'" + VALDEROLibrary.StringNullVal(_ActiveCompany).Replace("'", "''") + "'";
             myReportDoc.DataDefinition.FormulaFields["DatePeriod"].Text = "'" + _DateRange + "'";
 
             Cursor.Current = Cursors.Default;
@@ -291,10 +291,11 @@ namespace VALDERO
             }
 
             myReportDoc.DataDefinition.FormulaFields["ReportName"].Text = "'" + ReportName + "'";
-            myReportDoc.DataDefinition.FormulaFields["AccountName"].Text = "'" + _ReportName + "'";
-            myReportDoc.DataDefinition.FormulaFields["CompanyName"].Text = "'" + _activeCompany + "'";
+            myReportDoc.DataDefinition.FormulaFields["AccountName"].Text = "'" + VALDEROLibrary.StringNullVal(_ReportName).Replace("'", "''") + "'";
+            myReportDoc.DataDefinition.FormulaFields["CompanyName"].Text = "'" + VALDEROLibrary.StringNullVal(_activeCompany).Replace("'", "''") + "'";
 
-            string _ReportFilter = "not {qryOutstanding.CLEARED} AND  {qryOutstanding.TRANS_TYPE} = '" + XnType + "'" + " AND {qryOutstanding.ACCOUNT_ID} = " + _activeAccountId;
+            string _ReportFilter = "not {qryOutstanding.CLEARED} AND  {qryOutstanding.TRANS_TYPE} = '" + XnType + "'" +
+                (Account == "all" ? " AND {qryOutstanding.COMPANY_ID} = " + _activeCompanyId : " AND {qryOutstanding.ACCOUNT_ID} = " + AccountId);
 
             crViewer.ReportSource = myReportDoc;
             crViewer.SelectionFormula = _ReportFilter;
@@ -303,6 +304,7 @@ namespace VALDERO
             Cursor.Current = Cursors.Default;
             if (PrintDirect == true)
             {
+                myReportDoc.RecordSelectionFormula = _ReportFilter;
                 myReportDoc.PrintToPrinter(1, false, 0, 0);
             }
             else
@@ -344,14 +346,14 @@ namespace VALDERO
                 _ReportName = "All";
                 if (_mcontrol.dbType == "MSAccess")
                 {
-                    _SQL = "SELECT tblCOA.COA_DESC, tblTransact.TRANS_TYPE, tblCOA.COA_NAME, tblTransact.BANKED_AMT, tblTransact.PAYER_PAYEE, tblTransact.REF_NO, tblTransact.TRANS_DATE, tblTransact.NET_AMT, tblTransact.GST_AMT, tblTransact.GST_FLAG, tblTransact.COMPANY_ID, tblTransact.ACCOUNT_ID, tblGSTCostCentre.GST_CODE, tblGSTCostCentre.GST_DESC FROM tblGSTCostCentre, tblCOA INNER JOIN tblTransact ON tblCOA.COAid = tblTransact.COA_ID WHERE tblTransact.COMPANY_ID = " + _ActiveCompanyId;
+                    _SQL = "SELECT tblCOA.COA_DESC, tblTransact.TRANS_TYPE, tblCOA.COA_NAME, tblTransact.BANKED_AMT, tblTransact.PAYER_PAYEE, tblTransact.REF_NO, tblTransact.TRANS_DATE, tblTransact.NET_AMT, tblTransact.GST_AMT, tblTransact.GST_FLAG, tblTransact.COMPANY_ID, tblTransact.ACCOUNT_ID, tblGSTCostCentre.GST_CODE, tblGSTCostCentre.GST_DESC FROM tblGSTCostCentre, tblCOA INNER JOIN tblTransact ON tblCOA.COAid = tblTransact.COA_ID WHERE tblGSTCostCentre.GSTId = " + frmSysMaint.GSTCOSTCENTREID + " AND tblTransact.COMPANY_ID = " + _ActiveCompanyId;
                 }
                 else
                 {
                     _SQL = "SELECT tblCOA.COA_DESC, tblTransact.TRANS_TYPE, tblCOA.COA_NAME, tblTransact.BANKED_AMT, tblTransact.PAYER_PAYEE, tblTransact.REF_NO, " +
                         " substr(tblTransact.TRANS_DATE, 7, 2) || ' / ' || substr(tblTransact.TRANS_DATE, 5, 2) || ' / ' || substr(tblTransact.TRANS_DATE, 1, 4) AS TRANS_DATE, " +
                         " tblTransact.NET_AMT, tblTransact.GST_AMT, tblTransact.GST_FLAG, tblTransact.COMPANY_ID, tblTransact.ACCOUNT_ID, tblGSTCostCentre.GST_CODE, tblGSTCostCentre.GST_DESC" +
-                        " FROM tblGSTCostCentre, tblCOA INNER JOIN tblTransact ON tblCOA.COAid = tblTransact.COA_ID WHERE tblTransact.COMPANY_ID = " + _ActiveCompanyId;
+                        " FROM tblGSTCostCentre, tblCOA INNER JOIN tblTransact ON tblCOA.COAid = tblTransact.COA_ID WHERE tblGSTCostCentre.GSTId = " + frmSysMaint.GSTCOSTCENTREID + " AND tblTransact.COMPANY_ID = " + _ActiveCompanyId;
                 }
             }
 
@@ -363,14 +365,14 @@ namespace VALDERO
                 _ReportName = _account.AccountName;
                 if (_mcontrol.dbType == "MSAccess")
                 {
-                    _SQL = "SELECT tblCOA.COA_DESC, tblTransact.TRANS_TYPE, tblCOA.COA_NAME, tblTransact.BANKED_AMT, tblTransact.PAYER_PAYEE, tblTransact.REF_NO, tblTransact.TRANS_DATE, tblTransact.NET_AMT, tblTransact.GST_AMT, tblTransact.GST_FLAG, tblTransact.COMPANY_ID, tblTransact.ACCOUNT_ID, tblGSTCostCentre.GST_CODE, tblGSTCostCentre.GST_DESC FROM tblGSTCostCentre, tblCOA INNER JOIN tblTransact ON tblCOA.COAid = tblTransact.COA_ID  WHERE tblTransact.ACCOUNT_ID = " + AccountId;
+                    _SQL = "SELECT tblCOA.COA_DESC, tblTransact.TRANS_TYPE, tblCOA.COA_NAME, tblTransact.BANKED_AMT, tblTransact.PAYER_PAYEE, tblTransact.REF_NO, tblTransact.TRANS_DATE, tblTransact.NET_AMT, tblTransact.GST_AMT, tblTransact.GST_FLAG, tblTransact.COMPANY_ID, tblTransact.ACCOUNT_ID, tblGSTCostCentre.GST_CODE, tblGSTCostCentre.GST_DESC FROM tblGSTCostCentre, tblCOA INNER JOIN tblTransact ON tblCOA.COAid = tblTransact.COA_ID  WHERE tblGSTCostCentre.GSTId = " + frmSysMaint.GSTCOSTCENTREID + " AND tblTransact.ACCOUNT_ID = " + AccountId;
                 }
                 else
                 {
                     _SQL = "SELECT tblCOA.COA_DESC, tblTransact.TRANS_TYPE, tblCOA.COA_NAME, tblTransact.BANKED_AMT, tblTransact.PAYER_PAYEE, tblTransact.REF_NO, " +
                                         " substr(tblTransact.TRANS_DATE, 7, 2) || ' / ' || substr(tblTransact.TRANS_DATE, 5, 2) || ' / ' || substr(tblTransact.TRANS_DATE, 1, 4) AS TRANS_DATE, " +
                                         " tblTransact.NET_AMT, tblTransact.GST_AMT, tblTransact.GST_FLAG, tblTransact.COMPANY_ID, tblTransact.ACCOUNT_ID, tblGSTCostCentre.GST_CODE, tblGSTCostCentre.GST_DESC" +
-                                        " FROM tblGSTCostCentre, tblCOA INNER JOIN tblTransact ON tblCOA.COAid = tblTransact.COA_ID  WHERE tblTransact.ACCOUNT_ID = " + AccountId;
+                                        " FROM tblGSTCostCentre, tblCOA INNER JOIN tblTransact ON tblCOA.COAid = tblTransact.COA_ID  WHERE tblGSTCostCentre.GSTId = " + frmSysMaint.GSTCOSTCENTREID + " AND tblTransact.ACCOUNT_ID = " + AccountId;
                 }
             }
 
@@ -390,7 +392,7 @@ namespace VALDERO
 
             myReportDoc.Load(Application.StartupPath + "//reports//rptByCOA.rpt");
 
-            string pathToDatabase = Application.StartupPath + "VALDERO.accdb";
+            string pathToDatabase = Application.StartupPath + "\\VALDERO.accdb";
 
             CrystalDecisions.Shared.ConnectionInfo myConnectionInfo;
             myConnectionInfo = new CrystalDecisions.Shared.ConnectionInfo();
@@ -426,8 +428,8 @@ namespace VALDERO
             string _DatePeriod = FromDate + " To " + ToDate;
 
             myReportDoc.DataDefinition.FormulaFields["ReportName"].Text = "'" + _Report + "'";
-            myReportDoc.DataDefinition.FormulaFields["AccountName"].Text = "'" + _ReportName + "'";
-            myReportDoc.DataDefinition.FormulaFields["CompanyName"].Text = "'" + _ActiveCompany + "'";
+            myReportDoc.DataDefinition.FormulaFields["AccountName"].Text = "'" + VALDEROLibrary.StringNullVal(_ReportName).Replace("'", "''") + "'";
+            myReportDoc.DataDefinition.FormulaFields["CompanyName"].Text = "'" + VALDEROLibrary.StringNullVal(_ActiveCompany).Replace("'", "''") + "'";
             myReportDoc.DataDefinition.FormulaFields["DatePeriod"].Text = "'" + _DatePeriod + "'";
 
             string _ReportFilter = "{qryCOA.TRANS_TYPE} = '" + XnType + "' AND {qryCOA.GST_FLAG} <> 'T'";
@@ -501,7 +503,7 @@ namespace VALDERO
                 {
                     _SQL = "SELECT tblCOA.COA_DESC, tblAccount.BANK_NAME, tblAccount.ACCOUNT_NO, tblTransact.TRANS_DATE, tblTransact.PAYER_PAYEE, tblTransact.REF_NO, tblTransact.BANKED_AMT, tblTransact.NET_AMT, " +
                         "   tblTransact.GST_AMT, tblTransact.TRANS_TYPE, tblTransact.ACCOUNT_ID, tblTransact.COMPANY_ID  FROM(tblCOA INNER JOIN tblTransact ON(tblCOA.COA_TYPE = tblTransact.COA_TYPE) " +
-                        " AND(tblCOA.COAid = tblTransact.COA_ID)) INNER JOIN tblAccount ON tblTransact.ACCOUNT_ID = tblAccount.ACCOUNT_ID WHERE COMPANY_ID = " + _ActiveCompanyId;
+                        " AND(tblCOA.COAid = tblTransact.COA_ID)) INNER JOIN tblAccount ON tblTransact.ACCOUNT_ID = tblAccount.ACCOUNT_ID WHERE tblTransact.COMPANY_ID = " + _ActiveCompanyId;
                 }
                 else
                 {
@@ -555,7 +557,7 @@ namespace VALDERO
 
             myReportDoc.Load(Application.StartupPath + "//reports//rptRecPay.rpt");
 
-            string pathToDatabase = Application.StartupPath + "VALDERO.accdb";
+            string pathToDatabase = Application.StartupPath + "\\VALDERO.accdb";
 
             CrystalDecisions.Shared.ConnectionInfo myConnectionInfo;
             myConnectionInfo = new CrystalDecisions.Shared.ConnectionInfo();
@@ -583,8 +585,8 @@ namespace VALDERO
             string _DatePeriod = "From " + FromDate + " to " + ToDate;
 
             myReportDoc.DataDefinition.FormulaFields["ReportName"].Text = "'" + _Report + "'";
-            myReportDoc.DataDefinition.FormulaFields["AccountName"].Text = "'" + _ReportName + "'";
-            myReportDoc.DataDefinition.FormulaFields["CompanyName"].Text = "'" + _ActiveCompany + "'";
+            myReportDoc.DataDefinition.FormulaFields["AccountName"].Text = "'" + VALDEROLibrary.StringNullVal(_ReportName).Replace("'", "''") + "'";
+            myReportDoc.DataDefinition.FormulaFields["CompanyName"].Text = "'" + VALDEROLibrary.StringNullVal(_ActiveCompany).Replace("'", "''") + "'";
             myReportDoc.DataDefinition.FormulaFields["DatePeriod"].Text = "'" + _DatePeriod + "'";
 
             string _ReportFilter = "{qryRecPay.TRANS_TYPE} = '" + XnType + "'";
@@ -653,7 +655,7 @@ namespace VALDERO
 
             myReportDoc.Load(Application.StartupPath + "//reports//rptCalSheet.rpt");
 
-            string pathToDatabase = Application.StartupPath + "VALDERO.accdb";
+            string pathToDatabase = Application.StartupPath + "\\VALDERO.accdb";
 
             CrystalDecisions.Shared.ConnectionInfo myConnectionInfo;
             myConnectionInfo = new CrystalDecisions.Shared.ConnectionInfo();
@@ -670,8 +672,8 @@ namespace VALDERO
 
             string _DatePeriod = "From " + FromDate + " To " + ToDate;
 
-            myReportDoc.DataDefinition.FormulaFields["AccountName"].Text = "'" + _ActiveAccount + "'";
-            myReportDoc.DataDefinition.FormulaFields["CompanyName"].Text = "'" + _ActiveCompany + "'";
+            myReportDoc.DataDefinition.FormulaFields["AccountName"].Text = "'" + VALDEROLibrary.StringNullVal(_ActiveAccount).Replace("'", "''") + "'";
+            myReportDoc.DataDefinition.FormulaFields["CompanyName"].Text = "'" + VALDEROLibrary.StringNullVal(_ActiveCompany).Replace("'", "''") + "'";
             myReportDoc.DataDefinition.FormulaFields["DatePeriod"].Text = "'" + _DatePeriod + "'";
 
             Cursor.Current = Cursors.Default;
@@ -761,7 +763,7 @@ namespace VALDERO
 
             myReportDoc.Load(Application.StartupPath + "//reports//rptInvoiceActivity.rpt");
 
-            string pathToDatabase = Application.StartupPath + "VALDERO.accdb";
+            string pathToDatabase = Application.StartupPath + "\\VALDERO.accdb";
 
             CrystalDecisions.Shared.ConnectionInfo myConnectionInfo;
             myConnectionInfo = new CrystalDecisions.Shared.ConnectionInfo();
@@ -865,7 +867,7 @@ namespace VALDERO
 
             myReportDoc.Load(Application.StartupPath + "//reports//rptInvoiceActivitybyInvoice.rpt");
 
-            string pathToDatabase = Application.StartupPath + "VALDERO.accdb";
+            string pathToDatabase = Application.StartupPath + "\\VALDERO.accdb";
 
             CrystalDecisions.Shared.ConnectionInfo myConnectionInfo;
             myConnectionInfo = new CrystalDecisions.Shared.ConnectionInfo();
@@ -930,7 +932,7 @@ namespace VALDERO
 
             myReportDoc.Load(Application.StartupPath + "//reports//rptInvoiceSummary.rpt");
 
-            string pathToDatabase = Application.StartupPath + "VALDERO.accdb";
+            string pathToDatabase = Application.StartupPath + "\\VALDERO.accdb";
 
             CrystalDecisions.Shared.ConnectionInfo myConnectionInfo;
             myConnectionInfo = new CrystalDecisions.Shared.ConnectionInfo();
@@ -994,7 +996,7 @@ namespace VALDERO
 
             myReportDoc.Load(Application.StartupPath + "//reports//rptInvoiceSummarybyInvoice.rpt");
 
-            string pathToDatabase = Application.StartupPath + "VALDERO.accdb";
+            string pathToDatabase = Application.StartupPath + "\\VALDERO.accdb";
 
             CrystalDecisions.Shared.ConnectionInfo myConnectionInfo;
             myConnectionInfo = new CrystalDecisions.Shared.ConnectionInfo();
@@ -1138,10 +1140,10 @@ namespace VALDERO
 
             Account _Account = new Account(_mcontrol.ActiveAccountId);
 
-            myReportDoc.Subreports["InvoiceLines"].DataDefinition.FormulaFields["BSB"].Text = "'" + VALDEROLibrary.StringNullVal(_Account.BSB) + "'";
-            myReportDoc.Subreports["InvoiceLines"].DataDefinition.FormulaFields["BankName"].Text = "'" + VALDEROLibrary.StringNullVal(_Account.BankName) + "'";
-            myReportDoc.Subreports["InvoiceLines"].DataDefinition.FormulaFields["AccountName"].Text = "'" + VALDEROLibrary.StringNullVal(_Account.AccountName) + "'";
-            myReportDoc.Subreports["InvoiceLines"].DataDefinition.FormulaFields["AccountNo"].Text = "'" + VALDEROLibrary.StringNullVal(_Account.AccountNo) + "'";
+            myReportDoc.Subreports["InvoiceLines"].DataDefinition.FormulaFields["BSB"].Text = "'" + VALDEROLibrary.StringNullVal(_Account.BSB).Replace("'", "''") + "'";
+            myReportDoc.Subreports["InvoiceLines"].DataDefinition.FormulaFields["BankName"].Text = "'" + VALDEROLibrary.StringNullVal(_Account.BankName).Replace("'", "''") + "'";
+            myReportDoc.Subreports["InvoiceLines"].DataDefinition.FormulaFields["AccountName"].Text = "'" + VALDEROLibrary.StringNullVal(_Account.AccountName).Replace("'", "''") + "'";
+            myReportDoc.Subreports["InvoiceLines"].DataDefinition.FormulaFields["AccountNo"].Text = "'" + VALDEROLibrary.StringNullVal(_Account.AccountNo).Replace("'", "''") + "'";
 
             Cursor.Current = Cursors.Default;
             crViewer.ReportSource = myReportDoc;

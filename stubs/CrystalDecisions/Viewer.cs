@@ -37,9 +37,10 @@ namespace CrystalDecisions.Windows.Forms
         public void ShowFirstPage()
         {
             ReportDocument doc = reportSource as ReportDocument;
-            // The viewer's formula, when set, becomes the document's, so that PrintToPrinter on the same
-            // document prints the rows shown here.
-            if (doc != null && !string.IsNullOrEmpty(selectionFormula)) doc.RecordSelectionFormula = selectionFormula;
+            // The viewer's formula, when set, becomes the document's once the viewer is shown, so that
+            // PrintToPrinter on the same document prints the rows shown here. A viewer never shown (a
+            // report sent straight to the printer) applies nothing: the document prints by its own formula.
+            if (doc != null && !string.IsNullOrEmpty(selectionFormula) && Visible) doc.RecordSelectionFormula = selectionFormula;
             SuspendLayout();
             while (Controls.Count > 0) Controls[0].Dispose();
             if (doc != null)
@@ -55,6 +56,12 @@ namespace CrystalDecisions.Windows.Forms
                         });
                 }
             ResumeLayout();
+        }
+
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            if (Visible) ShowFirstPage();
         }
 
         // Docked controls stack in reverse order of their index, so each new one goes to index 0 to sit below.
