@@ -266,8 +266,7 @@ namespace VALDERO
         private void UpdateCompanyName()
         {
             DataObjects.AFIdbase dbase = General.VALDEROLibrary.dataBase();
-            // The compared text differs in case from the "MSAccess" check used in the other steps.
-            if (dbase.dbaseType() == "MSACCESS")
+            if (dbase.dbaseType() == "MSAccess")
             {
                 string strSql = "ALTER TABLE tblCompany ALTER COLUMN COMPANY_NAME TEXT(40)";
                 try
@@ -279,12 +278,14 @@ namespace VALDERO
             }
             else
             {
+                bool renamed = false;
                 try
                 {
                     // SQLite cannot alter a column's type. The table is renamed, recreated with
                     // COMPANY_NAME as VARCHAR(40), refilled, and the old copy dropped.
                     string strSql = "ALTER TABLE tblCompany RENAME TO OldtblCompany;";
                     dbase.executeQuery(strSql);
+                    renamed = true;
 
                     // This column list must stay in step with the INSERT below and with every
                     // column tblCompany is expected to have. A column left out here is lost when
@@ -298,11 +299,19 @@ namespace VALDERO
                     dbase.executeQuery(strSql);
 
                     // A failure anywhere in this sequence skips the remaining statements,
-                    // including this drop.
+                    // including this drop; the catch then puts the old table back.
                     strSql = "DROP TABLE OldtblCompany;";
                     dbase.executeQuery(strSql);
                 }
-                catch { }
+                catch (Exception ex)
+                {
+                    if (renamed)
+                    {
+                        dbase.executeQuery("DROP TABLE IF EXISTS tblCompany;");
+                        dbase.executeQuery("ALTER TABLE OldtblCompany RENAME TO tblCompany;");
+                    }
+                    MessageBox.Show("The Company table could not be upgraded: " + ex.Message, "Upgrade Error", MessageBoxButtons.OK);
+                }
             }
 
         } // UpdateCompanyName
@@ -707,10 +716,11 @@ namespace VALDERO
             } // menu item
 
             #region move window to front or new company/account screen call
-            // Because of the break, only the first MDI child is brought to the front and
-            // activated.
+            // The open child of the requested name, if any, is brought to the front and activated.
             foreach (Form f in this.MdiChildren)
             {
+                if (f.Name != frmname)
+                    continue;
                 f.BringToFront();
                 f.Activate();
                 break;

@@ -95,6 +95,21 @@ namespace VALDERO.Tests
             Assert.Equal(version, control.Rows[0]["SYS_VERSION_NO"].ToString());
         }
 
+        [Fact]
+        public void FailedCompanyTableUpgradeKeepsTheCompaniesAndSaysSo()
+        {
+            // An older company table without InvoiceHeader: the copy into the rebuilt table fails.
+            VALDEROLibrary.dataBase().executeQuery("DROP TABLE tblCompany");
+            VALDEROLibrary.dataBase().executeQuery("CREATE TABLE tblCompany (COMPANY_ID INTEGER PRIMARY KEY AUTOINCREMENT, COMPANY_NAME VARCHAR(30), DEF_ACCOUNT INTEGER DEFAULT 0, ABN TEXT, Address TEXT, PhoneNo TEXT, BSB TEXT, AccountName TEXT, AccountNo TEXT)");
+            VALDEROLibrary.dataBase().executeQuery("INSERT INTO tblCompany (COMPANY_NAME) VALUES (?)", "Acme");
+
+            Assert.Equal(1, InvoicingTest.Answering("OK", () => new Menu()));
+
+            DataTable companies = VALDEROLibrary.dataBase().VALDERODataTable("SELECT COMPANY_NAME FROM tblCompany");
+            Assert.Equal("Acme", companies.Rows[0]["COMPANY_NAME"].ToString());
+            Assert.Equal(0, VALDEROLibrary.dataBase().VALDERODataTable("SELECT name FROM sqlite_master WHERE name = 'OldtblCompany'").Rows.Count);
+        }
+
         [Theory]
         [InlineData(null, "tsCashbook", "tsInvoice")]
         [InlineData("VALDEROInvoice", "tsInvoice", "tsReceipt")]
