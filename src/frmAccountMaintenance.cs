@@ -373,7 +373,8 @@ namespace VALDERO
                 {
                     // The balance is applied only together with a valid new date. Entering a
                     // balance alone does nothing. Save and the closing dates are enabled before
-                    // ApplyCommenceBalance runs.
+                    // ApplyCommenceBalance runs, which disables Save again for a new account when
+                    // it rejects the balance.
                     if (txtNewCommBalance.Text != "")
                     {
                         txtMonthClosingDate.Enabled = true;
@@ -427,6 +428,8 @@ namespace VALDERO
                 }
                 catch
                 {
+                    // A new account cannot be saved until a balance has been applied.
+                    btnSave.Enabled = myAccount.AccountId > 0;
                     MessageBox.Show("The Opening Balance has invalid format.", "Format Error");
                     txtNewCommBalance.Focus();
                     txtNewCommBalance.SelectAll();

@@ -201,6 +201,13 @@ namespace VALDERO
                 MessageBox.Show("Unable to delete the Account. Error Message: \r\n" + err.Message, "Delete Error", MessageBoxButtons.OK);
                 return;
             }
+            // A deleted active account leaves no account active.
+            AFIcontrol controlClass = AFIcontrol.Instance;
+            if (controlClass.ActiveAccountId == intAccountId)
+            {
+                controlClass.ActiveAccountId = 0;
+                controlClass.ActiveAccount = "";
+            }
             FillDatagrid();
             RefreshMenu();
         }
