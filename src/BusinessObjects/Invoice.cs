@@ -572,7 +572,7 @@ namespace VALDERO.BusinessObjects
         /// </summary>
         public void Delete()
         {
-            string sqlCommand = "DELETE FROM tblInvoice WHERE InvoiceNo = " + lngInvoiceNo;
+            string sqlCommand = "DELETE FROM tblInvoice WHERE InvoiceId = " + lngInvId;
             AFIdbase dBase = VALDEROLibrary.dataBase();
             dBase.executeQuery(sqlCommand);
             sqlCommand = "DELETE FROM tblInvoiceLine WHERE InvoiceNo = " + lngInvId;

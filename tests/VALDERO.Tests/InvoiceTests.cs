@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.Reflection;
 using System.Windows.Forms;
 using VALDERO.BusinessObjects;
@@ -175,6 +176,25 @@ namespace VALDERO.Tests
             Assert.Single(grid.Rows);
             Assert.Equal("1", grid.Rows[0].Cells[0].Value.ToString());
             form.Close();
+        }
+
+        [Fact]
+        public void DeletingAnInvoiceLeavesAnotherCompanysInvoiceOfTheSameNumber()
+        {
+            Invoice ours = NewInvoice(NewCustomer("Bob"), new DateTime(2024, 3, 1));
+            var other = new Company { CompanyName = "Other" };
+            other.Save();
+            AFIcontrol.Instance.ActiveCompanyId = other.CompanyId;
+            Invoice theirs = NewInvoice(NewCustomer("Zed"), new DateTime(2024, 3, 2));
+            AFIcontrol.Instance.ActiveCompanyId = CompanyId;
+            Assert.Equal(ours.InvoiceNo, theirs.InvoiceNo);
+
+            new Invoice(ours.InvoiceId).Delete();
+
+            DataTable left = Query("SELECT InvoiceId FROM tblInvoice");
+            Assert.Single(left.Rows);
+            Assert.Equal(theirs.InvoiceId, Convert.ToInt64(left.Rows[0][0]));
+            Assert.Equal(theirs.InvoiceId, Convert.ToInt64(Query("SELECT InvoiceNo FROM tblInvoiceLine").Rows[0][0]));
         }
     }
 }
