@@ -576,18 +576,8 @@ namespace VALDERO.BusinessObjects
             sql = sql + decPaidMTD + ", " + decPaidYTD + ", '" + (strBankStatementDate ?? "").Replace("'", "''") + "',";
             sql = sql + decUserBankStatementAmount + ", " + decOutstandingReceivedAmount + ", " + decOutstandingPaidAmount + ", ";
             sql = sql + decCregFloat + ", " + decCregBanking + ")";
-            valderoDB.executeQuery(sql);
-
-            // The highest ACCOUNT_ID in the table is taken as the id of the row just inserted.
-            sql = "SELECT MAX(ACCOUNT_ID) as AccountId  FROM tblAccount";
-
-            DataTable tblAccounts = new DataTable();
-
-            tblAccounts = valderoDB.VALDERODataTable(sql);
-            if (tblAccounts.Rows.Count > 0)
-            {
-                lngAccountId = Convert.ToInt64(tblAccounts.Rows[0]["AccountId"].ToString());
-            }
+            // The id the database gave the inserted row is taken as the account's id.
+            lngAccountId = valderoDB.insertQuery(sql);
         }
 
         /// <summary>

@@ -423,17 +423,8 @@ namespace VALDERO.BusinessObjects
             // CompanyName is not run through SqlText, so a company built with the parameterless
             // constructor must have a non-null name here.
             strSQL = "INSERT INTO tblCompany   (COMPANY_NAME, DEF_ACCOUNT)  VALUES ( '" + strCompanyName.Replace("'", "''") + "', " + lngDefAccount + "  )";
-            afidb.executeQuery(strSQL);
-
-            // The new id is taken as the highest COMPANY_ID after the insert, which relies on this
-            // insert having produced the largest id.
-            strSQL = "SELECT MAX(COMPANY_ID) as CompanyID  FROM tblCompany";
-            DataTable rstNext = new DataTable();
-            rstNext = afidb.VALDERODataTable(strSQL);
-            if (rstNext.Rows.Count > 0)
-            {
-                lngCompanyId = Convert.ToInt64(rstNext.Rows[0]["CompanyID"].ToString());
-            }
+            // The new id is the one the database gave the inserted row.
+            lngCompanyId = afidb.insertQuery(strSQL);
         }
         private void CreateCompanyInvoice()
         {
@@ -443,15 +434,7 @@ namespace VALDERO.BusinessObjects
                 + "  VALUES ( '" + strCompanyName.Replace("'", "''") + "', " + lngDefAccount + " , '" + SqlText(strABN) + "', '" + strAddress.Replace("'", "''") + "', '"
                 + SqlText(strPhoneNo) + "', '" + SqlText(strBSB) + "', '" + strAccountName.Replace("'", "''") + "', '" + SqlText(strAccountNo) + "', "
                 + intCustomerStationery + ")";
-            afidb.executeQuery(strSQL);
-
-            strSQL = "SELECT MAX(COMPANY_ID) as CompanyID  FROM tblCompany";
-            DataTable rstNext = new DataTable();
-            rstNext = afidb.VALDERODataTable(strSQL);
-            if (rstNext.Rows.Count > 0)
-            {
-                lngCompanyId = Convert.ToInt64(rstNext.Rows[0]["CompanyID"].ToString());
-            }
+            lngCompanyId = afidb.insertQuery(strSQL);
         }
     }
 }

@@ -348,16 +348,7 @@ namespace VALDERO.BusinessObjects
             AFIdbase dBase = VALDEROLibrary.dataBase();
             sql = "INSERT INTO tblCustomers " + " (CustomerName, CompanyId, AddressLine1, AddressLine2, Suburb, State, PostCode, ContactName, ContactPhoneNo, ContactMobileNo, ContactEmail, Terms, ABN) " + " VALUES ( '" + this.CustomerName.Replace("'","''") + "', " + this.CompanyId + ", '" + this.AddressLine1.Replace("'", "''") + "', '" + this.AddressLine2.Replace("'", "''") + "', '" + this.Suburb.Replace("'", "''") + "', '" + this.State.Replace("'", "''") + "', '" + this.PostCode.Replace("'", "''") + "', '" + this.ContactName.Replace("'", "''") + "', '" +  this.ContactPhoneNo.Replace("'", "''") + "', '" + this.ContactMobileNo.Replace("'", "''") + "', '" + this.ContactEmail.Replace("'", "''") + "', " + this.Terms + ",  '" + ABN.Replace("'", "''") +  "' )";
             
-            dBase.executeQuery(sql);
-
-            sql = "SELECT MAX(CustomerNo) as CustNo " + " FROM tblCustomers";
-            DataTable dtbl = new DataTable();
-            dtbl = dBase.VALDERODataTable(sql);
-            if (dtbl.Rows.Count >0)
-            {
-                this.lngCustomerNo = Convert.ToInt64(dtbl.Rows[0]["CustNo"].ToString());
-                
-            }
+            this.lngCustomerNo = dBase.insertQuery(sql);
             this.newRecord = false;
         }
 

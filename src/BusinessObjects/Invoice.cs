@@ -635,18 +635,8 @@ namespace VALDERO.BusinessObjects
                     "'" + VALDEROLibrary.stringTransDate(this.DueDate) + "' " +                    
                 ")";
 
-            dBase.executeQuery(sqlCommand);
-
-            //Get the inserted Id number
-            sqlCommand = "SELECT MAX(InvoiceId) as InvoiceId  FROM tblInvoice ";
-            DataTable records = new DataTable();
-
-            //execute updated query
-            records = dBase.VALDERODataTable(sqlCommand);
-            if (records.Rows.Count > 0)
-            {
-                lngInvId = Convert.ToInt64(records.Rows[0]["InvoiceId"].ToString());
-            }
+            //Run the insert and take the id the database gave its row
+            lngInvId = dBase.insertQuery(sqlCommand);
             blnIsDirty = false;
 
         }

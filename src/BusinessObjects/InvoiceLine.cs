@@ -344,19 +344,8 @@ namespace VALDERO.BusinessObjects
                     sqlGSTFlag + 
                 ")";
 
-            dBase.executeQuery(sqlCommand);
-
-            //Get the inserted Id number
-
-            sqlCommand = "SELECT MAX(ID) as InvoiceLineId  FROM tblInvoiceLine ";
-            DataTable records = new DataTable();
-
-            //execute updated query
-            records = dBase.VALDERODataTable(sqlCommand);
-            if (records.Rows.Count > 0)
-            {
-                lngLineId = Convert.ToInt64(records.Rows[0]["InvoiceLineId"].ToString());
-            }
+            //Run the insert and take the id the database gave its row
+            lngLineId = dBase.insertQuery(sqlCommand);
             blnIsDirty = false;
             blnNewRecord = false;
         }

@@ -143,16 +143,9 @@ namespace VALDERO.BusinessObjects
             AFIdbase afidb = VALDEROLibrary.dataBase();
             strSQL = "INSERT INTO tblInvoicePayment  (InvoiceNo, PaymentNo, CompanyId, PaymentAmount, GSTFlag) "
                     + "VALUES ( " + lngInvoiceNo + ", " + lngPaymentId + ", " + activeCompanyId + ", '" + decAmount + "', '" + SqlText(strGSTFlag) + "' )";
-            afidb.executeQuery(strSQL);
 
-            // The new id is taken as the highest ID after the insert.
-            strSQL = "SELECT MAX(ID) as PaymentId  FROM tblInvoicePayment";
-            DataTable rstNext = new DataTable();
-            rstNext = afidb.VALDERODataTable(strSQL);
-            if (rstNext.Rows.Count > 0)
-                {
-                    lngID = Convert.ToInt64(rstNext.Rows[0]["PaymentId"].ToString());
-                }
+            // The new id is the one the database gave the inserted row.
+            lngID = afidb.insertQuery(strSQL);
             blnIsDirty = false;
             // Update the related Invoice
             Invoice theInvoice;

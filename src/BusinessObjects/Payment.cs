@@ -163,16 +163,8 @@ namespace VALDERO.BusinessObjects
                     + activeCompanyId + ", " + decAmount + ", " + lngCustomerId + ", '" + VALDEROLibrary.stringTransDate(dteDate) + "', '" + SqlText(strRef)
                     + "', '" + SqlText(strPaymentMethod) + "' )";
             
-            afidb.executeQuery(strSQL);
-
-            // The new payment number is taken as the highest PaymentNo after the insert.
-            strSQL = "SELECT MAX(PaymentNo) as PayNo  FROM tblPayment";
-            DataTable rstNext = new DataTable();
-            rstNext = afidb.VALDERODataTable(strSQL);
-            if (rstNext.Rows.Count > 0)
-            {
-                lngPaymentNo = Convert.ToInt64(rstNext.Rows[0]["PayNo"].ToString());
-            }
+            // The new payment number is the id the database gave the inserted row.
+            lngPaymentNo = afidb.insertQuery(strSQL);
             blnIsDirty = false;
         }
         public void delete()

@@ -1,5 +1,6 @@
 using System.Windows.Forms;
 using VALDERO.BusinessObjects;
+using VALDERO.General;
 using VALDERO.VALDEROInvoice;
 using Xunit;
 
@@ -76,6 +77,20 @@ namespace VALDERO.Tests
             Assert.Equal(alf.CustomerNo, System.Convert.ToInt64(Field<ComboBox>(invoice, "cboCustomers").SelectedValue));
             Assert.Equal(2L, Field<ComboBox>(invoice, "cboTerms").SelectedValue);
             Answering("No", invoice.Close);
+        }
+
+        [Fact]
+        public void NewCustomerKeepsItsOwnNumberWhenAnotherUsersCustomerIsSavedRightAfter()
+        {
+            // Another user's customer is stored straight after this one, with the higher number.
+            VALDEROLibrary.dataBase().executeQuery("CREATE TRIGGER another_user AFTER INSERT ON tblCustomers WHEN NEW.CustomerName <> 'Zed' BEGIN INSERT INTO tblCustomers (CompanyId, CustomerName, Suburb) VALUES (99, 'Zed', 'Hobart'); END");
+            Customer bob = NewCustomer("Bob");
+            bob.Suburb = "Perth";
+            bob.Save();
+
+            Assert.Equal("Bob", Query("SELECT CustomerName FROM tblCustomers WHERE CustomerNo = ?", bob.CustomerNo).Rows[0][0]);
+            Assert.Equal("Perth", new Customer(bob.CustomerNo).Suburb);
+            Assert.Equal("Hobart", Query("SELECT Suburb FROM tblCustomers WHERE CustomerName = 'Zed'").Rows[0][0]);
         }
     }
 }

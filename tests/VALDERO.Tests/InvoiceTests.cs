@@ -196,5 +196,22 @@ namespace VALDERO.Tests
             Assert.Equal(theirs.InvoiceId, Convert.ToInt64(left.Rows[0][0]));
             Assert.Equal(theirs.InvoiceId, Convert.ToInt64(Query("SELECT InvoiceNo FROM tblInvoiceLine").Rows[0][0]));
         }
+
+        [Fact]
+        public void NewInvoiceAndItsLineKeepTheirOwnIdsWhenAnotherUsersRowsFollow()
+        {
+            // Another user's invoice and line are stored straight after this one's, with higher ids.
+            VALDEROLibrary.dataBase().executeQuery("CREATE TRIGGER other_invoice AFTER INSERT ON tblInvoice WHEN NEW.CompanyId <> 99 BEGIN INSERT INTO tblInvoice (InvoiceNo, CompanyId) VALUES (1, 99); END");
+            VALDEROLibrary.dataBase().executeQuery("CREATE TRIGGER other_line AFTER INSERT ON tblInvoiceLine WHEN NEW.InvoiceNo > 0 BEGIN INSERT INTO tblInvoiceLine (InvoiceNo, Description) VALUES (0, 'Theirs'); END");
+            Invoice invoice = NewInvoice(NewCustomer("Bob"), new DateTime(2024, 3, 1));
+            invoice.InvoiceLines[0].Description = "Repairs";
+            invoice.Save();
+
+            Assert.Equal(CompanyId, Convert.ToInt64(Query("SELECT CompanyId FROM tblInvoice WHERE InvoiceId = ?", invoice.InvoiceId).Rows[0][0]));
+            DataRow line = Query("SELECT InvoiceNo, Description FROM tblInvoiceLine WHERE ID = ?", invoice.InvoiceLines[0].LineId).Rows[0];
+            Assert.Equal(invoice.InvoiceId, Convert.ToInt64(line["InvoiceNo"]));
+            Assert.Equal("Repairs", line["Description"]);
+            Assert.Single(Query("SELECT ID FROM tblInvoiceLine WHERE Description = 'Theirs'").Rows);
+        }
     }
 }

@@ -118,5 +118,18 @@ namespace VALDERO.Tests
             Assert.Equal(first.InvoiceNo.ToString(), grid.Rows[0].Cells[0].Value.ToString());
             form.Close();
         }
+
+        [Fact]
+        public void NewPaymentKeepsItsOwnNumberWhenAnotherUsersPaymentFollows()
+        {
+            // Another user's payment is stored straight after this one, with the higher number.
+            VALDERO.General.VALDEROLibrary.dataBase().executeQuery("CREATE TRIGGER other_payment AFTER INSERT ON tblPayment WHEN NEW.CompanyId <> 99 BEGIN INSERT INTO tblPayment (CompanyId, Amount) VALUES (99, 5); END");
+            var payment = new Payment { CustomerId = customer.CustomerNo, Amount = 110, Date = DateTime.Today };
+            payment.InvoicePay.Add(new InvoicePayment { InvoiceID = first.InvoiceId, Amount = 110, GSTFlag = "Yes" });
+            payment.save();
+
+            Assert.Equal(110m, Convert.ToDecimal(Query("SELECT Amount FROM tblPayment WHERE PaymentNo = ?", payment.PaymentNo).Rows[0][0]));
+            Assert.Equal(payment.PaymentNo, Convert.ToInt64(Query("SELECT PaymentNo FROM tblInvoicePayment").Rows[0][0]));
+        }
     }
 }
