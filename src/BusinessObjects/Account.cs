@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.Windows.Forms;
 
 using VALDERO.DataObjects;
@@ -531,23 +532,23 @@ namespace VALDERO.BusinessObjects
             // Dates are written as dd/MM/yyyy text, and the loading constructor parses them back
             // with Convert.ToDateTime.
             strSQL += "SYSTEM_ST_DT = '" + dteSystemStartDate.ToString("dd/MM/yyyy") + "', ";
-            strSQL += "SYSTEM_OPEN_BAL = " + decSystemOpenBalance + ", ";
+            strSQL += "SYSTEM_OPEN_BAL = " + decSystemOpenBalance.ToString(CultureInfo.InvariantCulture) + ", ";
             strSQL += "CURR_MTH_ST_DT =  '" + dteMonthStartDate.ToString("dd/MM/yyyy") + "', ";
             strSQL += "CURR_MTH_END_DT = '" + dteMonthEndDate.ToString("dd/MM/yyyy") + "', ";
             strSQL += "CURR_YR_ST_DT = '" + dteYearStartDate.ToString("dd/MM/yyyy") + "', ";
             strSQL += "CURR_YR_END_DT = '" + dteYearEndDate.ToString("dd/MM/yyyy") + "', ";
-            strSQL += "OPEN_BAL_MTH = " + decMonthOpenBalance + ", ";
-            strSQL += "OPEN_BAL_YR = " + decYearOpenBalance + ", ";
-            strSQL += "TOT_REC_MTD = " + decTotalReceivedMTD + ", ";
-            strSQL += "TOT_REC_YTD = " + decTotalReceivedYTD + ", ";
-            strSQL += "TOT_PAY_MTD = " + decPaidMTD + ", ";
-            strSQL += "TOT_PAY_YTD = " + decPaidYTD + ", ";
+            strSQL += "OPEN_BAL_MTH = " + decMonthOpenBalance.ToString(CultureInfo.InvariantCulture) + ", ";
+            strSQL += "OPEN_BAL_YR = " + decYearOpenBalance.ToString(CultureInfo.InvariantCulture) + ", ";
+            strSQL += "TOT_REC_MTD = " + decTotalReceivedMTD.ToString(CultureInfo.InvariantCulture) + ", ";
+            strSQL += "TOT_REC_YTD = " + decTotalReceivedYTD.ToString(CultureInfo.InvariantCulture) + ", ";
+            strSQL += "TOT_PAY_MTD = " + decPaidMTD.ToString(CultureInfo.InvariantCulture) + ", ";
+            strSQL += "TOT_PAY_YTD = " + decPaidYTD.ToString(CultureInfo.InvariantCulture) + ", ";
             strSQL += "USER_BANK_STAT_DATE = '" + (strBankStatementDate ?? "").Replace("'", "''") + "', ";
-            strSQL += "USER_BANK_STAT_AMOUNT = " + decUserBankStatementAmount + ", ";
-            strSQL += "OUTSTAND_REC = " + decOutstandingReceivedAmount + ", ";
-            strSQL += "OUTSTAND_PAY = " + decOutstandingPaidAmount + ", ";
-            strSQL += "CREG_FLOAT = " + decCregFloat + ", ";
-            strSQL += "CREG_BANKING = " + decCregBanking + " ";
+            strSQL += "USER_BANK_STAT_AMOUNT = " + decUserBankStatementAmount.ToString(CultureInfo.InvariantCulture) + ", ";
+            strSQL += "OUTSTAND_REC = " + decOutstandingReceivedAmount.ToString(CultureInfo.InvariantCulture) + ", ";
+            strSQL += "OUTSTAND_PAY = " + decOutstandingPaidAmount.ToString(CultureInfo.InvariantCulture) + ", ";
+            strSQL += "CREG_FLOAT = " + decCregFloat.ToString(CultureInfo.InvariantCulture) + ", ";
+            strSQL += "CREG_BANKING = " + decCregBanking.ToString(CultureInfo.InvariantCulture) + " ";
             strSQL += " WHERE ACCOUNT_ID = " + lngAccountId;
             VALDEROLibrary.dataBase().executeQuery(strSQL);
         }
@@ -570,12 +571,12 @@ namespace VALDERO.BusinessObjects
             sql = sql + ") VALUES ( ";
             sql = sql + lngCompanyId  + ", '" + strAccountName.Replace("'", "''") + "', '" + strBSB.Replace("'", "''") + "', '" + strBankName.Replace("'", "''") + "', '" + strAddress1.Replace("'", "''") + "', '";
             sql = sql + strAddress2.Replace("'", "''") + "', '" + strAccountNo.Replace("'", "''") +  "', '" + dteSystemStartDate.ToString("dd/MM/yyyy") + "', ";
-            sql = sql + decSystemOpenBalance + ", '" + dteMonthStartDate.ToString("dd/MM/yyyy") + "', '" + dteMonthEndDate.ToString("dd/MM/yyyy") + "', '";
-            sql = sql + dteYearStartDate.ToString("dd/MM/yyyy") + "', '" + dteYearEndDate.ToString("dd/MM/yyyy") + "', " + decMonthOpenBalance + ", ";
-            sql = sql + decYearOpenBalance + ", " + decTotalReceivedMTD + ", " + decTotalReceivedYTD + ", ";
-            sql = sql + decPaidMTD + ", " + decPaidYTD + ", '" + (strBankStatementDate ?? "").Replace("'", "''") + "',";
-            sql = sql + decUserBankStatementAmount + ", " + decOutstandingReceivedAmount + ", " + decOutstandingPaidAmount + ", ";
-            sql = sql + decCregFloat + ", " + decCregBanking + ")";
+            sql = sql + decSystemOpenBalance.ToString(CultureInfo.InvariantCulture) + ", '" + dteMonthStartDate.ToString("dd/MM/yyyy") + "', '" + dteMonthEndDate.ToString("dd/MM/yyyy") + "', '";
+            sql = sql + dteYearStartDate.ToString("dd/MM/yyyy") + "', '" + dteYearEndDate.ToString("dd/MM/yyyy") + "', " + decMonthOpenBalance.ToString(CultureInfo.InvariantCulture) + ", ";
+            sql = sql + decYearOpenBalance.ToString(CultureInfo.InvariantCulture) + ", " + decTotalReceivedMTD.ToString(CultureInfo.InvariantCulture) + ", " + decTotalReceivedYTD.ToString(CultureInfo.InvariantCulture) + ", ";
+            sql = sql + decPaidMTD.ToString(CultureInfo.InvariantCulture) + ", " + decPaidYTD.ToString(CultureInfo.InvariantCulture) + ", '" + (strBankStatementDate ?? "").Replace("'", "''") + "',";
+            sql = sql + decUserBankStatementAmount.ToString(CultureInfo.InvariantCulture) + ", " + decOutstandingReceivedAmount.ToString(CultureInfo.InvariantCulture) + ", " + decOutstandingPaidAmount.ToString(CultureInfo.InvariantCulture) + ", ";
+            sql = sql + decCregFloat.ToString(CultureInfo.InvariantCulture) + ", " + decCregBanking.ToString(CultureInfo.InvariantCulture) + ")";
             // The id the database gave the inserted row is taken as the account's id.
             lngAccountId = valderoDB.insertQuery(sql);
         }

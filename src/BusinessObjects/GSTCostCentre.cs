@@ -117,7 +117,7 @@ namespace VALDERO.BusinessObjects
             //updates the selected record.
 
             string sqlCAPS = "";
-            sqlCAPS = "UPDATE tblGSTCostCentre SET GST_RATE = " + this.decGSTRate + ", GST_CODE = '" + (this.strGSTCode ?? "").Replace("'", "''") + "' ,GST_DESC = '" +
+            sqlCAPS = "UPDATE tblGSTCostCentre SET GST_RATE = " + this.decGSTRate.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", GST_CODE = '" + (this.strGSTCode ?? "").Replace("'", "''") + "' ,GST_DESC = '" +
                         (this.strGSTDescription ?? "").Replace("'", "''") + "' WHERE GSTId = " + this.lngGSTId;
 
             //execute updated query

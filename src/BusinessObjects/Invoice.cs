@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using System.Data.SqlClient;
+using System.Globalization;
 using VALDERO.DataObjects;
 using VALDERO.General;
 
@@ -594,13 +595,13 @@ namespace VALDERO.BusinessObjects
                 "InvoiceDate= '" + VALDEROLibrary.stringTransDate(dteInvoiceDate) +  "' , " + 
                 "InvoiceStatus='" + this.InvoiceStatus + "' ," + 
                 "Terms= " + intTerms + ", " +
-                "Discount = " + decDiscount + ", " +
-                "TotalDiscount = " + this.TotalDiscount + ", " +
-                "AmountPaidNonGST= " + decAmountPaidNonGST + ", " +
-                "AmountPaidGST= " + decAmountPaidGST + ", " +
-                "TotalCostGST= " + this.TotalNetGSTCost + ", " +
-                "TotalCostNonGST= " + this.TotalCostNonGST + ", " +
-                "TotalGST= " + this.TotalGST + ", " +
+                "Discount = " + decDiscount.ToString(CultureInfo.InvariantCulture) + ", " +
+                "TotalDiscount = " + this.TotalDiscount.ToString(CultureInfo.InvariantCulture) + ", " +
+                "AmountPaidNonGST= " + decAmountPaidNonGST.ToString(CultureInfo.InvariantCulture) + ", " +
+                "AmountPaidGST= " + decAmountPaidGST.ToString(CultureInfo.InvariantCulture) + ", " +
+                "TotalCostGST= " + this.TotalNetGSTCost.ToString(CultureInfo.InvariantCulture) + ", " +
+                "TotalCostNonGST= " + this.TotalCostNonGST.ToString(CultureInfo.InvariantCulture) + ", " +
+                "TotalGST= " + this.TotalGST.ToString(CultureInfo.InvariantCulture) + ", " +
                 "DueDate= '" + VALDEROLibrary.stringTransDate(this.DueDate) + "' " +
             " WHERE InvoiceId = " + lngInvId;
 
@@ -627,11 +628,11 @@ namespace VALDERO.BusinessObjects
                     "'" + VALDEROLibrary.stringTransDate(dteInvoiceDate) + "', " +
                     "'" + VALDEROLibrary.InvoiceStatus.Unpaid + "', " +
                     intTerms + ", " +
-                    decDiscount + ", " +
-                    this.TotalDiscount + ", " +                    
-                    this.TotalNetGSTCost + ", " +
-                    this.TotalCostNonGST + ", " +
-                    this.TotalGST + ", " + 
+                    decDiscount.ToString(CultureInfo.InvariantCulture) + ", " +
+                    this.TotalDiscount.ToString(CultureInfo.InvariantCulture) + ", " +                    
+                    this.TotalNetGSTCost.ToString(CultureInfo.InvariantCulture) + ", " +
+                    this.TotalCostNonGST.ToString(CultureInfo.InvariantCulture) + ", " +
+                    this.TotalGST.ToString(CultureInfo.InvariantCulture) + ", " + 
                     "'" + VALDEROLibrary.stringTransDate(this.DueDate) + "' " +                    
                 ")";
 

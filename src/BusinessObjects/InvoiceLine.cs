@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using VALDERO.DataObjects;
 using VALDERO.General;
 
@@ -287,12 +288,12 @@ namespace VALDERO.BusinessObjects
             sqlCommand = "UPDATE tblInvoiceLine SET " +
                 "InvoiceNo=" + lngInvoiceNo + ", " +
                 "LineNo=" + lngLineNo + ", " +
-                "Qty=" + decQty + ", " +
+                "Qty=" + decQty.ToString(CultureInfo.InvariantCulture) + ", " +
                 "Description='" + strDescription.Replace("'", "''") + "', " +
                 "Discounted=" + sqlDiscounted + ", " +
-                "DiscountAmount = " + decDiscountAmount + ", " +
+                "DiscountAmount = " + decDiscountAmount.ToString(CultureInfo.InvariantCulture) + ", " +
                 "LineType='" + (strLineType ?? "").Replace("'", "''") + "', " +
-                "UnitPrice=" + decUnitPrice + ", " +
+                "UnitPrice=" + decUnitPrice.ToString(CultureInfo.InvariantCulture) + ", " +
                 "GSTFlag=" + sqlGSTFlag +
             " WHERE ID = " + lngLineId;
 
@@ -335,12 +336,12 @@ namespace VALDERO.BusinessObjects
                 " VALUES ( " +
                     lngInvoiceNo + ", " +
                     lngLineNo + ", " +
-                    decQty + ", " +
+                    decQty.ToString(CultureInfo.InvariantCulture) + ", " +
                     "'" + Description.Replace("'","''") + "', " +
                     sqlDiscounted + ", " +
-                    decDiscountAmount + ", " +
+                    decDiscountAmount.ToString(CultureInfo.InvariantCulture) + ", " +
                     "'" + (LineType ?? "").Replace("'", "''") + "', " +
-                    decUnitPrice + ", " +
+                    decUnitPrice.ToString(CultureInfo.InvariantCulture) + ", " +
                     sqlGSTFlag + 
                 ")";
 

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using VALDERO.DataObjects;
 using VALDERO.General;
 using System.Collections.Generic;
@@ -117,7 +118,7 @@ namespace VALDERO.BusinessObjects
             string strSQL;
             long activeCompanyId = AFIcontrol.Instance.ActiveCompanyId;
             strSQL = "INSERT INTO tblInvoicePayment  (InvoiceNo, PaymentNo, CompanyId, PaymentAmount, GSTFlag) "
-                    + "VALUES ( " + lngInvoiceNo + ", " + lngPaymentId + ", " + activeCompanyId + ", '" + decAmount + "', '" + SqlText(strGSTFlag) + "' )";
+                    + "VALUES ( " + lngInvoiceNo + ", " + lngPaymentId + ", " + activeCompanyId + ", '" + decAmount.ToString(CultureInfo.InvariantCulture) + "', '" + SqlText(strGSTFlag) + "' )";
             AFIdbase afidb = VALDEROLibrary.dataBase();
             afidb.executeQuery(strSQL);
             blnIsDirty = false;
@@ -142,7 +143,7 @@ namespace VALDERO.BusinessObjects
             
             AFIdbase afidb = VALDEROLibrary.dataBase();
             strSQL = "INSERT INTO tblInvoicePayment  (InvoiceNo, PaymentNo, CompanyId, PaymentAmount, GSTFlag) "
-                    + "VALUES ( " + lngInvoiceNo + ", " + lngPaymentId + ", " + activeCompanyId + ", '" + decAmount + "', '" + SqlText(strGSTFlag) + "' )";
+                    + "VALUES ( " + lngInvoiceNo + ", " + lngPaymentId + ", " + activeCompanyId + ", '" + decAmount.ToString(CultureInfo.InvariantCulture) + "', '" + SqlText(strGSTFlag) + "' )";
 
             // The new id is the one the database gave the inserted row.
             lngID = afidb.insertQuery(strSQL);

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Collections.Generic;
+using System.Globalization;
 using VALDERO.DataObjects;
 using VALDERO.General;
 
@@ -145,9 +146,7 @@ namespace VALDERO.BusinessObjects
             long activeCompanyId = AFIcontrol.Instance.ActiveCompanyId;
             
             
-             // Amount goes in as decimal.ToString under the current culture, so a culture that
-             // uses a comma decimal separator would produce invalid SQL here.
-             strSQL = "UPDATE tblPayment SET CompanyId= " + activeCompanyId  + " , Amount= " + decAmount + " , CustomerId= " + lngCustomerId + " , PaymentDate= '" + VALDEROLibrary.stringTransDate(dteDate) + "' , Ref='" + SqlText(strRef) + "' ,PaymentMethod= '" + SqlText(strPaymentMethod) + "'  WHERE PaymentNo = " + lngPaymentNo;
+             strSQL = "UPDATE tblPayment SET CompanyId= " + activeCompanyId  + " , Amount= " + decAmount.ToString(CultureInfo.InvariantCulture) + " , CustomerId= " + lngCustomerId + " , PaymentDate= '" + VALDEROLibrary.stringTransDate(dteDate) + "' , Ref='" + SqlText(strRef) + "' ,PaymentMethod= '" + SqlText(strPaymentMethod) + "'  WHERE PaymentNo = " + lngPaymentNo;
              VALDEROLibrary.dataBase().executeQuery(strSQL);
              blnIsDirty = false;
 
@@ -160,7 +159,7 @@ namespace VALDERO.BusinessObjects
             AFIdbase afidb = VALDEROLibrary.dataBase();
             strSQL = "INSERT INTO tblPayment  (CompanyId, Amount, CustomerId, PaymentDate, Ref, PaymentMethod) VALUES ( " 
                    
-                    + activeCompanyId + ", " + decAmount + ", " + lngCustomerId + ", '" + VALDEROLibrary.stringTransDate(dteDate) + "', '" + SqlText(strRef)
+                    + activeCompanyId + ", " + decAmount.ToString(CultureInfo.InvariantCulture) + ", " + lngCustomerId + ", '" + VALDEROLibrary.stringTransDate(dteDate) + "', '" + SqlText(strRef)
                     + "', '" + SqlText(strPaymentMethod) + "' )";
             
             // The new payment number is the id the database gave the inserted row.

@@ -213,5 +213,30 @@ namespace VALDERO.Tests
             Assert.Equal("Repairs", line["Description"]);
             Assert.Single(Query("SELECT ID FROM tblInvoiceLine WHERE Description = 'Theirs'").Rows);
         }
+
+        [Fact]
+        public void FractionalLineAndDiscountSaveUnderACommaDecimalCulture()
+        {
+            Customer bob = NewCustomer("Bob");
+            CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                var invoice = new Invoice { CustomerId = bob.CustomerNo, Terms = 1, InvoiceDate = new DateTime(2024, 3, 1), Discount = 2.5m };
+                invoice.InvoiceLines.Add(new InvoiceLine { LineNo = 1, Qty = 1.5m, UnitPrice = 20.25m, Description = "Cable" });
+                invoice.Save();
+                invoice.InvoiceLines[0].Qty = 2.5m;
+                invoice.Save();
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+
+            DataRow line = Query("SELECT Qty, UnitPrice FROM tblInvoiceLine").Rows[0];
+            Assert.Equal(new[] { 2.5m, 20.25m }, new[] { Convert.ToDecimal(line["Qty"]), Convert.ToDecimal(line["UnitPrice"]) });
+            DataRow invoiceRow = Query("SELECT Discount, TotalCostGST FROM tblInvoice").Rows[0];
+            Assert.Equal(new[] { 2.5m, 50.625m }, new[] { Convert.ToDecimal(invoiceRow["Discount"]), Convert.ToDecimal(invoiceRow["TotalCostGST"]) });
+        }
     }
 }

@@ -131,5 +131,32 @@ namespace VALDERO.Tests
             Assert.Equal(110m, Convert.ToDecimal(Query("SELECT Amount FROM tblPayment WHERE PaymentNo = ?", payment.PaymentNo).Rows[0][0]));
             Assert.Equal(payment.PaymentNo, Convert.ToInt64(Query("SELECT PaymentNo FROM tblInvoicePayment").Rows[0][0]));
         }
+
+        [Fact]
+        public void FractionalPaymentSavesAndChangesUnderACommaDecimalCulture()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                var payment = new Payment { CustomerId = customer.CustomerNo, Amount = 12.5m, Date = DateTime.Today };
+                payment.InvoicePay.Add(new InvoicePayment { InvoiceID = first.InvoiceId, Amount = 12.5m, GSTFlag = "Yes" });
+                payment.save();
+                // Changed as frmReceipts does: the loaded payment gets its allocations from the grid.
+                var changed = new Payment(payment.PaymentNo) { Amount = 13.75m };
+                changed.InvoicePay.Add(new InvoicePayment(payment.PaymentNo) { InvoiceID = first.InvoiceId, Amount = 13.75m, GSTFlag = "Yes" });
+                changed.save();
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+
+            Assert.Equal(13.75m, Convert.ToDecimal(Query("SELECT Amount FROM tblPayment").Rows[0][0]));
+            var allocations = Query("SELECT PaymentAmount FROM tblInvoicePayment").Rows;
+            Assert.Single(allocations);
+            Assert.Equal(13.75m, Convert.ToDecimal(allocations[0][0]));
+            Assert.Equal(13.75m, new Invoice(first.InvoiceId).AmountPaidGST);
+        }
     }
 }
