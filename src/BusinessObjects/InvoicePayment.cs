@@ -76,6 +76,7 @@ namespace VALDERO.BusinessObjects
             
             //existing Payment Details
             NewRecord = false;
+            lngPaymentId = PaymentNo;
           // get all details for the selected Payment
             string strSQL = "SELECT * FROM tblInvoicePayment WHERE PaymentNo = " + PaymentNo;
             DataTable mtblInvoicePayment = new DataTable();
@@ -120,11 +121,22 @@ namespace VALDERO.BusinessObjects
             strSQL = "INSERT INTO tblInvoicePayment  (InvoiceNo, PaymentNo, CompanyId, PaymentAmount, GSTFlag) "
                     + "VALUES ( " + lngInvoiceNo + ", " + lngPaymentId + ", " + activeCompanyId + ", '" + decAmount.ToString(CultureInfo.InvariantCulture) + "', '" + SqlText(strGSTFlag) + "' )";
             AFIdbase afidb = VALDEROLibrary.dataBase();
+            // The payment's allocation already stored for this invoice is replaced: its row is
+            // removed here and its amount taken off the invoice's paid totals below.
+            DataTable dtblOld = afidb.VALDERODataTable("SELECT PaymentAmount, GSTFlag FROM tblInvoicePayment WHERE PaymentNo = ? AND InvoiceNo = ?", lngPaymentId, lngInvoiceNo);
+            afidb.executeQuery("DELETE FROM tblInvoicePayment WHERE PaymentNo = ? AND InvoiceNo = ?", lngPaymentId, lngInvoiceNo);
             afidb.executeQuery(strSQL);
             blnIsDirty = false;
             // Update the related Invoice
             Invoice theInvoice;
             theInvoice = new Invoice(lngInvoiceNo);
+            foreach (DataRow dr in dtblOld.Rows)
+            {
+                if (VALDEROLibrary.StringNullVal(dr["GSTFlag"].ToString()) == "Yes")
+                    theInvoice.AmountPaidGST = theInvoice.AmountPaidGST - Convert.ToDecimal(dr["PaymentAmount"].ToString());
+                else
+                    theInvoice.AmountPaidNonGST = theInvoice.AmountPaidNonGST - Convert.ToDecimal(dr["PaymentAmount"].ToString());
+            }
             // Only the exact text "Yes" counts as GST; any other flag goes to the non-GST total.
             if (strGSTFlag == "Yes")
             {

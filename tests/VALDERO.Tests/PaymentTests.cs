@@ -158,5 +158,21 @@ namespace VALDERO.Tests
             Assert.Equal(13.75m, Convert.ToDecimal(allocations[0][0]));
             Assert.Equal(13.75m, new Invoice(first.InvoiceId).AmountPaidGST);
         }
+
+        [Fact]
+        public void LoadedAllocationSavedAgainReplacesItsEarlierAmount()
+        {
+            var payment = new Payment { CustomerId = customer.CustomerNo, Amount = 110, Date = DateTime.Today };
+            payment.InvoicePay.Add(new InvoicePayment { InvoiceID = first.InvoiceId, Amount = 110, GSTFlag = "Yes" });
+            payment.save();
+
+            var allocation = new InvoicePayment(payment.PaymentNo) { InvoiceID = first.InvoiceId, Amount = 50, GSTFlag = "Yes" };
+            allocation.save();
+
+            var rows = Query("SELECT PaymentAmount FROM tblInvoicePayment WHERE PaymentNo = ?", payment.PaymentNo).Rows;
+            Assert.Single(rows);
+            Assert.Equal(50m, Convert.ToDecimal(rows[0][0]));
+            Assert.Equal(50m, new Invoice(first.InvoiceId).AmountPaidGST);
+        }
     }
 }
