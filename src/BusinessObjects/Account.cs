@@ -846,10 +846,12 @@ namespace VALDERO.BusinessObjects
                         }
                     }
 
-                    // Any type other than JNR is counted as a payment.
+                    // Any type other than JNR is counted as a payment. Only transactions up to
+                    // the year end count into the year totals.
                     if (transType == JNLRECTRANSTYPE)
                     {
-                        TotalRecYTD = TotalRecYTD + BankAmount;
+                        if (transDate <= dteYearEndDate)
+                            TotalRecYTD = TotalRecYTD + BankAmount;
                         if (cleared == false)
                         {
                             outstandingReceivedAmount = outstandingReceivedAmount + BankAmount;
@@ -858,7 +860,8 @@ namespace VALDERO.BusinessObjects
                     }
                     else
                     {
-                        TotalPaidYTD = TotalPaidYTD + BankAmount;
+                        if (transDate <= dteYearEndDate)
+                            TotalPaidYTD = TotalPaidYTD + BankAmount;
                         if (cleared == false)
                         {
                             outstandingPaidAmount = outstandingPaidAmount + BankAmount;
@@ -866,7 +869,7 @@ namespace VALDERO.BusinessObjects
                     }
                 }
 
-                if (transDate >= dteMonthStartDate)
+                if (transDate >= dteMonthStartDate && transDate <= dteMonthEndDate)
                 {
                     if (transType == JNLRECTRANSTYPE)
                     {

@@ -175,5 +175,24 @@ namespace VALDERO.Tests
                 Assert.Equal("Cheque Account", grid.Rows[0].Cells[0].Value.ToString());
             }
         }
+
+        [Fact]
+        public void RecalculatedTotalsLeaveOutTransactionsAfterTheMonthAndYearEnd()
+        {
+            var account = new Account { AccountName = "Cheque", SystemStartDate = new DateTime(2024, 7, 1), MonthStartDate = new DateTime(2024, 7, 1), MonthEndDate = new DateTime(2024, 7, 31), YearStartDate = new DateTime(2024, 7, 1), YearEndDate = new DateTime(2025, 6, 30) };
+            account.Save();
+            // Received 100 and paid 30 in the month, 40 and 20 later in the year, 7 and 9 after it.
+            foreach (object[] row in new[] { new object[] { "20240710", "JNR", 100 }, new object[] { "20240715", "JNP", 30 }, new object[] { "20240820", "JNR", 40 },
+                                             new object[] { "20240805", "JNP", 20 }, new object[] { "20250705", "JNR", 7 }, new object[] { "20250706", "JNP", 9 } })
+            {
+                VALDEROLibrary.dataBase().executeQuery("INSERT INTO tblTransact (TRANS_ID, COMPANY_ID, TRANS_DATE, ACCOUNT_ID, TRANS_TYPE, BANKED_AMT) VALUES (?, ?, ?, ?, ?, ?)",
+                    row[0] + "100000", company.CompanyId, row[0], account.AccountId, row[1], row[2]);
+            }
+
+            account.calcBalanceTotals();
+
+            Assert.Equal(new[] { 100m, 30m }, new[] { account.TotalReceivedMTD, account.TotalPaidMTD });
+            Assert.Equal(new[] { 140m, 50m }, new[] { account.TotalReceivedYTD, account.TotalPaidYTD });
+        }
     }
 }
