@@ -23,6 +23,7 @@ namespace VALDERO.BusinessObjects
         /// </summary>
         public GSTCostCentre()
         {
+            newRecord = true;
             this.lngGSTId = 0;
             this.decGSTRate = 0;
             this.strGSTCode = "";
@@ -126,7 +127,10 @@ namespace VALDERO.BusinessObjects
 
         private void CreateGSTCostCentre()
         {
-
+            //inserts the new record and takes the id the database gave it
+            this.lngGSTId = VALDEROLibrary.dataBase().insertQuery("INSERT INTO tblGSTCostCentre (GST_RATE, GST_CODE, GST_DESC) VALUES (?, ?, ?)",
+                        this.decGSTRate, this.strGSTCode ?? "", this.strGSTDescription ?? "");
+            newRecord = false;
         }
 
     }

@@ -22,5 +22,17 @@ namespace VALDERO.Tests
             DataTable row = VALDEROLibrary.dataBase().VALDERODataTable("SELECT DEF_COMPANY FROM tblControl WHERE SYS_ID = 0");
             Assert.Equal(company.CompanyId.ToString(), row.Rows[0]["DEF_COMPANY"].ToString());
         }
+
+        [Fact]
+        public void NewGSTCostCentreIsStored()
+        {
+            var gst = new GSTCostCentre { GSTRate = 15, GSTCode = "VAT", GSTDescription = "Value Added Tax" };
+            gst.Save();
+
+            var reread = new GSTCostCentre(gst.GSTId);
+            Assert.Equal(new[] { "VAT", "Value Added Tax" }, new[] { reread.GSTCode, reread.GSTDescription });
+            Assert.Equal(15m, reread.GSTRate);
+            Assert.Equal(10m, new GSTCostCentre(1).GSTRate);
+        }
     }
 }
