@@ -523,12 +523,12 @@ namespace VALDERO.BusinessObjects
             strSQL += "COMPANY_ID = " + lngCompanyId + ", ";
             // Single quotes are doubled so that names containing an apostrophe stay inside the SQL
             // string literal.
-            strSQL += "ACCOUNT_NAME = '" + strAccountName.Replace("'", "''") + "' ,";
-            strSQL += "BANK_BSB = '" + strBSB.Replace("'", "''") + "' ,";
-            strSQL += "BANK_NAME = '" + strBankName.Replace("'", "''") + "' ,";
-            strSQL += "BANK_ADDRESS_1 = '" + strAddress1.Replace("'", "''") + "' ,";
-            strSQL += "BANK_ADDRESS_2 = '" + strAddress2.Replace("'", "''") + "' ,";
-            strSQL += "ACCOUNT_NO = '" + strAccountNo.Replace("'", "''") + "' ,";
+            strSQL += "ACCOUNT_NAME = '" + (strAccountName ?? "").Replace("'", "''") + "' ,";
+            strSQL += "BANK_BSB = '" + (strBSB ?? "").Replace("'", "''") + "' ,";
+            strSQL += "BANK_NAME = '" + (strBankName ?? "").Replace("'", "''") + "' ,";
+            strSQL += "BANK_ADDRESS_1 = '" + (strAddress1 ?? "").Replace("'", "''") + "' ,";
+            strSQL += "BANK_ADDRESS_2 = '" + (strAddress2 ?? "").Replace("'", "''") + "' ,";
+            strSQL += "ACCOUNT_NO = '" + (strAccountNo ?? "").Replace("'", "''") + "' ,";
             // Dates are written as dd/MM/yyyy text, and the loading constructor parses them back
             // with Convert.ToDateTime.
             strSQL += "SYSTEM_ST_DT = '" + dteSystemStartDate.ToString("dd/MM/yyyy") + "', ";

@@ -253,7 +253,7 @@ namespace VALDERO.BusinessObjects
         /// Removes the company and its rows in the transaction, account and chart tables. Outside
         /// the "VALDERO" package it also removes customers, invoices with their lines, invoice payments
         /// and payments. Each statement runs on its own, so a failure part way leaves the earlier
-        /// deletes in place.
+        /// deletes in place and is shown to the user.
         /// </summary>
         public void Delete()
         {
@@ -304,11 +304,11 @@ namespace VALDERO.BusinessObjects
 
                 } // end if not VALDERO
             }
-            catch
+            catch (Exception er)
             {
-                // A failing statement stops the remaining deletes, and the error is not reported
-                // to the caller.
+                // A failing statement stops the remaining deletes; the user is told of the error.
                 Cursor.Current = Cursors.Default;
+                MessageBox.Show("Unable to delete all of the Company's records:  " + er.Message, "Company Delete", MessageBoxButtons.OK);
             }
 
             Cursor.Current = Cursors.Default;

@@ -249,7 +249,7 @@ namespace VALDERO.BusinessObjects
                 }
                 catch (Exception er)
                 {
-                    MessageBox.Show("Unable to save Customer:  " + er.Message, "Invoice Save", MessageBoxButtons.YesNo);
+                    MessageBox.Show("Unable to save Customer:  " + er.Message, "Invoice Save", MessageBoxButtons.OK);
                     saved = false;
                 }
             }
@@ -264,7 +264,7 @@ namespace VALDERO.BusinessObjects
                 }
                 catch (Exception er)
                 {
-                    MessageBox.Show("Unable to save Customer:  " + er.Message, "Invoice Save", MessageBoxButtons.YesNo);
+                    MessageBox.Show("Unable to save Customer:  " + er.Message, "Invoice Save", MessageBoxButtons.OK);
                     saved = false;
                 }
             }
