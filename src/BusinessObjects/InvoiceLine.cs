@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using VALDERO.DataObjects;
 using VALDERO.General;
 
@@ -287,12 +288,12 @@ namespace VALDERO.BusinessObjects
             sqlCommand = "UPDATE tblInvoiceLine SET " +
                 "InvoiceNo=" + lngInvoiceNo + ", " +
                 "LineNo=" + lngLineNo + ", " +
-                "Qty=" + decQty + ", " +
+                "Qty=" + decQty.ToString(CultureInfo.InvariantCulture) + ", " +
                 "Description='" + strDescription.Replace("'", "''") + "', " +
                 "Discounted=" + sqlDiscounted + ", " +
-                "DiscountAmount = " + decDiscountAmount + ", " +
+                "DiscountAmount = " + decDiscountAmount.ToString(CultureInfo.InvariantCulture) + ", " +
                 "LineType='" + (strLineType ?? "").Replace("'", "''") + "', " +
-                "UnitPrice=" + decUnitPrice + ", " +
+                "UnitPrice=" + decUnitPrice.ToString(CultureInfo.InvariantCulture) + ", " +
                 "GSTFlag=" + sqlGSTFlag +
             " WHERE ID = " + lngLineId;
 
@@ -335,28 +336,17 @@ namespace VALDERO.BusinessObjects
                 " VALUES ( " +
                     lngInvoiceNo + ", " +
                     lngLineNo + ", " +
-                    decQty + ", " +
+                    decQty.ToString(CultureInfo.InvariantCulture) + ", " +
                     "'" + Description.Replace("'","''") + "', " +
                     sqlDiscounted + ", " +
-                    decDiscountAmount + ", " +
+                    decDiscountAmount.ToString(CultureInfo.InvariantCulture) + ", " +
                     "'" + (LineType ?? "").Replace("'", "''") + "', " +
-                    decUnitPrice + ", " +
+                    decUnitPrice.ToString(CultureInfo.InvariantCulture) + ", " +
                     sqlGSTFlag + 
                 ")";
 
-            dBase.executeQuery(sqlCommand);
-
-            //Get the inserted Id number
-
-            sqlCommand = "SELECT MAX(ID) as InvoiceLineId  FROM tblInvoiceLine ";
-            DataTable records = new DataTable();
-
-            //execute updated query
-            records = dBase.VALDERODataTable(sqlCommand);
-            if (records.Rows.Count > 0)
-            {
-                lngLineId = Convert.ToInt64(records.Rows[0]["InvoiceLineId"].ToString());
-            }
+            //Run the insert and take the id the database gave its row
+            lngLineId = dBase.insertQuery(sqlCommand);
             blnIsDirty = false;
             blnNewRecord = false;
         }

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using VALDERO.DataObjects;
 using VALDERO.General;
 using System.Collections.Generic;
@@ -75,6 +76,7 @@ namespace VALDERO.BusinessObjects
             
             //existing Payment Details
             NewRecord = false;
+            lngPaymentId = PaymentNo;
           // get all details for the selected Payment
             string strSQL = "SELECT * FROM tblInvoicePayment WHERE PaymentNo = " + PaymentNo;
             DataTable mtblInvoicePayment = new DataTable();
@@ -117,13 +119,24 @@ namespace VALDERO.BusinessObjects
             string strSQL;
             long activeCompanyId = AFIcontrol.Instance.ActiveCompanyId;
             strSQL = "INSERT INTO tblInvoicePayment  (InvoiceNo, PaymentNo, CompanyId, PaymentAmount, GSTFlag) "
-                    + "VALUES ( " + lngInvoiceNo + ", " + lngPaymentId + ", " + activeCompanyId + ", '" + decAmount + "', '" + SqlText(strGSTFlag) + "' )";
+                    + "VALUES ( " + lngInvoiceNo + ", " + lngPaymentId + ", " + activeCompanyId + ", '" + decAmount.ToString(CultureInfo.InvariantCulture) + "', '" + SqlText(strGSTFlag) + "' )";
             AFIdbase afidb = VALDEROLibrary.dataBase();
+            // The payment's allocation already stored for this invoice is replaced: its row is
+            // removed here and its amount taken off the invoice's paid totals below.
+            DataTable dtblOld = afidb.VALDERODataTable("SELECT PaymentAmount, GSTFlag FROM tblInvoicePayment WHERE PaymentNo = ? AND InvoiceNo = ?", lngPaymentId, lngInvoiceNo);
+            afidb.executeQuery("DELETE FROM tblInvoicePayment WHERE PaymentNo = ? AND InvoiceNo = ?", lngPaymentId, lngInvoiceNo);
             afidb.executeQuery(strSQL);
             blnIsDirty = false;
             // Update the related Invoice
             Invoice theInvoice;
             theInvoice = new Invoice(lngInvoiceNo);
+            foreach (DataRow dr in dtblOld.Rows)
+            {
+                if (VALDEROLibrary.StringNullVal(dr["GSTFlag"].ToString()) == "Yes")
+                    theInvoice.AmountPaidGST = theInvoice.AmountPaidGST - Convert.ToDecimal(dr["PaymentAmount"].ToString());
+                else
+                    theInvoice.AmountPaidNonGST = theInvoice.AmountPaidNonGST - Convert.ToDecimal(dr["PaymentAmount"].ToString());
+            }
             // Only the exact text "Yes" counts as GST; any other flag goes to the non-GST total.
             if (strGSTFlag == "Yes")
             {
@@ -142,17 +155,10 @@ namespace VALDERO.BusinessObjects
             
             AFIdbase afidb = VALDEROLibrary.dataBase();
             strSQL = "INSERT INTO tblInvoicePayment  (InvoiceNo, PaymentNo, CompanyId, PaymentAmount, GSTFlag) "
-                    + "VALUES ( " + lngInvoiceNo + ", " + lngPaymentId + ", " + activeCompanyId + ", '" + decAmount + "', '" + SqlText(strGSTFlag) + "' )";
-            afidb.executeQuery(strSQL);
+                    + "VALUES ( " + lngInvoiceNo + ", " + lngPaymentId + ", " + activeCompanyId + ", '" + decAmount.ToString(CultureInfo.InvariantCulture) + "', '" + SqlText(strGSTFlag) + "' )";
 
-            // The new id is taken as the highest ID after the insert.
-            strSQL = "SELECT MAX(ID) as PaymentId  FROM tblInvoicePayment";
-            DataTable rstNext = new DataTable();
-            rstNext = afidb.VALDERODataTable(strSQL);
-            if (rstNext.Rows.Count > 0)
-                {
-                    lngID = Convert.ToInt64(rstNext.Rows[0]["PaymentId"].ToString());
-                }
+            // The new id is the one the database gave the inserted row.
+            lngID = afidb.insertQuery(strSQL);
             blnIsDirty = false;
             // Update the related Invoice
             Invoice theInvoice;

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.Reflection;
 using System.Windows.Forms;
 using VALDERO.BusinessObjects;
@@ -175,6 +176,67 @@ namespace VALDERO.Tests
             Assert.Single(grid.Rows);
             Assert.Equal("1", grid.Rows[0].Cells[0].Value.ToString());
             form.Close();
+        }
+
+        [Fact]
+        public void DeletingAnInvoiceLeavesAnotherCompanysInvoiceOfTheSameNumber()
+        {
+            Invoice ours = NewInvoice(NewCustomer("Bob"), new DateTime(2024, 3, 1));
+            var other = new Company { CompanyName = "Other" };
+            other.Save();
+            AFIcontrol.Instance.ActiveCompanyId = other.CompanyId;
+            Invoice theirs = NewInvoice(NewCustomer("Zed"), new DateTime(2024, 3, 2));
+            AFIcontrol.Instance.ActiveCompanyId = CompanyId;
+            Assert.Equal(ours.InvoiceNo, theirs.InvoiceNo);
+
+            new Invoice(ours.InvoiceId).Delete();
+
+            DataTable left = Query("SELECT InvoiceId FROM tblInvoice");
+            Assert.Single(left.Rows);
+            Assert.Equal(theirs.InvoiceId, Convert.ToInt64(left.Rows[0][0]));
+            Assert.Equal(theirs.InvoiceId, Convert.ToInt64(Query("SELECT InvoiceNo FROM tblInvoiceLine").Rows[0][0]));
+        }
+
+        [Fact]
+        public void NewInvoiceAndItsLineKeepTheirOwnIdsWhenAnotherUsersRowsFollow()
+        {
+            // Another user's invoice and line are stored straight after this one's, with higher ids.
+            VALDEROLibrary.dataBase().executeQuery("CREATE TRIGGER other_invoice AFTER INSERT ON tblInvoice WHEN NEW.CompanyId <> 99 BEGIN INSERT INTO tblInvoice (InvoiceNo, CompanyId) VALUES (1, 99); END");
+            VALDEROLibrary.dataBase().executeQuery("CREATE TRIGGER other_line AFTER INSERT ON tblInvoiceLine WHEN NEW.InvoiceNo > 0 BEGIN INSERT INTO tblInvoiceLine (InvoiceNo, Description) VALUES (0, 'Theirs'); END");
+            Invoice invoice = NewInvoice(NewCustomer("Bob"), new DateTime(2024, 3, 1));
+            invoice.InvoiceLines[0].Description = "Repairs";
+            invoice.Save();
+
+            Assert.Equal(CompanyId, Convert.ToInt64(Query("SELECT CompanyId FROM tblInvoice WHERE InvoiceId = ?", invoice.InvoiceId).Rows[0][0]));
+            DataRow line = Query("SELECT InvoiceNo, Description FROM tblInvoiceLine WHERE ID = ?", invoice.InvoiceLines[0].LineId).Rows[0];
+            Assert.Equal(invoice.InvoiceId, Convert.ToInt64(line["InvoiceNo"]));
+            Assert.Equal("Repairs", line["Description"]);
+            Assert.Single(Query("SELECT ID FROM tblInvoiceLine WHERE Description = 'Theirs'").Rows);
+        }
+
+        [Fact]
+        public void FractionalLineAndDiscountSaveUnderACommaDecimalCulture()
+        {
+            Customer bob = NewCustomer("Bob");
+            CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                var invoice = new Invoice { CustomerId = bob.CustomerNo, Terms = 1, InvoiceDate = new DateTime(2024, 3, 1), Discount = 2.5m };
+                invoice.InvoiceLines.Add(new InvoiceLine { LineNo = 1, Qty = 1.5m, UnitPrice = 20.25m, Description = "Cable" });
+                invoice.Save();
+                invoice.InvoiceLines[0].Qty = 2.5m;
+                invoice.Save();
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+
+            DataRow line = Query("SELECT Qty, UnitPrice FROM tblInvoiceLine").Rows[0];
+            Assert.Equal(new[] { 2.5m, 20.25m }, new[] { Convert.ToDecimal(line["Qty"]), Convert.ToDecimal(line["UnitPrice"]) });
+            DataRow invoiceRow = Query("SELECT Discount, TotalCostGST FROM tblInvoice").Rows[0];
+            Assert.Equal(new[] { 2.5m, 50.625m }, new[] { Convert.ToDecimal(invoiceRow["Discount"]), Convert.ToDecimal(invoiceRow["TotalCostGST"]) });
         }
     }
 }
