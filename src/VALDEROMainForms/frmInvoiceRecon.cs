@@ -76,9 +76,9 @@ namespace VALDERO.VALDEROMainForms
             }
 
             str = VALDEROLibrary.StringNullVal(txtPaymentAmount.Text);
-            // An empty payment amount is allowed; a non-empty one must be numeric, and the value
-            // is not used by the queries here.
-            if (str != "" && VALDEROLibrary.isNumericInt(str) == false)
+            // An empty payment amount is allowed; a non-empty one must be a number, cents
+            // included, and the value is not used by the queries here.
+            if (str != "" && VALDEROLibrary.isNumericDecimal(str) == false)
             {
                 MessageBox.Show("The Payment Amount must be numeric", "Validation Error", MessageBoxButtons.OK, MessageBoxIcon.Question);
                 txtPaymentAmount.Focus();
@@ -112,19 +112,21 @@ namespace VALDERO.VALDEROMainForms
                 " tblInvoice.InvoiceNo, tblInvoice.CompanyId " +
                 "FROM (tblPayment INNER JOIN tblInvoicePayment " +
                 " ON tblPayment.PaymentNo = tblInvoicePayment.PaymentNo) INNER JOIN tblInvoice " +
-                " ON tblInvoicePayment.InvoiceNo = tblInvoice.InvoiceId";
-            dt = myDatabase.VALDERODataTable(str);
+                " ON tblInvoicePayment.InvoiceNo = tblInvoice.InvoiceId" +
+                " WHERE tblInvoice.InvoiceId = ?";
+            dt = myDatabase.VALDERODataTable(str, dt.Rows[0]["InvoiceId"]);
 
+            // The list is rebuilt for each lookup, so pressing OK again does not repeat or keep
+            // earlier rows.
+            dgPayments.Rows.Clear();
             if (dt.Rows.Count > 0)
             {
                 //populate the payments 
                 foreach (DataRow dr in dt.Rows)
                 {
-                    // Rows are only added, never cleared, so pressing OK again appends a second
-                    // copy of the payment list.
                     RowIndex = dgPayments.Rows.Add();
                     dgPayments.Rows[RowIndex].Cells[0].Value = Convert.ToInt32(VALDEROLibrary.StringNullVal(dr["PaymentNo"].ToString()));
-                    dgPayments.Rows[RowIndex].Cells[1].Value = VALDEROLibrary.ConvertDate(dr["PaymentDate"].ToString());
+                    dgPayments.Rows[RowIndex].Cells[1].Value = VALDEROLibrary.stringDisplayDate(dr["PaymentDate"].ToString());
                     dgPayments.Rows[RowIndex].Cells[2].Value = Convert.ToDecimal(dr["Amount"].ToString());
                     dgPayments.Rows[RowIndex].Cells[3].Value = VALDEROLibrary.StringNullVal(dr["Ref"].ToString());
                     dgPayments.Rows[RowIndex].Cells[4].Value = false;
@@ -156,10 +158,11 @@ namespace VALDERO.VALDEROMainForms
                 }
             }
 
-            // Unticking a payment leaves dgRecon as it is, and ticking another one appends its
-            // invoice lines to those already listed.
+            // Unticking a payment leaves dgRecon as it is; clicking a ticked payment lists its
+            // invoice lines in place of those already listed.
             if (blnisSelected == true)
             {
+                dgRecon.Rows.Clear();
                 // All invoice lines joined to the chosen payment are listed, whichever invoice
                 // number was typed in.
                 str = "SELECT tblPayment.PaymentNo, tblInvoicePayment.InvoiceNo, tblInvoicePayment.GSTFlag, tblInvoicePayment.PaymentAmount, tblPayment.Ref, tblInvoice.InvoiceDate, tblCustomers.CustomerName, tblInvoice.InvoiceNo AS INVNo " +
@@ -177,9 +180,9 @@ namespace VALDERO.VALDEROMainForms
                     foreach (DataRow dr in dt.Rows)
                     {
                         RowIndex = dgRecon.Rows.Add();
-                        // Parsing goes through ToString, so a null InvoiceDate becomes an empty
-                        // string and Convert.ToDateTime throws.
-                        dgRecon.Rows[RowIndex].Cells[INV_DATE].Value = Convert.ToDateTime(dr["InvoiceDate"].ToString()).ToString("dd/M/yyyy");
+                        // InvoiceDate is read in the stored form (yyyyMMdd on SQLite), as Invoice
+                        // reads it.
+                        dgRecon.Rows[RowIndex].Cells[INV_DATE].Value = VALDEROLibrary.dateTransactionDate(dr["InvoiceDate"].ToString()).ToString("dd/M/yyyy");
                         dgRecon.Rows[RowIndex].Cells[PAYER].Value = VALDEROLibrary.StringNullVal(dr["CustomerName"].ToString());
                         dgRecon.Rows[RowIndex].Cells[REFNO].Value = VALDEROLibrary.StringNullVal(dr["INVNo"].ToString());
                         decPayment = Convert.ToDecimal(VALDEROLibrary.StringNullVal(dr["PaymentAmount"].ToString()));

@@ -105,6 +105,51 @@ namespace VALDERO.Tests
             form.Close();
         }
 
+        /// <summary>Looks up the invoice number (and amount) in the invoice reconciliation and presses OK.</summary>
+        private static void ReconLookUp(VALDERO.VALDEROMainForms.frmInvoiceRecon form, long invoiceNo, string amount = "")
+        {
+            Field<TextBox>(form, "txtInvoiceNo").Text = invoiceNo.ToString();
+            Field<TextBox>(form, "txtPaymentAmount").Text = amount;
+            Assert.Equal(0, Answering("OK", () => Field<Button>(form, "btnOK").PerformClick()));
+        }
+
+        /// <summary>Clicks the payment row's tick cell as the user does.</summary>
+        private static void ReconClick(VALDERO.VALDEROMainForms.frmInvoiceRecon form, int row)
+        {
+            var payments = Field<DataGridView>(form, "dgPayments");
+            payments.CurrentCell = payments.Rows[row].Cells[4];
+            payments.Rows[row].Cells[4].Value = true;
+            typeof(VALDERO.VALDEROMainForms.frmInvoiceRecon).GetMethod("dgPayments_CellMouseUp", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(form, new object[] { payments, new DataGridViewCellMouseEventArgs(4, row, 1, 1, new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0)) });
+        }
+
+        [Fact]
+        public void InvoiceReconListsOnlyTheFoundInvoicesPaymentsOnceAndTheTickedPaymentsLinesOnce()
+        {
+            long paidFirst = Pay("110").PaymentNo;
+            Pay("110");
+            var form = new VALDERO.VALDEROMainForms.frmInvoiceRecon();
+            form.Show();
+            var payments = Field<DataGridView>(form, "dgPayments");
+            var recon = Field<DataGridView>(form, "dgRecon");
+
+            ReconLookUp(form, first.InvoiceNo, "110.50");
+            Assert.Equal("Bob", Field<TextBox>(form, "txtCustomer").Text);
+            Assert.Single(payments.Rows);
+            Assert.Equal(paidFirst, Convert.ToInt64(payments.Rows[0].Cells[0].Value));
+            Assert.Equal(DateTime.Today.ToString("dd/MM/yyyy"), payments.Rows[0].Cells[1].Value);
+            ReconLookUp(form, first.InvoiceNo);
+            Assert.Single(payments.Rows);
+
+            ReconClick(form, 0);
+            ReconClick(form, 0);
+            Assert.Single(recon.Rows);
+            Assert.Equal(first.InvoiceNo.ToString(), recon.Rows[0].Cells[2].Value.ToString());
+            Assert.Equal(110m, Convert.ToDecimal(recon.Rows[0].Cells[3].Value));
+            Assert.Equal(10m, Convert.ToDecimal(recon.Rows[0].Cells[6].Value));
+            form.Close();
+        }
+
         [Fact]
         public void PaidFilterListsTheCustomersPaidInvoices()
         {
