@@ -40,9 +40,9 @@ namespace VALDERO.VALDEROInvoice {
 		private bool Deleted = false;
 		private bool Initialising = true;
 		/// <summary>
-		/// OptionType holds the line type last applied by cb_SelectedIndexChanged. Choosing the
-		/// same type again is ignored, so the Qty cell is not reset and the tabs are not sent
-		/// twice.
+		/// OptionType holds the current row's line type, set on entering the row and by
+		/// cb_SelectedIndexChanged. Choosing the same type again is ignored, so the Qty cell is
+		/// not reset and the tabs are not sent twice.
 		/// </summary>
 		private string OptionType = "Line";
 		private string OldOptionType = "Line";
@@ -365,7 +365,7 @@ namespace VALDERO.VALDEROInvoice {
 
 			UpdateLineItem();
 
-			saveInvoice();
+			if (!saveInvoice()) return;
 			OnInvoiceChanged(null);
 			//put focus back on grid
 			dgInvoiceItems.CurrentCell.Selected = true;
@@ -556,10 +556,12 @@ namespace VALDERO.VALDEROInvoice {
 					mRow.Cells[UNITPRICE].Value = "";
 					mRow.Cells[NETPRICE].Value = "";
 					mRow.Cells[11].Value = "";
+					mRow.Cells[DISCOUNTAMOUNT].Value = "";
 					mRow.Cells[TOTALPRICE].Value = "";
 					dgInvoiceItems.CurrentCell = mRow.Cells[OPTION];
 				}
 				else dgInvoiceItems.Rows.Remove(mRow);
+				displayTotals();
 			}
 			DeleteRow = false;
 		}
@@ -710,6 +712,7 @@ namespace VALDERO.VALDEROInvoice {
 			DataGridViewRow dr = dgInvoiceItems.Rows[iRow];
 			long LineNo = VALDEROLibrary.toLong(VALDEROLibrary.intNullVal(dr.Cells[1].Value).ToString());
 			myInvoiceLine = getInvoiceLine(LineNo);
+			OptionType = myInvoiceLine.LineType;
 			dr.Cells[1].Value = myInvoiceLine.LineNo.ToString();
 		}
 		private void dgInvoiceItems_Validating(object sender, CancelEventArgs e) {
@@ -724,7 +727,8 @@ namespace VALDERO.VALDEROInvoice {
 		//VALIDATE CELL
 		//================================================================================
 		private bool validateCell(int ColIndex,string CellValue) {
-			if(CellValue == "") return true;
+			// A blank cell passes, except where its column checks for blank below.
+			if(CellValue == "" && ColIndex != DESCRIPTION && ColIndex != GSTFLAG && ColIndex != UNITPRICE && ColIndex != DISCOUNT) return true;
 			switch (ColIndex) {
 				case OPTION:
 					myInvoiceLine.LineType = CellValue;
@@ -737,7 +741,7 @@ namespace VALDERO.VALDEROInvoice {
 					myInvoiceLine.Qty = Convert.ToDecimal(CellValue);
 					if (myInvoiceLine.Discounted)
 					{
-						decimal decDiscount = Convert.ToDecimal(txtDiscount.Text.StringNullVal());
+						decimal decDiscount = txtDiscount.Text.decNullVal();
 						myInvoiceLine.DiscountedAmount = (myInvoiceLine.UnitPrice * myInvoiceLine.Qty) * (decDiscount/100);					
 					}
 					break;
@@ -772,7 +776,7 @@ namespace VALDERO.VALDEROInvoice {
 					//this depends on the quantity being set too
 					if (myInvoiceLine.Discounted)
 					{
-						decimal decDiscount = Convert.ToDecimal(txtDiscount.Text.StringNullVal());
+						decimal decDiscount = txtDiscount.Text.decNullVal();
 						myInvoiceLine.DiscountedAmount = (myInvoiceLine.UnitPrice * myInvoiceLine.Qty) * (decDiscount/100);					
 					}
 					break;
@@ -1046,7 +1050,7 @@ namespace VALDERO.VALDEROInvoice {
 		/// line and redraws the grid.
 		/// </summary>
 		private void dgInvoiceItems_MouseUp(object sender, MouseEventArgs e) {
-			if (dgInvoiceItems.CurrentCell.ColumnIndex == DISCOUNTFLAG)
+			if (dgInvoiceItems.CurrentCell != null && dgInvoiceItems.CurrentCell.ColumnIndex == DISCOUNTFLAG)
 			{
 				dgInvoiceItems.EndEdit();
 				long LineNo = VALDEROLibrary.toLong(VALDEROLibrary.intNullVal(dgInvoiceItems.CurrentRow.Cells[1].Value).ToString());
@@ -1077,6 +1081,7 @@ namespace VALDERO.VALDEROInvoice {
 					myInvoice.Delete();
 
 			}
+			else return;
 			this.OnInvoiceChanged(null);
 			Deleted = true;
 			this.Close();

@@ -126,6 +126,92 @@ namespace VALDERO.Tests
             Assert.Equal(110m, new Invoice(Convert.ToInt64(invoice["InvoiceId"])).TotalCost);
         }
 
+        internal static void Call(object form, string method, params object[] args)
+        {
+            form.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
+        }
+
+        /// <summary>An unpaid invoice of two lines, 2 x 50 and 1 x 30 with GST, 10% off, opened for editing.</summary>
+        private frmInvoice OpenTwoLineInvoice(out Invoice invoice)
+        {
+            Customer customer = NewCustomer("Bob");
+            invoice = new Invoice { CustomerId = customer.CustomerNo, Terms = 1, InvoiceDate = DateTime.Today, Discount = 10 };
+            invoice.InvoiceLines.Add(new InvoiceLine { LineNo = 1, Qty = 2, UnitPrice = 50, Description = "Widgets", Discounted = true, DiscountedAmount = 10 });
+            invoice.InvoiceLines.Add(new InvoiceLine { LineNo = 2, Qty = 1, UnitPrice = 30, Description = "Delivery", Discounted = true, DiscountedAmount = 3 });
+            invoice.Save();
+            var form = new frmInvoice(invoice.InvoiceId, false);
+            form.Show();
+            Pump();
+            return form;
+        }
+
+        [Fact]
+        public void ClearedLineCellsAreRefusedOrCountAsZeroAndAClearedDiscountBoxCountsAsNone()
+        {
+            Invoice invoice;
+            frmInvoice form = OpenTwoLineInvoice(out invoice);
+            var grid = Field<DataGridView>(form, "dgInvoiceItems");
+            Type(grid, 0, 4, "");
+            Assert.Equal(1, Answering("OK", () => grid.CurrentCell = grid.Rows[0].Cells[3]));
+            Type(grid, 0, 4, "Widgets");
+            grid.CurrentCell = grid.Rows[0].Cells[3];
+            Type(grid, 0, 7, "");
+            Assert.Equal(1, Answering("OK", () => grid.CurrentCell = grid.Rows[0].Cells[3]));
+            Type(grid, 0, 7, "50");
+            grid.CurrentCell = grid.Rows[0].Cells[3];
+
+            Field<TextBox>(form, "txtDiscount").Text = "";
+            Type(grid, 0, 3, "3");
+            Assert.Equal(0, Answering("OK", () => grid.CurrentCell = grid.Rows[0].Cells[4]));
+            Type(grid, 0, 7, "40");
+            Assert.Equal(0, Answering("OK", () => grid.CurrentCell = grid.Rows[0].Cells[4]));
+            Assert.Equal("165.00", Field<TextBox>(form, "txtGrandTotal").Text);
+            Answering("No", form.Close);
+        }
+
+        [Fact]
+        public void EachLineSetToServiceHasItsQuantityFixedAtOneAndLocked()
+        {
+            Invoice invoice;
+            frmInvoice form = OpenTwoLineInvoice(out invoice);
+            var grid = Field<DataGridView>(form, "dgInvoiceItems");
+            foreach (int row in new[] { 0, 1 })
+            {
+                grid.CurrentCell = grid.Rows[row].Cells[2];
+                grid.BeginEdit(true);
+                ((ComboBox)grid.EditingControl).SelectedItem = "Service";
+                Pump();
+                Assert.True(grid.Rows[row].Cells[3].ReadOnly);
+                Assert.Equal("1", grid.Rows[row].Cells[3].Value.ToString());
+            }
+            Answering("No", form.Close);
+        }
+
+        [Fact]
+        public void DeleteAnsweredNoKeepsTheInvoiceOpenAndUnchanged()
+        {
+            Invoice invoice;
+            frmInvoice form = OpenTwoLineInvoice(out invoice);
+            int changed = 0;
+            form.InvoiceChanged += (s, e) => changed++;
+            Answering("No", () => Field<Button>(form, "btnDelete").PerformClick());
+            Assert.Equal(0, changed);
+            Assert.True(form.Visible);
+            Assert.Single(Query("SELECT * FROM tblInvoice").Rows);
+            Answering("No", form.Close);
+        }
+
+        [Fact]
+        public void ClickingTheEmptyGridOfANewInvoiceDoesNothing()
+        {
+            var form = new frmInvoice();
+            form.Show();
+            var grid = Field<DataGridView>(form, "dgInvoiceItems");
+            Call(form, "dgInvoiceItems_MouseUp", grid, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+            Assert.Empty(grid.Rows);
+            form.Close();
+        }
+
         [Fact]
         public void ViewInvoiceFindsTheActiveCompanysInvoicesByNumberOrCustomer()
         {
