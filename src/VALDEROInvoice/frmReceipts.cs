@@ -53,6 +53,10 @@ namespace VALDERO.VALDEROInvoice
         /// Sum of OUTSTANDING over all rows, recomputed whenever the grid is reloaded.
         /// </summary>
         private decimal decTotalOwing;
+        /// <summary>
+        /// Set while AdjustTransGrid ends the payment grid's edit.
+        /// </summary>
+        private bool blnEndingEdit = false;
 
         /// <summary>
         /// Zero means a new payment. Any other value is an existing tblPayment row being edited.
@@ -636,8 +640,9 @@ namespace VALDERO.VALDEROInvoice
         }
 
         /// <summary>
-        /// Reallocates the typed amount on every key. Text that is not yet a valid number, such as
-        /// a lone ".", is ignored until it parses. Empty text counts as zero.
+        /// Reallocates the typed amount on every key, unless rows were edited by hand. Text that is
+        /// not yet a valid number, such as a lone ".", is ignored until it parses. Empty text
+        /// counts as zero.
         /// </summary>
         private void txtAmount_KeyUp(object sender, KeyEventArgs e)
         {
@@ -659,7 +664,6 @@ namespace VALDERO.VALDEROInvoice
 
             this.txtUnallocated.Text = calcUnallocatedFunds().ToString();
 
-            AdjustPayment(amountPaid);
             AdjustTransGrid();
         }
 
@@ -744,8 +748,15 @@ namespace VALDERO.VALDEROInvoice
             decimal decGST = decimal.Zero;
             string strInvoice = "";
 
-            // Commits any cell being edited so that its value is included in the totals.
-            this.dgPayment.EndEdit();
+            // Commits any cell being edited so that its value is included in the totals. On Mono
+            // that validates the cell again, and dgPayment_CellValidating calls back in here, so
+            // the inner call does not end the edit a second time.
+            if (!blnEndingEdit)
+            {
+                blnEndingEdit = true;
+                this.dgPayment.EndEdit();
+                blnEndingEdit = false;
+            }
 
             // retrieve the original COA
             long GSTCOA = -1;
@@ -1108,6 +1119,13 @@ namespace VALDERO.VALDEROInvoice
                 return;
             }
 
+            if (VALDEROLibrary.intNullVal(cboCustomers.SelectedValue) == 0)
+            {
+                MessageBox.Show("You must select a customer.", "Input Error", MessageBoxButtons.OK);
+                cboCustomers.Focus();
+                return;
+            }
+
 
             // Leftover money needs confirmation. The UNALLOC account is then created or looked up
             // before the later checks, so it can exist even if the save stops afterwards.
@@ -1341,6 +1359,10 @@ namespace VALDERO.VALDEROInvoice
         private void btnCOA_Click(object sender, EventArgs e)
         {
             AFIcontrol myProjectControl = AFIcontrol.Instance;
+            // Without a cashbook row (other packages, where the grid is hidden) there is nothing
+            // to code.
+            if (this.dgTrans.CurrentRow == null)
+                return;
             frmCOA myCOA = new frmCOA("I", "");
             myCOA.ShowDialog(this);
             int iRow = this.dgTrans.CurrentRow.Index;
@@ -1508,12 +1530,16 @@ namespace VALDERO.VALDEROInvoice
 
             selRow = dgPayment.CurrentRow.Index;
             long invoiceID = VALDEROLibrary.toLong(VALDEROLibrary.StringNullVal(dgPayment.Rows[selRow].Cells[INVOICEID].Value).ToString());
-            decAmount = Convert.ToDecimal(txtAmount.Text.ToString());
+            decAmount = Convert.ToDecimal(VALDEROLibrary.StringZeroValue(txtAmount.Text));
 
             Invoice MyInvoice = new Invoice(invoiceID);
             MyInvoice.Save();
 
-            initPayment();
+            // A new payment has no stored allocations to reload: its customer's invoices are.
+            if (lngPaymentNo == 0)
+                fillGrid();
+            else
+                initPayment();
 
             AdjustPayment(decAmount);
 

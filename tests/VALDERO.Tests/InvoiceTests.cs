@@ -84,6 +84,12 @@ namespace VALDERO.Tests
             return VALDEROLibrary.dataBase().VALDERODataTable(sql, values);
         }
 
+        /// <summary>Calls the form's named handler or method.</summary>
+        internal static void Call(object form, string method, params object[] args)
+        {
+            form.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
+        }
+
         /// <summary>Types a value into a grid cell as the user does, leaving the edit open.</summary>
         internal static void Type(DataGridView grid, int row, int col, string value)
         {
@@ -124,11 +130,6 @@ namespace VALDERO.Tests
             Assert.Single(lines.Rows);
             Assert.Equal("Widgets", lines.Rows[0]["Description"].ToString());
             Assert.Equal(110m, new Invoice(Convert.ToInt64(invoice["InvoiceId"])).TotalCost);
-        }
-
-        internal static void Call(object form, string method, params object[] args)
-        {
-            form.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
         }
 
         /// <summary>An unpaid invoice of two lines, 2 x 50 and 1 x 30 with GST, 10% off, opened for editing.</summary>

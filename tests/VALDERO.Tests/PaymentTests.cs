@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using VALDERO.BusinessObjects;
+using VALDERO.General;
 using VALDERO.VALDEROInvoice;
 using Xunit;
 
@@ -102,6 +103,98 @@ namespace VALDERO.Tests
             Assert.Equal(2, grid.Rows.Count);
             Assert.Equal(165m, Convert.ToDecimal(grid.Rows[0].Cells[6].Value) + Convert.ToDecimal(grid.Rows[1].Cells[6].Value));
             form.RecordSaved = true;
+            form.Close();
+        }
+
+        /// <summary>A new payment form for the customer with the amount typed in.</summary>
+        private frmReceipts NewPayment(string amount)
+        {
+            var form = new frmReceipts();
+            form.Show();
+            Field<ComboBox>(form, "cboCustomers").SelectedValue = customer.CustomerNo;
+            TypeAmount(form, amount);
+            return form;
+        }
+
+        private static void TypeAmount(frmReceipts form, string amount)
+        {
+            Field<TextBox>(form, "txtAmount").Text = amount;
+            Call(form, "txtAmount_KeyUp", null, null);
+        }
+
+        private static decimal[] Paid(frmReceipts form)
+        {
+            var grid = Field<DataGridView>(form, "dgPayment");
+            return new[] { Convert.ToDecimal(grid.Rows[0].Cells[6].Value), Convert.ToDecimal(grid.Rows[1].Cells[6].Value) };
+        }
+
+        [Fact]
+        public void AmountsTypedIntoTheRowsStayWhenTheAmountIsChanged()
+        {
+            frmReceipts form = NewPayment("100");
+            var grid = Field<DataGridView>(form, "dgPayment");
+            Type(grid, 1, 6, "50");
+            Assert.Equal(0, Answering("OK", () => grid.CurrentCell = grid.Rows[1].Cells[0]));
+            TypeAmount(form, "200");
+            Assert.Equal(new[] { 100m, 50m }, Paid(form));
+            Assert.Equal(50m, Convert.ToDecimal(Field<TextBox>(form, "txtUnallocated").Text));
+            form.RecordSaved = true;
+            form.Close();
+        }
+
+        [Theory]
+        [InlineData("50")]
+        [InlineData("")]
+        public void InvoiceChangedFromANewPaymentKeepsItsCustomerAndAmount(string amount)
+        {
+            frmReceipts form = NewPayment(amount);
+            var grid = Field<DataGridView>(form, "dgPayment");
+            grid.CurrentCell = grid.Rows[0].Cells[0];
+            var invoice = new Invoice(first.InvoiceId);
+            invoice.InvoiceLines[0].UnitPrice = 200;
+            invoice.Save();
+            Call(form, "InvoiceChanged", null, null);
+
+            var customers = Field<ComboBox>(form, "cboCustomers");
+            Assert.Equal(customer.CustomerNo, Convert.ToInt64(customers.SelectedValue));
+            Assert.True(customers.Enabled);
+            Assert.Equal(amount, Field<TextBox>(form, "txtAmount").Text);
+            Assert.Equal(2, grid.Rows.Count);
+            Assert.Equal(220m - (amount == "" ? 0 : 50m), Convert.ToDecimal(grid.Rows[0].Cells[7].Value));
+            form.RecordSaved = true;
+            form.Close();
+        }
+
+        [Fact]
+        public void PaymentWithoutACustomerIsRefused()
+        {
+            var form = new frmReceipts();
+            form.Show();
+            TypeAmount(form, "50");
+            Assert.Equal(1, Answering("Yes", () => Field<Button>(form, "btnSave").PerformClick()));
+            Assert.Empty(Query("SELECT * FROM tblPayment").Rows);
+            Assert.False(form.RecordSaved);
+            form.RecordSaved = true;
+            form.Close();
+        }
+
+        [Fact]
+        public void COAButtonBeforeTheCashbookGridHasRowsDoesNothing()
+        {
+            AFIcontrol.Instance.Package = "VALDERO";
+            var form = new frmReceipts();
+            form.Show();
+            int pickers = 0;
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form open in Application.OpenForms)
+                    if (open is VALDERO.frmCOA) { pickers++; open.Close(); break; }
+            };
+            timer.Start();
+            Field<Button>(form, "btnCOA").PerformClick();
+            timer.Stop();
+            Assert.Equal(0, pickers);
             form.Close();
         }
 
