@@ -328,6 +328,7 @@ namespace VALDERO.VALDEROInvoice
             // form is still open as a modal dialog.
             myFrmInvoice.InvoiceChanged += new EventHandler(InvoiceChanged);
             myFrmInvoice.ShowDialog(this);
+            myFrmInvoice.Dispose();
         }
 
         /// <summary>

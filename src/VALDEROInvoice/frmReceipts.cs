@@ -1516,6 +1516,7 @@ namespace VALDERO.VALDEROInvoice
             frmInvoice fInvoice = new frmInvoice(invoiceID, true);
             fInvoice.InvoiceChanged += new System.EventHandler(InvoiceChanged);            
             fInvoice.ShowDialog(this);
+            fInvoice.Dispose();
         }
 
         /// <summary>
