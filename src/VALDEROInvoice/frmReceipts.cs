@@ -1040,13 +1040,12 @@ namespace VALDERO.VALDEROInvoice
             }
            
 
-            // Part payment: the outstanding amount grows by however much the paid value dropped.
-            // For example, a loaded balance of 100 with the old value 60 changed to 40 gives 100 +
-            // 20 = 120.
+            // Part payment: the loaded balance less the new value is left outstanding. For
+            // example, a loaded balance of 100 with the old value 60 changed to 40 gives 100 - 40
+            // = 60.
             if (decNewValue < recalOutstanding)
             {
-                decimal outstanding = decOldValue - decNewValue;
-                decimal revisedOutstanding = recalOutstanding + outstanding;
+                decimal revisedOutstanding = recalOutstanding - decNewValue;
 
                 dgrPayment.Cells[OUTSTANDING].Value = revisedOutstanding;
 

@@ -142,6 +142,19 @@ namespace VALDERO.Tests
             form.Close();
         }
 
+        [Fact]
+        public void LoweringARowsAllocatedAmountLeavesTheInvoiceLessTheNewAmountOutstanding()
+        {
+            frmReceipts form = NewPayment("100");
+            var grid = Field<DataGridView>(form, "dgPayment");
+            Type(grid, 0, 6, "40");
+            Assert.Equal(0, Answering("OK", () => grid.CurrentCell = grid.Rows[1].Cells[0]));
+            Assert.Equal(70m, Convert.ToDecimal(grid.Rows[0].Cells[7].Value));
+            Assert.Equal(60m, Convert.ToDecimal(Field<TextBox>(form, "txtUnallocated").Text));
+            form.RecordSaved = true;
+            form.Close();
+        }
+
         [Theory]
         [InlineData("50")]
         [InlineData("")]
