@@ -1509,6 +1509,8 @@ namespace VALDERO.VALDEROInvoice
         /// </summary>
         private void dgPayment_DoubleClick(object sender, EventArgs e)
         {
+            if (dgPayment.CurrentRow == null)
+                return;
             int selRow = dgPayment.CurrentRow.Index;
             long invoiceID = VALDEROLibrary.toLong(VALDEROLibrary.StringNullVal(dgPayment.Rows[selRow].Cells[INVOICEID].Value).ToString());
 

@@ -192,6 +192,16 @@ namespace VALDERO.Tests
         }
 
         [Fact]
+        public void DoubleClickingTheEmptyInvoiceGridDoesNothing()
+        {
+            var form = new frmReceipts();
+            form.Show();
+            Call(form, "dgPayment_DoubleClick", Field<DataGridView>(form, "dgPayment"), EventArgs.Empty);
+            Assert.Empty(Field<DataGridView>(form, "dgPayment").Rows);
+            form.Close();
+        }
+
+        [Fact]
         public void COAButtonBeforeTheCashbookGridHasRowsDoesNothing()
         {
             AFIcontrol.Instance.Package = "VALDERO";
