@@ -53,6 +53,10 @@ namespace VALDERO.VALDEROInvoice
         /// Sum of OUTSTANDING over all rows, recomputed whenever the grid is reloaded.
         /// </summary>
         private decimal decTotalOwing;
+        /// <summary>
+        /// Set while AdjustTransGrid ends the payment grid's edit.
+        /// </summary>
+        private bool blnEndingEdit = false;
 
         /// <summary>
         /// Zero means a new payment. Any other value is an existing tblPayment row being edited.
@@ -636,8 +640,9 @@ namespace VALDERO.VALDEROInvoice
         }
 
         /// <summary>
-        /// Reallocates the typed amount on every key. Text that is not yet a valid number, such as
-        /// a lone ".", is ignored until it parses. Empty text counts as zero.
+        /// Reallocates the typed amount on every key, unless rows were edited by hand. Text that is
+        /// not yet a valid number, such as a lone ".", is ignored until it parses. Empty text
+        /// counts as zero.
         /// </summary>
         private void txtAmount_KeyUp(object sender, KeyEventArgs e)
         {
@@ -659,7 +664,6 @@ namespace VALDERO.VALDEROInvoice
 
             this.txtUnallocated.Text = calcUnallocatedFunds().ToString();
 
-            AdjustPayment(amountPaid);
             AdjustTransGrid();
         }
 
@@ -744,8 +748,15 @@ namespace VALDERO.VALDEROInvoice
             decimal decGST = decimal.Zero;
             string strInvoice = "";
 
-            // Commits any cell being edited so that its value is included in the totals.
-            this.dgPayment.EndEdit();
+            // Commits any cell being edited so that its value is included in the totals. On Mono
+            // that validates the cell again, and dgPayment_CellValidating calls back in here, so
+            // the inner call does not end the edit a second time.
+            if (!blnEndingEdit)
+            {
+                blnEndingEdit = true;
+                this.dgPayment.EndEdit();
+                blnEndingEdit = false;
+            }
 
             // retrieve the original COA
             long GSTCOA = -1;
@@ -1029,13 +1040,12 @@ namespace VALDERO.VALDEROInvoice
             }
            
 
-            // Part payment: the outstanding amount grows by however much the paid value dropped.
-            // For example, a loaded balance of 100 with the old value 60 changed to 40 gives 100 +
-            // 20 = 120.
+            // Part payment: the loaded balance less the new value is left outstanding. For
+            // example, a loaded balance of 100 with the old value 60 changed to 40 gives 100 - 40
+            // = 60.
             if (decNewValue < recalOutstanding)
             {
-                decimal outstanding = decOldValue - decNewValue;
-                decimal revisedOutstanding = recalOutstanding + outstanding;
+                decimal revisedOutstanding = recalOutstanding - decNewValue;
 
                 dgrPayment.Cells[OUTSTANDING].Value = revisedOutstanding;
 
@@ -1105,6 +1115,13 @@ namespace VALDERO.VALDEROInvoice
             {
                 MessageBox.Show("You must enter an amount.", "Input Error", MessageBoxButtons.OK);
                 txtAmount.Focus();
+                return;
+            }
+
+            if (VALDEROLibrary.intNullVal(cboCustomers.SelectedValue) == 0)
+            {
+                MessageBox.Show("You must select a customer.", "Input Error", MessageBoxButtons.OK);
+                cboCustomers.Focus();
                 return;
             }
 
@@ -1341,6 +1358,10 @@ namespace VALDERO.VALDEROInvoice
         private void btnCOA_Click(object sender, EventArgs e)
         {
             AFIcontrol myProjectControl = AFIcontrol.Instance;
+            // Without a cashbook row (other packages, where the grid is hidden) there is nothing
+            // to code.
+            if (this.dgTrans.CurrentRow == null)
+                return;
             frmCOA myCOA = new frmCOA("I", "");
             myCOA.ShowDialog(this);
             int iRow = this.dgTrans.CurrentRow.Index;
@@ -1488,12 +1509,15 @@ namespace VALDERO.VALDEROInvoice
         /// </summary>
         private void dgPayment_DoubleClick(object sender, EventArgs e)
         {
+            if (dgPayment.CurrentRow == null)
+                return;
             int selRow = dgPayment.CurrentRow.Index;
             long invoiceID = VALDEROLibrary.toLong(VALDEROLibrary.StringNullVal(dgPayment.Rows[selRow].Cells[INVOICEID].Value).ToString());
 
             frmInvoice fInvoice = new frmInvoice(invoiceID, true);
             fInvoice.InvoiceChanged += new System.EventHandler(InvoiceChanged);            
             fInvoice.ShowDialog(this);
+            fInvoice.Dispose();
         }
 
         /// <summary>
@@ -1508,12 +1532,16 @@ namespace VALDERO.VALDEROInvoice
 
             selRow = dgPayment.CurrentRow.Index;
             long invoiceID = VALDEROLibrary.toLong(VALDEROLibrary.StringNullVal(dgPayment.Rows[selRow].Cells[INVOICEID].Value).ToString());
-            decAmount = Convert.ToDecimal(txtAmount.Text.ToString());
+            decAmount = Convert.ToDecimal(VALDEROLibrary.StringZeroValue(txtAmount.Text));
 
             Invoice MyInvoice = new Invoice(invoiceID);
             MyInvoice.Save();
 
-            initPayment();
+            // A new payment has no stored allocations to reload: its customer's invoices are.
+            if (lngPaymentNo == 0)
+                fillGrid();
+            else
+                initPayment();
 
             AdjustPayment(decAmount);
 

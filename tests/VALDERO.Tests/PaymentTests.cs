@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using VALDERO.BusinessObjects;
+using VALDERO.General;
 using VALDERO.VALDEROInvoice;
 using Xunit;
 
@@ -102,6 +103,166 @@ namespace VALDERO.Tests
             Assert.Equal(2, grid.Rows.Count);
             Assert.Equal(165m, Convert.ToDecimal(grid.Rows[0].Cells[6].Value) + Convert.ToDecimal(grid.Rows[1].Cells[6].Value));
             form.RecordSaved = true;
+            form.Close();
+        }
+
+        /// <summary>A new payment form for the customer with the amount typed in.</summary>
+        private frmReceipts NewPayment(string amount)
+        {
+            var form = new frmReceipts();
+            form.Show();
+            Field<ComboBox>(form, "cboCustomers").SelectedValue = customer.CustomerNo;
+            TypeAmount(form, amount);
+            return form;
+        }
+
+        private static void TypeAmount(frmReceipts form, string amount)
+        {
+            Field<TextBox>(form, "txtAmount").Text = amount;
+            Call(form, "txtAmount_KeyUp", null, null);
+        }
+
+        private static decimal[] Paid(frmReceipts form)
+        {
+            var grid = Field<DataGridView>(form, "dgPayment");
+            return new[] { Convert.ToDecimal(grid.Rows[0].Cells[6].Value), Convert.ToDecimal(grid.Rows[1].Cells[6].Value) };
+        }
+
+        [Fact]
+        public void AmountsTypedIntoTheRowsStayWhenTheAmountIsChanged()
+        {
+            frmReceipts form = NewPayment("100");
+            var grid = Field<DataGridView>(form, "dgPayment");
+            Type(grid, 1, 6, "50");
+            Assert.Equal(0, Answering("OK", () => grid.CurrentCell = grid.Rows[1].Cells[0]));
+            TypeAmount(form, "200");
+            Assert.Equal(new[] { 100m, 50m }, Paid(form));
+            Assert.Equal(50m, Convert.ToDecimal(Field<TextBox>(form, "txtUnallocated").Text));
+            form.RecordSaved = true;
+            form.Close();
+        }
+
+        [Fact]
+        public void LoweringARowsAllocatedAmountLeavesTheInvoiceLessTheNewAmountOutstanding()
+        {
+            frmReceipts form = NewPayment("100");
+            var grid = Field<DataGridView>(form, "dgPayment");
+            Type(grid, 0, 6, "40");
+            Assert.Equal(0, Answering("OK", () => grid.CurrentCell = grid.Rows[1].Cells[0]));
+            Assert.Equal(70m, Convert.ToDecimal(grid.Rows[0].Cells[7].Value));
+            Assert.Equal(60m, Convert.ToDecimal(Field<TextBox>(form, "txtUnallocated").Text));
+            form.RecordSaved = true;
+            form.Close();
+        }
+
+        [Theory]
+        [InlineData("50")]
+        [InlineData("")]
+        public void InvoiceChangedFromANewPaymentKeepsItsCustomerAndAmount(string amount)
+        {
+            frmReceipts form = NewPayment(amount);
+            var grid = Field<DataGridView>(form, "dgPayment");
+            grid.CurrentCell = grid.Rows[0].Cells[0];
+            var invoice = new Invoice(first.InvoiceId);
+            invoice.InvoiceLines[0].UnitPrice = 200;
+            invoice.Save();
+            Call(form, "InvoiceChanged", null, null);
+
+            var customers = Field<ComboBox>(form, "cboCustomers");
+            Assert.Equal(customer.CustomerNo, Convert.ToInt64(customers.SelectedValue));
+            Assert.True(customers.Enabled);
+            Assert.Equal(amount, Field<TextBox>(form, "txtAmount").Text);
+            Assert.Equal(2, grid.Rows.Count);
+            Assert.Equal(220m - (amount == "" ? 0 : 50m), Convert.ToDecimal(grid.Rows[0].Cells[7].Value));
+            form.RecordSaved = true;
+            form.Close();
+        }
+
+        [Fact]
+        public void PaymentWithoutACustomerIsRefused()
+        {
+            var form = new frmReceipts();
+            form.Show();
+            TypeAmount(form, "50");
+            Assert.Equal(1, Answering("Yes", () => Field<Button>(form, "btnSave").PerformClick()));
+            Assert.Empty(Query("SELECT * FROM tblPayment").Rows);
+            Assert.False(form.RecordSaved);
+            form.RecordSaved = true;
+            form.Close();
+        }
+
+        [Fact]
+        public void DoubleClickingTheEmptyInvoiceGridDoesNothing()
+        {
+            var form = new frmReceipts();
+            form.Show();
+            Call(form, "dgPayment_DoubleClick", Field<DataGridView>(form, "dgPayment"), EventArgs.Empty);
+            Assert.Empty(Field<DataGridView>(form, "dgPayment").Rows);
+            form.Close();
+        }
+
+        [Fact]
+        public void COAButtonBeforeTheCashbookGridHasRowsDoesNothing()
+        {
+            AFIcontrol.Instance.Package = "VALDERO";
+            var form = new frmReceipts();
+            form.Show();
+            int pickers = 0;
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form open in Application.OpenForms)
+                    if (open is VALDERO.frmCOA) { pickers++; open.Close(); break; }
+            };
+            timer.Start();
+            Field<Button>(form, "btnCOA").PerformClick();
+            timer.Stop();
+            Assert.Equal(0, pickers);
+            form.Close();
+        }
+
+        /// <summary>Looks up the invoice number (and amount) in the invoice reconciliation and presses OK.</summary>
+        private static void ReconLookUp(VALDERO.VALDEROMainForms.frmInvoiceRecon form, long invoiceNo, string amount = "")
+        {
+            Field<TextBox>(form, "txtInvoiceNo").Text = invoiceNo.ToString();
+            Field<TextBox>(form, "txtPaymentAmount").Text = amount;
+            Assert.Equal(0, Answering("OK", () => Field<Button>(form, "btnOK").PerformClick()));
+        }
+
+        /// <summary>Clicks the payment row's tick cell as the user does.</summary>
+        private static void ReconClick(VALDERO.VALDEROMainForms.frmInvoiceRecon form, int row)
+        {
+            var payments = Field<DataGridView>(form, "dgPayments");
+            payments.CurrentCell = payments.Rows[row].Cells[4];
+            payments.Rows[row].Cells[4].Value = true;
+            typeof(VALDERO.VALDEROMainForms.frmInvoiceRecon).GetMethod("dgPayments_CellMouseUp", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(form, new object[] { payments, new DataGridViewCellMouseEventArgs(4, row, 1, 1, new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0)) });
+        }
+
+        [Fact]
+        public void InvoiceReconListsOnlyTheFoundInvoicesPaymentsOnceAndTheTickedPaymentsLinesOnce()
+        {
+            long paidFirst = Pay("110").PaymentNo;
+            Pay("110");
+            var form = new VALDERO.VALDEROMainForms.frmInvoiceRecon();
+            form.Show();
+            var payments = Field<DataGridView>(form, "dgPayments");
+            var recon = Field<DataGridView>(form, "dgRecon");
+
+            ReconLookUp(form, first.InvoiceNo, "110.50");
+            Assert.Equal("Bob", Field<TextBox>(form, "txtCustomer").Text);
+            Assert.Single(payments.Rows);
+            Assert.Equal(paidFirst, Convert.ToInt64(payments.Rows[0].Cells[0].Value));
+            Assert.Equal(DateTime.Today.ToString("dd/MM/yyyy"), payments.Rows[0].Cells[1].Value);
+            ReconLookUp(form, first.InvoiceNo);
+            Assert.Single(payments.Rows);
+
+            ReconClick(form, 0);
+            ReconClick(form, 0);
+            Assert.Single(recon.Rows);
+            Assert.Equal(first.InvoiceNo.ToString(), recon.Rows[0].Cells[2].Value.ToString());
+            Assert.Equal(110m, Convert.ToDecimal(recon.Rows[0].Cells[3].Value));
+            Assert.Equal(10m, Convert.ToDecimal(recon.Rows[0].Cells[6].Value));
             form.Close();
         }
 
