@@ -248,13 +248,21 @@ namespace VALDERO.BusinessObjects
         }
 
         /// <summary>
+        /// The lines that the totals count: those not marked for deletion.
+        /// </summary>
+        private IEnumerable<InvoiceLine> CountedLines
+        {
+            get { return lstInvoiceLines.Where(p => !p.MarkedForDelete); }
+        }
+
+        /// <summary>
         /// Total Cost - Readonly
         /// </summary>
         public decimal TotalCost
         {
             get
             {
-                return InvoiceLines.Sum(p => p.TotalPrice);
+                return CountedLines.Sum(p => p.TotalPrice);
             }
         }
 
@@ -265,7 +273,7 @@ namespace VALDERO.BusinessObjects
         {
             get
             {
-                return InvoiceLines.Sum(p => p.NetPrice);
+                return CountedLines.Sum(p => p.NetPrice);
             }
         }
 
@@ -276,7 +284,7 @@ namespace VALDERO.BusinessObjects
         {
             get
             {
-                return InvoiceLines.Where(p => p.GSTFlag).Sum(p => p.NetPrice - p.DiscountedAmount);
+                return CountedLines.Where(p => p.GSTFlag).Sum(p => p.NetPrice - p.DiscountedAmount);
             }
         }
 
@@ -287,7 +295,7 @@ namespace VALDERO.BusinessObjects
         {
             get
             {
-                return InvoiceLines.Sum(p => p.GST);
+                return CountedLines.Sum(p => p.GST);
             }
         }
 
@@ -298,7 +306,7 @@ namespace VALDERO.BusinessObjects
         {
             get 
             {
-                return InvoiceLines.Where(p => p.GSTFlag == true && (p.LineType == "Line" || p.LineType == "Service")).Sum(p => p.TotalPrice);
+                return CountedLines.Where(p => p.GSTFlag == true && (p.LineType == "Line" || p.LineType == "Service")).Sum(p => p.TotalPrice);
             }
         }
 
@@ -309,7 +317,7 @@ namespace VALDERO.BusinessObjects
         {
             get
             {
-                return InvoiceLines.Where(p => p.GSTFlag == false && (p.LineType == "Line" || p.LineType == "Service")).Sum(p => p.TotalPrice) - InvoiceLines.Where(p => p.GSTFlag == false && p.LineType == "Adjustment").Sum(p => p.TotalPrice);
+                return CountedLines.Where(p => p.GSTFlag == false && (p.LineType == "Line" || p.LineType == "Service")).Sum(p => p.TotalPrice) - CountedLines.Where(p => p.GSTFlag == false && p.LineType == "Adjustment").Sum(p => p.TotalPrice);
             }
         }
 
@@ -370,7 +378,7 @@ namespace VALDERO.BusinessObjects
         {
             get
             {
-                return InvoiceLines.Sum(p => p.DiscountedAmount);
+                return CountedLines.Sum(p => p.DiscountedAmount);
             }
         }
 

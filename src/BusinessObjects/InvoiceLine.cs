@@ -249,6 +249,11 @@ namespace VALDERO.BusinessObjects
             }
         }
 
+        public bool MarkedForDelete
+        {
+            get { return blnMarkforDelete; }
+        }
+
         public void Delete()
         {
             //Mark this record for deletion only.

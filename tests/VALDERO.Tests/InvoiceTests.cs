@@ -285,6 +285,20 @@ namespace VALDERO.Tests
         }
 
         [Fact]
+        public void DeletedLineLeavesTheStoredTotals()
+        {
+            Invoice invoice = NewInvoice(NewCustomer("Bob"), new DateTime(2024, 3, 1));
+            invoice.InvoiceLines.Add(new InvoiceLine { LineNo = 2, Qty = 1, UnitPrice = 60, Description = "Extra" });
+            invoice.Save();
+            invoice.InvoiceLines[1].Delete();
+            invoice.Save();
+
+            DataRow stored = Query("SELECT TotalCostGST, TotalGST FROM tblInvoice").Rows[0];
+            Assert.Equal(new[] { 100m, 10m }, new[] { Convert.ToDecimal(stored["TotalCostGST"]), Convert.ToDecimal(stored["TotalGST"]) });
+            Assert.Single(Query("SELECT ID FROM tblInvoiceLine").Rows);
+        }
+
+        [Fact]
         public void NewInvoiceAndItsLineKeepTheirOwnIdsWhenAnotherUsersRowsFollow()
         {
             // Another user's invoice and line are stored straight after this one's, with higher ids.
