@@ -904,8 +904,8 @@ public class frmDissection : System.Windows.Forms.Form
 		int numRows = dgTransaction.Rows.Count;
 
         // The existing dissection rows are removed before the loop re-inserts them. If an
-        // exception is thrown part way, the rows written so far stay saved and the form still
-        // closes.
+        // exception is thrown part way, the rows written so far stay saved and are counted in the
+        // account, and the form stays open with the grid so a corrected Save replaces them.
         myTransaction.delete();
         try
         {
@@ -961,6 +961,8 @@ public class frmDissection : System.Windows.Forms.Form
         catch (Exception ex)
         {
             MessageBox.Show(ex.Message);
+            newDissect.UpdateAccount(this.strOldTransactionDate);
+            return;
         }
 		Close();
 	}
@@ -1041,8 +1043,16 @@ public class frmDissection : System.Windows.Forms.Form
 
                     newDissect.UpdateAccount(this.strOldTransactionDate);
                 }
-                catch
+                catch (Exception ex)
                 {
+                    // A stored dissection was deleted above, so the error is shown and the form
+                    // stays open, as Save does; a new one had nothing stored.
+                    if (!myTransaction.isNew())
+                    {
+                        MessageBox.Show(ex.Message);
+                        newDissect.UpdateAccount(this.strOldTransactionDate);
+                        return;
+                    }
                 }
             }
 			Close();
