@@ -1398,7 +1398,8 @@ public class frmDissection : System.Windows.Forms.Form
             delPayment.delete();
             this.blnInvoiceChanged = true;
         }
-        recalc();
+        bs.RemoveAt(dgTransaction.CurrentRow.Index);
+        this.txtRemaining.Text = Convert.ToString(calcDifference().ToString("###,###,##0.00"));
         
     }
 	
@@ -1805,7 +1806,8 @@ public class frmDissection : System.Windows.Forms.Form
         this.bnTrans.AddNewItem = this.bindingNavigatorAddNewItem;
         this.bnTrans.Anchor = System.Windows.Forms.AnchorStyles.Left;
         this.bnTrans.CountItem = this.bindingNavigatorCountItem;
-        this.bnTrans.DeleteItem = this.bindingNavigatorDeleteItem;
+        // No DeleteItem: the navigator would remove the row before the Click handler reads it.
+        this.bnTrans.DeleteItem = null;
         this.bnTrans.Dock = System.Windows.Forms.DockStyle.None;
         this.bnTrans.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
         this.bindingNavigatorMoveFirstItem,
