@@ -514,8 +514,11 @@ public class frmDissection : System.Windows.Forms.Form
                 return false;
             }
         }
-        dgTransaction.Rows[RowIndex].Cells[NET_AMT].Value = NumVal;
-        dgTransaction.Rows[RowIndex].Cells[GST_AMT].Value = NumVal;
+        // Net and GST follow the row's amount and flag, as recalc works them out.
+        decimal decRowAmount = Convert.ToDecimal(VALDEROLibrary.StringZeroValue(CurrentRow.Cells[AMOUNT].Value).ToString());
+        decimal decRowGST = VALDEROLibrary.GST(decRowAmount, VALDEROLibrary.StringNullVal(CurrentRow.Cells[GST_FLAG].Value));
+        dgTransaction.Rows[RowIndex].Cells[NET_AMT].Value = decRowAmount - decRowGST;
+        dgTransaction.Rows[RowIndex].Cells[GST_AMT].Value = decRowGST;
         
 
         return true;
