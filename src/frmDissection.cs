@@ -291,7 +291,7 @@ public class frmDissection : System.Windows.Forms.Form
 
 
     /// <summary>
-    /// The banked total is the sum of AMOUNT over tblDissect.
+    /// The banked total is the sum of AMOUNT over tblDissect, zero when it has no rows.
     /// </summary>
     private decimal getTotalBanked()
     {
@@ -299,7 +299,7 @@ public class frmDissection : System.Windows.Forms.Form
         strSQL = "Select  SUM(AMOUNT) as BankedAmount FROM tblDissect";
         DataTable xxx = new DataTable();
         xxx = myDatabase.VALDERODataTable(strSQL);
-        decBankedMoney = Convert.ToDecimal(xxx.Rows[0]["BankedAmount"].ToString());
+        decBankedMoney = Convert.ToDecimal(VALDEROLibrary.StringZeroValue(xxx.Rows[0]["BankedAmount"].ToString()));
         return decBankedMoney;
     }
 	
@@ -1196,12 +1196,13 @@ public class frmDissection : System.Windows.Forms.Form
                 dt.Rows.Add(row);
                 bs.DataSource = dt;
                 bnTrans.BindingSource = bs;
+                NewRowIndex = 0;
             }
 
             DataGridViewRow CurrRow = dgTransaction.Rows[NewRowIndex];
             // A last row with a zero amount is treated as blank and reused; a nonzero amount means
             // it holds real data, so a new bound row is added after it.
-            if (Convert.ToDecimal(CurrRow.Cells["AMOUNT"].Value.ToString()) != 0)
+            if (Convert.ToDecimal(VALDEROLibrary.StringZeroValue(CurrRow.Cells["AMOUNT"].Value)) != 0)
             {
                 DataRow row = dt.NewRow();
                 dt.Rows.Add(row);
