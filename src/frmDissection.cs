@@ -1442,12 +1442,11 @@ public class frmDissection : System.Windows.Forms.Form
 				}
 				catch (Exception ex)
 				{
-					// The fallback is chosen by matching the exception message text, so it only
-					// applies when that exact message is produced; any other parse failure rejects
-					// the date.
-					switch(ex.Message)
+					// A date that is not yyyyMMdd (FormatException) is converted from the display
+					// format; any other failure rejects the date.
+					switch(ex)
 					{
-						case("String was not recognized as a valid DateTime."):
+						case FormatException _:
 							strDate = VALDEROLibrary.ConvertDate(strDate);
                             dtyDate = DateTime.ParseExact(VALDEROLibrary.stringTransDate(Convert.ToDateTime(strDate)), "yyyyMMdd", CultureInfo.InvariantCulture);
 							break;
