@@ -1674,6 +1674,7 @@ public class frmDissection : System.Windows.Forms.Form
         catch
         {
         }
+        base.Dispose(disposing);
     }
 
     private void InitializeComponent()
