@@ -824,7 +824,7 @@ public class frmDissection : System.Windows.Forms.Form
 	/// <summary>
 	/// Fills the new row from the row last left, which RowLeave records, with zero amounts and
 	/// 100 percent. RowunderConstruction suppresses cell validation while these cells are set. On
-	/// the first row nothing is filled and the flag is left set.
+	/// the first row nothing is filled.
 	/// </summary>
 	private void bindingNavigatorAddNewItem_Click(object sender, System.EventArgs e)						
 
@@ -856,9 +856,8 @@ public class frmDissection : System.Windows.Forms.Form
 
             dgTransaction.CurrentCell = NewRow.Cells[4];
             dgTransaction.BeginEdit(true);
-
-            RowunderConstruction = false;
 		}
+        RowunderConstruction = false;
     }
 	//-----------------------------------------------------------	
 	private void dgTransaction_RowLeave(object sender,DataGridViewCellEventArgs e)
