@@ -1390,10 +1390,11 @@ public class frmDissection : System.Windows.Forms.Form
 
     /// <summary>
     /// Deleting a row also deletes its linked payment and marks the invoices as changed, so Cancel
-    /// restores the payments captured at load.
+    /// restores the payments captured at load. The row is removed here, after its payment is read.
     /// </summary>
     private void bindingNavigatorDeleteItem_Click(object sender, EventArgs e)
     {
+        if (dgTransaction.CurrentRow == null) return;
         lngPaymentNo = VALDEROLibrary.toLong(VALDEROLibrary.StringZeroValue(dgTransaction.CurrentRow.Cells[2].Value));
         if (lngPaymentNo > 0)
         {
