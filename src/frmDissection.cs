@@ -832,7 +832,7 @@ public class frmDissection : System.Windows.Forms.Form
         // The navigator has just appended the new row. Mono's BindingSource.AddNew leaves the
         // current row where it was, so the new row is the last one and the current row is the one left.
         int CurrentIndex = dgTransaction.RowCount - 1;
-        if (dgTransaction.CurrentRow.Index != CurrentIndex) intLastRowIndex = dgTransaction.CurrentRow.Index;
+        if (dgTransaction.CurrentRow != null && dgTransaction.CurrentRow.Index != CurrentIndex) intLastRowIndex = dgTransaction.CurrentRow.Index;
         DataGridViewRow NewRow = dgTransaction.Rows[CurrentIndex];
         RowunderConstruction = true;
         if (CurrentIndex > 0)
@@ -1577,6 +1577,8 @@ public class frmDissection : System.Windows.Forms.Form
     /// </summary>
     private void dgTransaction_KeyDown(object sender, KeyEventArgs e)
     {
+        // With every row removed there is no current row to act on.
+        if (dgTransaction.CurrentRow == null) return;
 
         if (e.KeyCode == Keys.Escape)
         {

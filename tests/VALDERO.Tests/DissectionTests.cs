@@ -162,6 +162,24 @@ namespace VALDERO.Tests
         }
 
         /// <summary>
+        /// In a new dissection of a bank line, Escape removes the blank line; another Escape and
+        /// Add new on the empty grid then give a new line instead of closing the program.
+        /// </summary>
+        [Fact]
+        public void EscapeAndAddNewOnAnEmptyGridGiveANewLine()
+        {
+            var form = new frmDissection("I", "110", "15/07/2023");
+            form.Show();
+            var grid = Field<DataGridView>(form, "dgTransaction");
+            Call(form, "dgTransaction_KeyDown", grid, new KeyEventArgs(Keys.Escape));
+            Assert.Equal(0, grid.RowCount);
+
+            Call(form, "dgTransaction_KeyDown", grid, new KeyEventArgs(Keys.Escape));
+            Field<ToolStripButton>(form, "bindingNavigatorAddNewItem").PerformClick();
+            Assert.Equal(1, grid.RowCount);
+        }
+
+        /// <summary>
         /// A Save that fails part way (a line with an empty net amount) reports it and keeps the
         /// form and its lines; once the line is mended, Save stores the whole split and the account
         /// counts the receipt once.
