@@ -905,6 +905,28 @@ public class frmDissection : System.Windows.Forms.Form
 		Dissect newDissect = new Dissect(myTransaction);
 		int numRows = dgTransaction.Rows.Count;
 
+        // Every line's cells are converted before the stored rows are deleted, so a line that
+        // cannot be saved, such as one with an empty account or amount, stops the Save with
+        // nothing lost.
+        try
+        {
+            foreach (DataGridViewRow row in dgTransaction.Rows)
+            {
+                Convert.ToInt64(row.Cells[COAID].Value.ToString());
+                Convert.ToDecimal(row.Cells["GST_AMT"].Value.ToString());
+                Convert.ToDecimal(row.Cells["NET_AMT"].Value.ToString());
+                Convert.ToDecimal(row.Cells["AMOUNT"].Value.ToString());
+                row.Cells["GST_FLAG"].Value.ToString();
+                row.Cells["REF_NO"].Value.ToString();
+                row.Cells["PAYER_PAYEE"].Value.ToString();
+            }
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(ex.Message);
+            return;
+        }
+
         // The existing dissection rows are removed before the loop re-inserts them. If an
         // exception is thrown part way, the rows written so far stay saved and are counted in the
         // account, and the form stays open with the grid so a corrected Save replaces them.

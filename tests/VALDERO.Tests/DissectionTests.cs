@@ -180,12 +180,12 @@ namespace VALDERO.Tests
         }
 
         /// <summary>
-        /// A Save that fails part way (a line with an empty net amount) reports it and keeps the
-        /// form and its lines; once the line is mended, Save stores the whole split and the account
-        /// counts the receipt once.
+        /// A Save with a line that cannot be saved (an empty net amount) reports it, leaves the
+        /// stored receipt as it was and keeps the form and its lines; once the line is mended, Save
+        /// stores the whole split and the account counts the receipt once.
         /// </summary>
         [Fact]
-        public void SaveThatFailsPartWayKeepsTheLinesForASecondSave()
+        public void SaveWithALineThatCannotBeSavedLosesNothing()
         {
             var other = new COA { COAName = "110", COAType = "I", COADesc = "Interest", COAGST = "N" };
             other.save();
@@ -206,6 +206,10 @@ namespace VALDERO.Tests
             Assert.False(closed);
             Assert.False(form.saved);
             Assert.Equal(2, grid.RowCount);
+            var stored = Rows("SELECT COA_ID, REC_AMT, BANKED_AMT, PARENT_ENTRY FROM tblTransact");
+            Assert.Single(stored.Rows);
+            Assert.Equal(new object[] { Sales.COAId, 110.0, 110.0, "P" }, stored.Rows[0].ItemArray);
+            Assert.Equal(110, Reload().TotalReceivedMTD);
 
             grid.Rows[1].Cells["NET_AMT"].Value = 50m;
             Call(form, "btnSave_Click", form, EventArgs.Empty);
