@@ -291,7 +291,7 @@ public class frmDissection : System.Windows.Forms.Form
 
 
     /// <summary>
-    /// The banked total is the sum of AMOUNT over tblDissect.
+    /// The banked total is the sum of AMOUNT over tblDissect, zero when it has no rows.
     /// </summary>
     private decimal getTotalBanked()
     {
@@ -299,7 +299,7 @@ public class frmDissection : System.Windows.Forms.Form
         strSQL = "Select  SUM(AMOUNT) as BankedAmount FROM tblDissect";
         DataTable xxx = new DataTable();
         xxx = myDatabase.VALDERODataTable(strSQL);
-        decBankedMoney = Convert.ToDecimal(xxx.Rows[0]["BankedAmount"].ToString());
+        decBankedMoney = Convert.ToDecimal(VALDEROLibrary.StringZeroValue(xxx.Rows[0]["BankedAmount"].ToString()));
         return decBankedMoney;
     }
 	
@@ -514,8 +514,11 @@ public class frmDissection : System.Windows.Forms.Form
                 return false;
             }
         }
-        dgTransaction.Rows[RowIndex].Cells[NET_AMT].Value = NumVal;
-        dgTransaction.Rows[RowIndex].Cells[GST_AMT].Value = NumVal;
+        // Net and GST follow the row's amount and flag, as recalc works them out.
+        decimal decRowAmount = Convert.ToDecimal(VALDEROLibrary.StringZeroValue(CurrentRow.Cells[AMOUNT].Value).ToString());
+        decimal decRowGST = VALDEROLibrary.GST(decRowAmount, VALDEROLibrary.StringNullVal(CurrentRow.Cells[GST_FLAG].Value));
+        dgTransaction.Rows[RowIndex].Cells[NET_AMT].Value = decRowAmount - decRowGST;
+        dgTransaction.Rows[RowIndex].Cells[GST_AMT].Value = decRowGST;
         
 
         return true;
@@ -821,7 +824,7 @@ public class frmDissection : System.Windows.Forms.Form
 	/// <summary>
 	/// Fills the new row from the row last left, which RowLeave records, with zero amounts and
 	/// 100 percent. RowunderConstruction suppresses cell validation while these cells are set. On
-	/// the first row nothing is filled and the flag is left set.
+	/// the first row nothing is filled.
 	/// </summary>
 	private void bindingNavigatorAddNewItem_Click(object sender, System.EventArgs e)						
 
@@ -829,7 +832,7 @@ public class frmDissection : System.Windows.Forms.Form
         // The navigator has just appended the new row. Mono's BindingSource.AddNew leaves the
         // current row where it was, so the new row is the last one and the current row is the one left.
         int CurrentIndex = dgTransaction.RowCount - 1;
-        if (dgTransaction.CurrentRow.Index != CurrentIndex) intLastRowIndex = dgTransaction.CurrentRow.Index;
+        if (dgTransaction.CurrentRow != null && dgTransaction.CurrentRow.Index != CurrentIndex) intLastRowIndex = dgTransaction.CurrentRow.Index;
         DataGridViewRow NewRow = dgTransaction.Rows[CurrentIndex];
         RowunderConstruction = true;
         if (CurrentIndex > 0)
@@ -853,9 +856,8 @@ public class frmDissection : System.Windows.Forms.Form
 
             dgTransaction.CurrentCell = NewRow.Cells[4];
             dgTransaction.BeginEdit(true);
-
-            RowunderConstruction = false;
 		}
+        RowunderConstruction = false;
     }
 	//-----------------------------------------------------------	
 	private void dgTransaction_RowLeave(object sender,DataGridViewCellEventArgs e)
@@ -903,9 +905,31 @@ public class frmDissection : System.Windows.Forms.Form
 		Dissect newDissect = new Dissect(myTransaction);
 		int numRows = dgTransaction.Rows.Count;
 
+        // Every line's cells are converted before the stored rows are deleted, so a line that
+        // cannot be saved, such as one with an empty account or amount, stops the Save with
+        // nothing lost.
+        try
+        {
+            foreach (DataGridViewRow row in dgTransaction.Rows)
+            {
+                Convert.ToInt64(row.Cells[COAID].Value.ToString());
+                Convert.ToDecimal(row.Cells["GST_AMT"].Value.ToString());
+                Convert.ToDecimal(row.Cells["NET_AMT"].Value.ToString());
+                Convert.ToDecimal(row.Cells["AMOUNT"].Value.ToString());
+                row.Cells["GST_FLAG"].Value.ToString();
+                row.Cells["REF_NO"].Value.ToString();
+                row.Cells["PAYER_PAYEE"].Value.ToString();
+            }
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(ex.Message);
+            return;
+        }
+
         // The existing dissection rows are removed before the loop re-inserts them. If an
-        // exception is thrown part way, the rows written so far stay saved and the form still
-        // closes.
+        // exception is thrown part way, the rows written so far stay saved and are counted in the
+        // account, and the form stays open with the grid so a corrected Save replaces them.
         myTransaction.delete();
         try
         {
@@ -961,6 +985,8 @@ public class frmDissection : System.Windows.Forms.Form
         catch (Exception ex)
         {
             MessageBox.Show(ex.Message);
+            newDissect.UpdateAccount(this.strOldTransactionDate);
+            return;
         }
 		Close();
 	}
@@ -1041,8 +1067,16 @@ public class frmDissection : System.Windows.Forms.Form
 
                     newDissect.UpdateAccount(this.strOldTransactionDate);
                 }
-                catch
+                catch (Exception ex)
                 {
+                    // A stored dissection was deleted above, so the error is shown and the form
+                    // stays open, as Save does; a new one had nothing stored.
+                    if (!myTransaction.isNew())
+                    {
+                        MessageBox.Show(ex.Message);
+                        newDissect.UpdateAccount(this.strOldTransactionDate);
+                        return;
+                    }
                 }
             }
 			Close();
@@ -1183,12 +1217,13 @@ public class frmDissection : System.Windows.Forms.Form
                 dt.Rows.Add(row);
                 bs.DataSource = dt;
                 bnTrans.BindingSource = bs;
+                NewRowIndex = 0;
             }
 
             DataGridViewRow CurrRow = dgTransaction.Rows[NewRowIndex];
             // A last row with a zero amount is treated as blank and reused; a nonzero amount means
             // it holds real data, so a new bound row is added after it.
-            if (Convert.ToDecimal(CurrRow.Cells["AMOUNT"].Value.ToString()) != 0)
+            if (Convert.ToDecimal(VALDEROLibrary.StringZeroValue(CurrRow.Cells["AMOUNT"].Value)) != 0)
             {
                 DataRow row = dt.NewRow();
                 dt.Rows.Add(row);
@@ -1377,10 +1412,11 @@ public class frmDissection : System.Windows.Forms.Form
 
     /// <summary>
     /// Deleting a row also deletes its linked payment and marks the invoices as changed, so Cancel
-    /// restores the payments captured at load.
+    /// restores the payments captured at load. The row is removed here, after its payment is read.
     /// </summary>
     private void bindingNavigatorDeleteItem_Click(object sender, EventArgs e)
     {
+        if (dgTransaction.CurrentRow == null) return;
         lngPaymentNo = VALDEROLibrary.toLong(VALDEROLibrary.StringZeroValue(dgTransaction.CurrentRow.Cells[2].Value));
         if (lngPaymentNo > 0)
         {
@@ -1388,7 +1424,8 @@ public class frmDissection : System.Windows.Forms.Form
             delPayment.delete();
             this.blnInvoiceChanged = true;
         }
-        recalc();
+        bs.RemoveAt(dgTransaction.CurrentRow.Index);
+        this.txtRemaining.Text = Convert.ToString(calcDifference().ToString("###,###,##0.00"));
         
     }
 	
@@ -1427,12 +1464,11 @@ public class frmDissection : System.Windows.Forms.Form
 				}
 				catch (Exception ex)
 				{
-					// The fallback is chosen by matching the exception message text, so it only
-					// applies when that exact message is produced; any other parse failure rejects
-					// the date.
-					switch(ex.Message)
+					// A date that is not yyyyMMdd (FormatException) is converted from the display
+					// format; any other failure rejects the date.
+					switch(ex)
 					{
-						case("String was not recognized as a valid DateTime."):
+						case FormatException _:
 							strDate = VALDEROLibrary.ConvertDate(strDate);
                             dtyDate = DateTime.ParseExact(VALDEROLibrary.stringTransDate(Convert.ToDateTime(strDate)), "yyyyMMdd", CultureInfo.InvariantCulture);
 							break;
@@ -1563,6 +1599,8 @@ public class frmDissection : System.Windows.Forms.Form
     /// </summary>
     private void dgTransaction_KeyDown(object sender, KeyEventArgs e)
     {
+        // With every row removed there is no current row to act on.
+        if (dgTransaction.CurrentRow == null) return;
 
         if (e.KeyCode == Keys.Escape)
         {
@@ -1660,6 +1698,7 @@ public class frmDissection : System.Windows.Forms.Form
         catch
         {
         }
+        base.Dispose(disposing);
     }
 
     private void InitializeComponent()
@@ -1795,7 +1834,8 @@ public class frmDissection : System.Windows.Forms.Form
         this.bnTrans.AddNewItem = this.bindingNavigatorAddNewItem;
         this.bnTrans.Anchor = System.Windows.Forms.AnchorStyles.Left;
         this.bnTrans.CountItem = this.bindingNavigatorCountItem;
-        this.bnTrans.DeleteItem = this.bindingNavigatorDeleteItem;
+        // No DeleteItem: the navigator would remove the row before the Click handler reads it.
+        this.bnTrans.DeleteItem = null;
         this.bnTrans.Dock = System.Windows.Forms.DockStyle.None;
         this.bnTrans.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
         this.bindingNavigatorMoveFirstItem,
