@@ -135,6 +135,11 @@ namespace VALDERO
 
 		private bool blnInvoiceSaved;
 
+		/// <summary>
+		/// The account whose entries Activated last loaded; 0 until the first activation.
+		/// </summary>
+		private long lngGridAccountId;
+
 		private IContainer components;
 
 		private TabControl tabCashBook;
@@ -321,8 +326,9 @@ namespace VALDERO
 		}
 
 		/// <summary>
-		/// Runs every time the window regains focus. It turns the Auto and Cleared toggles off and
-		/// reloads the grid, so edits held only in the grid are lost on reactivation.
+		/// Runs every time the window regains focus, e.g. when a dialog or message box closes. The
+		/// Auto and Cleared toggles are turned off and the grid is loaded only when the grid is
+		/// not yet loaded for the active account, so edits held only in the grid are kept.
 		/// </summary>
 		private void frmRecon_Activated(object sender, EventArgs e)
 		{
@@ -336,6 +342,12 @@ namespace VALDERO
 				btnInvoice.Visible = false;
 			}
 
+			if (lngGridAccountId == AFIcontrol.Instance.ActiveAccountId)
+			{
+				return;
+			}
+
+			lngGridAccountId = AFIcontrol.Instance.ActiveAccountId;
 			btnCheque.Hide();
 			pnlRecon.Show();
 			pnlBankReconciliation.Hide();
@@ -796,12 +808,11 @@ namespace VALDERO
 		/// </summary>
 		private void recalc()
 		{
-			// ReCalc is set before the early return for dissection rows and is never cleared on
-			// that path, so it stays true after a dissection row is checked.
 			ReCalc = true;
 			DataGridViewRow currentRow = dgTransaction.CurrentRow;
 			if (isDissection(currentRow.Index))
 			{
+				ReCalc = false;
 				return;
 			}
 
@@ -824,6 +835,7 @@ namespace VALDERO
 			ReCalc = true;
 			if (isDissection(RowIndex))
 			{
+				ReCalc = false;
 				return;
 			}
 
@@ -992,7 +1004,8 @@ namespace VALDERO
 		/// <summary>
 		/// Rows that are already stored (Entry_NO above 0) are only saved when their Cleared state
 		/// changed. A new dirty row asks the user whether to save it, and a failed save keeps the
-		/// form open.
+		/// form open. An error while checking or saving is shown, and the user chooses whether to
+		/// close without the row.
 		/// </summary>
 		private void frmRecon_FormClosing(object sender, FormClosingEventArgs e)
 		{
@@ -1019,8 +1032,13 @@ namespace VALDERO
 
 				DirtyRow = false;
 			}
-			catch
+			catch (Exception ex)
 			{
+				if (MessageBox.Show("The record could not be saved.\n" + ex.Message + "\nDo you wish to close without saving it?", "Journal Save", MessageBoxButtons.YesNo) == DialogResult.No)
+				{
+					FormisClosing = false;
+					e.Cancel = true;
+				}
 			}
 		}
 
@@ -1288,11 +1306,19 @@ namespace VALDERO
 					catch (Exception ex)
 					{
 						// The cell may still hold the text the user typed rather than yyyyMMdd. It
-						// is converted, written back, and parsed again. Any other parse failure is
+						// is converted, written back, and parsed again. Any other failure is
 						// rethrown.
-						if (ex.Message == "String was not recognized as a valid DateTime.")
+						if (ex is FormatException)
 						{
 							text = VALDEROLibrary.ConvertDate(text);
+							// Text that is no date at all is refused, as CellValidating refuses it.
+							if (!VALDEROLibrary.ValidDate(text))
+							{
+								var valdeRoError8 = new VALDEROError(1025);
+								MessageBox.Show(valdeRoError8.errorNo + ": " + valdeRoError8.errorMessage, "Date Error", MessageBoxButtons.OK);
+								return false;
+							}
+
 							string value = VALDEROLibrary.stringTransDate(Convert.ToDateTime(text));
 							dgTransaction.Rows[RowIndex].Cells[2].Value = value;
 							dgTransaction.Rows[RowIndex].Cells[2].Value = value;
@@ -1692,7 +1718,7 @@ namespace VALDERO
 			SetDataGrid();
 			blnGridPreventEdit = true;
 			var account = new Account(aFIcontrol.ActiveAccountId);
-			txtBankBalance.Text = account.UserBankBalance.ToString("C");
+			txtBankBalance.Text = account.CurrBalanceYTD.ToString("C");
 		}
 
 		private void frmRecon_FormClosed(object sender, FormClosedEventArgs e)
@@ -1781,7 +1807,7 @@ namespace VALDERO
 			}
 
 			Account account = new Account(AFIcontrol.Instance.ActiveAccountId);
-			txtBankBalance.Text = account.UserBankBalance.ToString("C");
+			txtBankBalance.Text = account.CurrBalanceYTD.ToString("C");
 		}
 
 		public void OpenImportBankStatement()
@@ -2302,9 +2328,9 @@ namespace VALDERO
 
 			if (isDirtyRow(index3))
 			{
-				if (validateRow(index3))
+				// saveTransaction validates the row itself; a failed save keeps the typed row.
+				if (saveTransaction(dataGridViewRow))
 				{
-					saveTransaction(dataGridViewRow);
 					RowInitValues();
 					DirtyRow = false;
 				}
@@ -2867,7 +2893,7 @@ namespace VALDERO
 					}
 
 					Account account = new Account(AFIcontrol.Instance.ActiveAccountId);
-					txtBankBalance.Text = account.UserBankBalance.ToString("C");
+					txtBankBalance.Text = account.CurrBalanceYTD.ToString("C");
 				}
 
 				if (frmInvoiceReceipt.RecordSaved)

@@ -218,6 +218,140 @@ namespace VALDERO.Tests
         }
 
         /// <summary>
+        /// Runs the action, pressing the given buttons in turn on the message boxes it shows (the
+        /// last one for any further box); returns how many it showed.
+        /// </summary>
+        private static int Answering(Action action, params string[] buttons)
+        {
+            int shown = 0;
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form open in Application.OpenForms)
+                {
+                    if (!open.GetType().Name.Contains("MessageBox")) continue;
+                    string button = buttons[Math.Min(shown, buttons.Length - 1)];
+                    shown++;
+                    Button answer = open.Controls.OfType<Button>().FirstOrDefault(c => c.Text.Replace("&", "") == button);
+                    if (answer != null) answer.PerformClick(); else open.Close();
+                    break;
+                }
+            };
+            timer.Start();
+            try { action(); } finally { timer.Stop(); timer.Dispose(); }
+            return shown;
+        }
+
+        /// <summary>Types a receipt into the grid's last row, leaving it unsaved.</summary>
+        private static DataGridViewRow Type(frmRecon form, string payee, decimal amount)
+        {
+            var grid = Field<DataGridView>(form, "dgTransaction");
+            DataGridViewRow row = grid.Rows[grid.RowCount - 1];
+            grid.EditingControl.Text = "15/07/2023";
+            row.Cells[3].Value = payee;
+            row.Cells[5].Value = new COA("100", "I", AFIcontrol.Instance.ActiveCompanyId).COAId;
+            row.Cells[6].Value = "100";
+            row.Cells[8].Value = amount;
+            row.Cells[12].Value = "Y";
+            row.Cells[13].Value = "Y";
+            grid.CurrentCell = row.Cells[3];
+            return row;
+        }
+
+        /// <summary>
+        /// The window regaining focus, as when a dialog or message box closes, keeps a typed row
+        /// that is not saved yet and the Auto toggle the user turned on.
+        /// </summary>
+        [Fact]
+        public void RegainingFocusKeepsTheTypedRowAndTheAutoToggle()
+        {
+            var form = new frmRecon();
+            form.Show();
+            Call(form, "frmRecon_Activated", form, EventArgs.Empty);
+            Type(form, "Smith", 110);
+            Field<Button>(form, "btnAuto").PerformClick();
+
+            Call(form, "frmRecon_Activated", form, EventArgs.Empty);
+
+            var grid = Field<DataGridView>(form, "dgTransaction");
+            Assert.Equal("Smith", grid.Rows[grid.RowCount - 1].Cells[3].Value);
+            Assert.True(Field<bool>(form, "AutoNumber"));
+            form.Dispose();
+        }
+
+        /// <summary>
+        /// Down on the last typed row asks each question once and stores the row as answered,
+        /// instead of asking twice and dropping the row when the second answer differs.
+        /// </summary>
+        [Fact]
+        public void DownOnTheLastRowAsksOnceAndStoresTheRow()
+        {
+            var form = new frmRecon();
+            form.Show();
+            Call(form, "frmRecon_Activated", form, EventArgs.Empty);
+            Type(form, "Smith", 0);
+            var grid = Field<DataGridView>(form, "dgTransaction");
+
+            int shown = Answering(() => Call(form, "dgTransaction_KeyDown", grid, new KeyEventArgs(Keys.Down)), "OK", "Cancel");
+
+            Assert.Equal(1, shown);
+            Assert.Equal("Smith", Rows("SELECT PAYER_PAYEE FROM tblTransact").Rows[0][0]);
+            form.Dispose();
+        }
+
+        /// <summary>
+        /// When the closing save throws, the user is told why and may keep the form open with the
+        /// typed row, instead of the form closing without it.
+        /// </summary>
+        [Fact]
+        public void ClosingWhenTheSaveFailsTellsWhyAndMayStayOpen()
+        {
+            var form = new frmRecon();
+            form.Show();
+            Call(form, "frmRecon_Activated", form, EventArgs.Empty);
+            Type(form, "Smith", 110);
+            VALDEROLibrary.dataBase().executeQuery("ALTER TABLE tblCOA RENAME TO tblCOAGone");   // the database fails
+
+            int shown = Answering(form.Close, "Yes", "No");
+
+            Assert.Equal(2, shown);
+            Assert.False(form.IsDisposed);
+            var grid = Field<DataGridView>(form, "dgTransaction");
+            Assert.Equal("Smith", grid.Rows[grid.RowCount - 1].Cells[3].Value);
+            form.Dispose();
+        }
+
+        /// <summary>
+        /// A recalculation on a stored dissection row, as leaving its amount cell runs, leaves the
+        /// row bookkeeping on, so the next row entered is snapshotted for the dirty checks.
+        /// </summary>
+        [Fact]
+        public void RecalcOnADissectionRowKeepsTheNextRowSnapshot()
+        {
+            long company = AFIcontrol.Instance.ActiveCompanyId;
+            VALDEROLibrary.dataBase().executeQuery(
+                "INSERT INTO tblTransact (TRANS_ID, ENTRY_NO, COMPANY_ID, TRANS_DATE, ACCOUNT_ID, TRANS_TYPE, DISSECTION, COA_ID, PAYER_PAYEE, REC_AMT, BANKED_AMT, PARENT_ENTRY, GST_FLAG, NET_AMT, GST_AMT) " +
+                "VALUES ('20230715100000', 1, ?, '20230715', ?, 'JNR', 1, ?, 'Jones', 50, 50, 'P', 'N', 50, 0), " +
+                "('20230716100000', 1, ?, '20230716', ?, 'JNR', 0, ?, 'Brown', 110, 110, 'P', 'Y', 100, 10)",
+                company, AccountId, Sales.COAId, company, AccountId, Sales.COAId);
+            var form = new frmRecon();
+            form.Show();
+            Call(form, "frmRecon_Activated", form, EventArgs.Empty);
+            var grid = Field<DataGridView>(form, "dgTransaction");
+
+            grid.CurrentCell = grid.Rows[0].Cells[3];
+            Call(form, "recalc");
+            grid.CurrentCell = grid.Rows[1].Cells[3];
+            Assert.Equal("Brown", Field<string>(form, "strOldPayee"));
+
+            grid.CurrentCell = grid.Rows[0].Cells[3];
+            Call(form, "recalc", 0);
+            grid.CurrentCell = grid.Rows[1].Cells[3];
+            Assert.Equal("Brown", Field<string>(form, "strOldPayee"));
+            form.Dispose();
+        }
+
+        /// <summary>
         /// New Entry on the navigator fills the appended row from the previous one and leaves the
         /// stored row alone, although Mono's BindingSource.AddNew does not move to the new row.
         /// </summary>
