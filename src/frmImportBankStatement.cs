@@ -240,10 +240,10 @@ namespace VALDERO
                                 if (Convert.ToDouble(strAmount) > 0)
                                 {
                                     int iRow = 0;
-                                    if (blnposted)
+                                    if (blnposted && strPostedInfo != "P")
                                     {
-                                        // Posted rows show the payee and reference from
-                                        // objTransact, which was last built from an "X" line,
+                                        // Rows posted with a transaction id show the payee and
+                                        // reference from objTransact, built from their "X" line,
                                         // instead of the text in the file.
                                         strPayee = objTransact.PayerPayee;
                                         strRefNo = objTransact.RefNo;
@@ -463,6 +463,8 @@ namespace VALDERO
         {
             AFIcontrol df = AFIcontrol.Instance;
             string strType;
+            // No line is listed when the file dialog was cancelled or every amount was zero.
+            if (dgBankTransactions.CurrentRow == null) return;
             int iRow = dgBankTransactions.CurrentRow.Index;
             // The chart picker is filtered to expense accounts for payments and income accounts
             // for receipts.
@@ -488,6 +490,7 @@ namespace VALDERO
         private void btnDissect_Click(object sender, EventArgs e)
         {
             frmDissection frmForm;
+            if (dgBankTransactions.CurrentRow == null) return;
             int iRow = dgBankTransactions.CurrentRow.Index;
             if (VALDEROLibrary.StringNullVal(dgBankTransactions.Rows[iRow].Cells["ibPosted"].Value).StartsWith("P"))
             {
@@ -547,6 +550,7 @@ namespace VALDERO
         /// </summary>
         private void btnInvoicePayment_Click(object sender, EventArgs e)
         {
+            if (dgBankTransactions.CurrentRow == null) return;
             if (VALDEROLibrary.StringNullVal(dgBankTransactions.CurrentRow.Cells["ibPosted"].Value).StartsWith("P"))
             {
                 MessageBox.Show("The System has detected that line has already been posted and cannot be reposted.",
@@ -582,7 +586,7 @@ namespace VALDERO
             {
                 long PaymentNo = frmForm.PaymentNo;
                 this.myListPayments = frmForm.ListPayments;
-                this.PaymentMade(PaymentNo);
+                if (!this.PaymentMade(PaymentNo)) return;
                 //POST IT
                 int rowIndex = dgBankTransactions.CurrentCell.RowIndex;
                 if (rowIndex > -1)
@@ -597,9 +601,9 @@ namespace VALDERO
         }
 
         /// <summary>
-        /// Saves a journal entry for each invoice payment received
+        /// Saves a journal entry for each invoice payment received; false when a save fails
         /// </summary>
-        private void PaymentMade(long PaymentNo)
+        private bool PaymentMade(long PaymentNo)
         {
             int i = dgBankTransactions.CurrentRow.Index;
             bool blnFirstOne = false;
@@ -665,9 +669,10 @@ namespace VALDERO
                 catch
                 {
                     MessageBox.Show("Unable to save transaction please amend manually and save.", "Input Error", MessageBoxButtons.OK);
-                    return;
+                    return false;
                 }
             }
+            return true;
         }
 
         private void dgBankTransactions_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
@@ -814,7 +819,7 @@ namespace VALDERO
             int inCol = e.ColumnIndex;
             int inRow = e.RowIndex;
             string lblCOA = VALDEROLibrary.StringNullVal(dgBankTransactions.Rows[inRow].Cells["ibCOA"].Value);
-            if ((e.ColumnIndex == 8) && VALDEROLibrary.StringNullVal(dgBankTransactions.Rows[inRow].Cells["ibPosted"].Value) == "P")
+            if ((e.ColumnIndex == 8) && VALDEROLibrary.StringNullVal(dgBankTransactions.Rows[inRow].Cells["ibPosted"].Value).StartsWith("P"))
             {
                 MessageBox.Show("This line has already been posted", "Validation Error", MessageBoxButtons.OK);
                 return;
@@ -838,6 +843,8 @@ namespace VALDERO
                             string errNumber = myError.errorNo;
                             string errMessage = myError.errorMessage;
                             MessageBox.Show(errNumber + ": " + errMessage, "Validation Error", MessageBoxButtons.OK);
+                            dgBankTransactions.Rows[inRow].Cells["ibCOA"].Value = "";
+                            dgBankTransactions.Rows[inRow].Cells["ibCOAID"].Value = "";
                             dgBankTransactions.Rows[inRow].Cells[4].Value = "";
                         }
                         else
@@ -890,7 +897,11 @@ namespace VALDERO
                             // A header that already contains "#" means the file has been processed
                             // before, so the method returns without copying the temp file over the
                             // source. Existing markers and posted flags are kept as they are.
-                            if (line.Contains("#")) return;
+                            if (line.Contains("#"))
+                            {
+                                File.Delete(outfile);
+                                return;
+                            }
                             // The padding keeps "Bank" or "CCard" at offset 6 of the header, where
                             // the loader reads a five-character slice. For example "!Type:Bank
                             // #Processed" gives "Bank ", which trims to "Bank".
@@ -930,6 +941,7 @@ namespace VALDERO
                 if (sr != null) ((IDisposable)sr).Dispose();
             }
             File.Copy(outfile, FileName, true);
+            File.Delete(outfile);
         }
 
         /// <summary>
@@ -945,7 +957,12 @@ namespace VALDERO
             Cursor.Current = Cursors.WaitCursor;
             // Returns with nothing rewritten when no file was chosen. This happens when the open
             // dialog was cancelled, or after FormClosed has cleared the static name.
-            if (VALDEROLibrary.StringNullVal(FileName) == "") return;
+            if (VALDEROLibrary.StringNullVal(FileName) == "")
+            {
+                File.Delete(outfile);
+                Cursor.Current = Cursors.Default;
+                return;
+            }
             StreamReader sr = new StreamReader(FileName);
             try
             {

@@ -54,6 +54,31 @@ namespace VALDERO.Tests
                 Array.ConvertAll(args, a => a.GetType()), null).Invoke(target, args);
 
         protected static DataTable Rows(string sql) => VALDEROLibrary.dataBase().VALDERODataTable(sql);
+
+        /// <summary>
+        /// Runs the action, pressing the given buttons in turn on the message boxes it shows (the
+        /// last one for any further box); returns how many it showed.
+        /// </summary>
+        protected static int Answering(Action action, params string[] buttons)
+        {
+            int shown = 0;
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form open in Application.OpenForms)
+                {
+                    if (!open.GetType().Name.Contains("MessageBox")) continue;
+                    string button = buttons[Math.Min(shown, buttons.Length - 1)];
+                    shown++;
+                    Button answer = open.Controls.OfType<Button>().FirstOrDefault(c => c.Text.Replace("&", "") == button);
+                    if (answer != null) answer.PerformClick(); else open.Close();
+                    break;
+                }
+            };
+            timer.Start();
+            try { action(); } finally { timer.Stop(); timer.Dispose(); }
+            return shown;
+        }
     }
 
     public class CashbookTests : CashbookTest
@@ -215,31 +240,6 @@ namespace VALDERO.Tests
             Call(form, "btnDissect_Click", form, EventArgs.Empty);
             Application.Idle -= closeDissection;
             form.Dispose();
-        }
-
-        /// <summary>
-        /// Runs the action, pressing the given buttons in turn on the message boxes it shows (the
-        /// last one for any further box); returns how many it showed.
-        /// </summary>
-        private static int Answering(Action action, params string[] buttons)
-        {
-            int shown = 0;
-            var timer = new Timer { Interval = 200 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form open in Application.OpenForms)
-                {
-                    if (!open.GetType().Name.Contains("MessageBox")) continue;
-                    string button = buttons[Math.Min(shown, buttons.Length - 1)];
-                    shown++;
-                    Button answer = open.Controls.OfType<Button>().FirstOrDefault(c => c.Text.Replace("&", "") == button);
-                    if (answer != null) answer.PerformClick(); else open.Close();
-                    break;
-                }
-            };
-            timer.Start();
-            try { action(); } finally { timer.Stop(); timer.Dispose(); }
-            return shown;
         }
 
         /// <summary>Types a receipt into the grid's last row, leaving it unsaved.</summary>
