@@ -31,7 +31,7 @@ namespace VALDERO
         /// <summary>
         /// The integer argument is not used. The file name comes from the static field set by an
         /// earlier open through the parameterless constructor, and that field is cleared when a
-        /// form closes.
+        /// form closes; with no file name the form opens with no lines.
         /// </summary>
         public frmImportBankStatement(int a)
         {
@@ -41,6 +41,12 @@ namespace VALDERO
             this.myAccount = new VALDERO.BusinessObjects.Account(Id);
             txtBankBalance.Text = myAccount.CurrBalanceYTD.ToString("C");
             decBankTotal = myAccount.CurrBalanceYTD;
+            // The menu's file dialog was cancelled: no file is loaded, as in the other constructor.
+            if (VALDEROLibrary.StringNullVal(FileName) == "")
+            {
+                Cursor.Current = Cursors.Default;
+                return;
+            }
             // Markers must be added before the parse, because record numbers and posted status are
             // read from the "X" lines.
             this.PreProcess(FileName);     // Check for Already Processed Items

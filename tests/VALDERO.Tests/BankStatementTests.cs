@@ -90,19 +90,25 @@ namespace VALDERO.Tests
             form.Close();
         }
 
-        /// <summary>The COA, Dissect and Invoice Payment buttons do nothing when no line is listed.</summary>
+        /// <summary>
+        /// With the menu's file dialog cancelled, or every amount zero, the cashbook's import opens
+        /// with no lines, and its COA, Dissect and Invoice Payment buttons do nothing.
+        /// </summary>
         [Fact]
-        public void ButtonsDoNothingWhenNoLineIsListed()
+        public void NoFileOrNoLinesOpensAndTheButtonsDoNothing()
         {
             string file = Path.Combine(DataDirectory, "statement.qif");
             File.WriteAllLines(file, new[] { "!Type:Bank", "D15/07/2023", "T0.00", "PSMITH", "^" });
-            frmImportBankStatement form = Open(file);
-            Assert.Equal(0, Field<DataGridView>(form, "dgBankTransactions").RowCount);
+            foreach (string chosen in new[] { null, file })
+            {
+                frmImportBankStatement form = Open(chosen);
+                Assert.Equal(0, Field<DataGridView>(form, "dgBankTransactions").RowCount);
 
-            Field<Button>(form, "btnCOA").PerformClick();
-            Field<Button>(form, "btnDissect").PerformClick();
-            Field<Button>(form, "btnInvoicePayment").PerformClick();
-            form.Close();
+                Field<Button>(form, "btnCOA").PerformClick();
+                Field<Button>(form, "btnDissect").PerformClick();
+                Field<Button>(form, "btnInvoicePayment").PerformClick();
+                form.Close();
+            }
         }
 
         /// <summary>
