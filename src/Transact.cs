@@ -820,6 +820,7 @@ namespace VALDERO
             catch (Exception e )
             {
                 MessageBox.Show("Unable to save Transaction.\n" + e.Message +  "\n\n" + query + "\n", "Transaction ", MessageBoxButtons.OK);
+                throw;
             }
             
         }
@@ -902,6 +903,7 @@ namespace VALDERO
             catch (Exception e)
             {
                 MessageBox.Show("Unable to save Transaction.\n" + e.Message + "\n\n" + query + "\n", "Transaction ", MessageBoxButtons.OK);
+                throw;
             }
         }
 

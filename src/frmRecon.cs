@@ -1133,7 +1133,7 @@ namespace VALDERO
 		/// <summary>
 		/// Saves one grid row. A blank TRANS_ID inserts a new entry and writes back the generated
 		/// id. A dissection row only updates its Cleared status. Returns false when validation
-		/// fails or the date cannot be parsed.
+		/// fails, the date cannot be parsed or the entry cannot be saved.
 		/// </summary>
 		private bool saveTransaction(DataGridViewRow row)
 		{
@@ -1198,7 +1198,7 @@ namespace VALDERO
 				}
 
 				transact.COAType = new COA(transact.COAId).COAType;
-				transact.save();
+				try { transact.save(); } catch { return false; }
 				row.Cells[0].Value = transact.TransID;
 			}
 			else
@@ -1256,7 +1256,7 @@ namespace VALDERO
 					transact.Cleared = false;
 				}
 
-				transact.save();
+				try { transact.save(); } catch { return false; }
 			}
 
 			var account = new Account(aFIcontrol.ActiveAccountId);

@@ -300,7 +300,7 @@ namespace VALDERO.Tests
             grid.CurrentCell = grid.Rows[0].Cells[2];
             grid.BeginEdit(true);
             grid.EditingControl.Text = "15/07/2023";
-            EventHandler closeDissection = (sender, args) => Application.OpenForms.OfType<frmDissection>().FirstOrDefault()?.Close();
+            EventHandler closeDissection = (sender, args) => Application.OpenForms.OfType<frmDissection>().LastOrDefault()?.Close();
             Application.Idle += closeDissection;
             Call(form, "btnDissect_Click", form, EventArgs.Empty);
             Application.Idle -= closeDissection;

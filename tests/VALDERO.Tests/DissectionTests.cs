@@ -99,6 +99,7 @@ namespace VALDERO.Tests
             Assert.True((bool)Call(form, "validateRow", 0));
             Assert.Equal(54.55m, Convert.ToDecimal(grid.Rows[0].Cells["NET_AMT"].Value));
             Assert.Equal(5.45m, Convert.ToDecimal(grid.Rows[0].Cells["GST_AMT"].Value));
+            form.Close();
         }
 
         /// <summary>
@@ -129,6 +130,7 @@ namespace VALDERO.Tests
             Assert.Equal(0, grid.RowCount);
             Assert.Equal(0, PaymentCount(payment.PaymentNo));
             Assert.Equal("110.00", Field<TextBox>(form, "txtRemaining").Text);
+            form.Close();
         }
 
         /// <summary>
@@ -177,6 +179,7 @@ namespace VALDERO.Tests
             Call(form, "dgTransaction_KeyDown", grid, new KeyEventArgs(Keys.Escape));
             Field<ToolStripButton>(form, "bindingNavigatorAddNewItem").PerformClick();
             Assert.Equal(1, grid.RowCount);
+            form.Close();
         }
 
         /// <summary>
