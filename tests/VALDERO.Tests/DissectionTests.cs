@@ -281,15 +281,7 @@ namespace VALDERO.Tests
         {
             var other = new COA { COAName = "110", COAType = "I", COADesc = "Interest", COAGST = "N" };
             other.save();
-            var receipt = new Transact
-            {
-                TransDate = new DateTime(2023, 7, 15), TransType = "JNR", COAId = Sales.COAId, COAType = "I",
-                PayerPayee = "Smith", RefNo = "7", RecAmt = 110, BankedAmount = 110, NetAmount = 100,
-                GSTAmount = 10, GSTFlag = "Y", ParentEntry = "P",
-            };
-            receipt.save();
-            var form = new frmDissection(receipt.TransID, "15/07/2023", "I");
-            form.Show();
+            var form = OpenReceiptOf110();
             var grid = Field<DataGridView>(form, "dgTransaction");
             Type(grid, grid.Rows[0].Cells["TOTAL"], "60");
             Type(grid, grid.Rows[0].Cells["PERCENTAGE"], null);
