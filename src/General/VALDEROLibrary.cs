@@ -70,16 +70,16 @@ namespace VALDERO.General
         }
 
         // This is used to convert a datetime to the database date String
-        public static string stringTransDate(DateTime Transactid)
+        public static string stringTransDate(DateTime TransDate)
         {
             if (AFIcontrol.Instance.dbType == "MSAccess")
             {
-                return Transactid.ToString();
+                return TransDate.ToString();
             }
             else
             {
                 // Eight digits with the year first, so text comparison in SQL matches date order.
-                return Transactid.ToString("yyyyMMdd");
+                return TransDate.ToString("yyyyMMdd");
             }
 
         }
@@ -92,8 +92,8 @@ namespace VALDERO.General
                 string outDate;
                 try
                 {
-                     DateTime todayDate = Convert.ToDateTime(InDate);
-                     outDate = todayDate.ToString("dd/MM/yyyy");
+                     DateTime parsedDate = Convert.ToDateTime(InDate);
+                     outDate = parsedDate.ToString("dd/MM/yyyy");
                 }
                 catch
                 {
@@ -132,21 +132,21 @@ namespace VALDERO.General
             }
         }
 
-        public static DateTime dateTransactionDate(string TransId)
+        public static DateTime dateTransactionDate(string TransDate)
         {
             if (AFIcontrol.Instance.dbType == "MSAccess")
             {
-                return Convert.ToDateTime(TransId);
+                return Convert.ToDateTime(TransDate);
             }
             else
             {
                 try
                 {
-                    return DateTime.ParseExact(TransId, "yyyyMMdd", CultureInfo.InvariantCulture);
+                    return DateTime.ParseExact(TransDate, "yyyyMMdd", CultureInfo.InvariantCulture);
                 }
                 catch
                 {
-                    return Convert.ToDateTime(TransId);
+                    return Convert.ToDateTime(TransDate);
                 }
             }
         }
@@ -321,9 +321,9 @@ namespace VALDERO.General
         {
             var formats = new string[] { "d/MM/yyyy", "d/MM/yy", "d/M/yy", "d/M/yyyy", "dd/MM/yy", "dd/MM/yyyy", "dd-MMM-yy", "dd-MMMM-yyyy", "dd-MM-yy", "dd-MM-yyyy", "d-MM-yy", "d-MM-yyyy", "d-M-yy", "dd-M-yyyy" };
 
-            DateTime todayDate;
+            DateTime parsedDate;
 
-            if (DateTime.TryParseExact(inDate, formats, CultureInfo.InvariantCulture, DateTimeStyles.None, out todayDate))
+            if (DateTime.TryParseExact(inDate, formats, CultureInfo.InvariantCulture, DateTimeStyles.None, out parsedDate))
             {
                 return true;
             }
@@ -341,11 +341,11 @@ namespace VALDERO.General
         {
             var formats = new string[] { "d/MM/yyyy", "d/MM/yy", "d/M/yy", "d/M/yyyy", "dd/MM/yy", "dd/MM/yyyy", "dd-MMM-yy", "dd-MMMM-yyyy", "dd-MM-yy", "dd-MM-yyyy", "d-MM-yy", "d-MM-yyyy", "d-M-yy", "dd-M-yyyy" };
             
-            DateTime todayDate;
+            DateTime parsedDate;
 
-            if (DateTime.TryParseExact(inDate, formats, CultureInfo.InvariantCulture, DateTimeStyles.None, out todayDate))
+            if (DateTime.TryParseExact(inDate, formats, CultureInfo.InvariantCulture, DateTimeStyles.None, out parsedDate))
             {
-                return todayDate.ToString("dd/MM/yyyy");
+                return parsedDate.ToString("dd/MM/yyyy");
             }
             else
             {
@@ -363,11 +363,11 @@ namespace VALDERO.General
         {
                 var formats = new string[] { "d/MM/yyyy", "d/MM/yy", "d/M/yy", "d/M/yyyy", "dd/MM/yy", "dd/MM/yyyy", "dd-MMM-yy", "dd-MMMM-yyyy", "dd-MM-yy", "dd-MM-yyyy" };
         
-                DateTime todayDate;
+                DateTime parsedDate;
         
-                if (DateTime.TryParseExact(inDate, formats, CultureInfo.InvariantCulture, DateTimeStyles.None, out todayDate))
+                if (DateTime.TryParseExact(inDate, formats, CultureInfo.InvariantCulture, DateTimeStyles.None, out parsedDate))
                 {
-                    return todayDate;
+                    return parsedDate;
                 }
                 else
                 {
@@ -455,17 +455,17 @@ namespace VALDERO.General
 
             var formats = new string[] { "d/M/yyyy", "d/M/yy" };
 
-            DateTime todayDate;
+            DateTime parsedDate;
 
-            if (DateTime.TryParseExact(inDate, formats, CultureInfo.InvariantCulture, DateTimeStyles.None, out todayDate))
+            if (DateTime.TryParseExact(inDate, formats, CultureInfo.InvariantCulture, DateTimeStyles.None, out parsedDate))
             {
                 if (dbType == "MSAccess")
                 {
-                    outDate = "#" + todayDate.ToString("yyyy/MM/dd") + "#";
+                    outDate = "#" + parsedDate.ToString("yyyy/MM/dd") + "#";
                 }
                 else
                 {
-                    outDate = "'" + todayDate.ToString("yyyyMMdd") + "'";
+                    outDate = "'" + parsedDate.ToString("yyyyMMdd") + "'";
                 }
 
                 return outDate;
@@ -489,9 +489,9 @@ namespace VALDERO.General
         {
             Target = StringNullVal(Target);
 
-            foreach (string i in Target.Split('#').ToList())
+            foreach (string entry in Target.Split('#').ToList())
             {
-                if (i == source) return true;
+                if (entry == source) return true;
 
             }
 
