@@ -12,13 +12,13 @@ namespace VALDERO.BusinessObjects
         private long lngCustomerId;
         private long lngInvoiceNo;
         private DateTime dteStartDate;
-        private DateTime dteEndDateDate;
+        private DateTime dteEndDate;
         private int intInvoiceStatus;
         private int intTerms;
         private VALDEROLibrary.InvoiceStatus invoiceStatus;
         private bool newRecord;
         private bool blnIsDirty;
-        private List<Invoice> lstInvoiceLines = new List<Invoice>();
+        private List<Invoice> lstInvoices = new List<Invoice>();
         #endregion
 
         #region Constructors
@@ -88,12 +88,12 @@ namespace VALDERO.BusinessObjects
             DataTable records = myBase.VALDERODataTable(sqlCommand);
             //execute updated query
 
-            lstInvoiceLines.Clear();
+            lstInvoices.Clear();
 
             foreach (DataRow row in records.Rows)
             {
                 Invoice inv = new Invoice(VALDEROLibrary.toLong(row["InvoiceId"].ToString()));
-                this.lstInvoiceLines.Add(inv);
+                this.lstInvoices.Add(inv);
             }
             
         }
@@ -169,8 +169,8 @@ namespace VALDERO.BusinessObjects
         /// </summary>
         public List<Invoice> Invoices
         {
-            get { return lstInvoiceLines; }
-            set { lstInvoiceLines = value; }
+            get { return lstInvoices; }
+            set { lstInvoices = value; }
         }
 
         /// <summary>
