@@ -71,7 +71,6 @@ namespace VALDERO.BusinessObjects
 
             if (records.Rows.Count > 0)
             {
-                lngInvoiceNo = InvoiceNo;
                 lngInvId = InvoiceId;
                 lngInvoiceNo = VALDEROLibrary.toLong(records.Rows[0]["InvoiceNo"].ToString());
                 lngCustomerId = VALDEROLibrary.toLong(records.Rows[0]["CustomerId"].ToString());
@@ -472,9 +471,9 @@ namespace VALDERO.BusinessObjects
             {
                 //try update from lines and disconts to see whether there's a need to save
 
-                foreach (InvoiceLine obj in InvoiceLines)
+                foreach (InvoiceLine line in InvoiceLines)
                 {
-                    if (obj.isDirty == true)
+                    if (line.isDirty == true)
                         blnIsDirty = true;
                 }
                 return blnIsDirty;
@@ -556,11 +555,11 @@ namespace VALDERO.BusinessObjects
             if (this.newRecord)
             {
                 CreateInvoice();
-                foreach (InvoiceLine obj in this.InvoiceLines)
+                foreach (InvoiceLine line in this.InvoiceLines)
                 {
-                    obj.InvoiceNo = lngInvId;
-                    obj.Save();
-                    obj.NewRecord = false;
+                    line.InvoiceNo = lngInvId;
+                    line.Save();
+                    line.NewRecord = false;
                 } 
                 this.newRecord = false;
             }
@@ -568,10 +567,10 @@ namespace VALDERO.BusinessObjects
             {
                 UpdateInvoice();
 
-                foreach (InvoiceLine obj in this.InvoiceLines)
+                foreach (InvoiceLine line in this.InvoiceLines)
                 {
-                    obj.Save();
-                    obj.NewRecord = false;
+                    line.Save();
+                    line.NewRecord = false;
                 } 
             }
         }

@@ -201,8 +201,8 @@ namespace VALDERO.BusinessObjects
                 {
                     //Get the GST rate
                     GSTCostCentre GSTRec = new GSTCostCentre(1);
-                    decimal dblPercent = GSTRec.GSTRate;
-                    return (NetPrice - this.DiscountedAmount) * (dblPercent / 100);
+                    decimal decGSTRate = GSTRec.GSTRate;
+                    return (NetPrice - this.DiscountedAmount) * (decGSTRate / 100);
                 }
                 else
                 {
