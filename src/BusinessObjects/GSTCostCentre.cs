@@ -117,12 +117,12 @@ namespace VALDERO.BusinessObjects
         {
             //updates the selected record.
 
-            string sqlCAPS = "";
-            sqlCAPS = "UPDATE tblGSTCostCentre SET GST_RATE = " + this.decGSTRate.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", GST_CODE = '" + (this.strGSTCode ?? "").Replace("'", "''") + "' ,GST_DESC = '" +
+            string sqlCommand = "";
+            sqlCommand = "UPDATE tblGSTCostCentre SET GST_RATE = " + this.decGSTRate.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", GST_CODE = '" + (this.strGSTCode ?? "").Replace("'", "''") + "' ,GST_DESC = '" +
                         (this.strGSTDescription ?? "").Replace("'", "''") + "' WHERE GSTId = " + this.lngGSTId;
 
             //execute updated query
-            VALDEROLibrary.dataBase().executeQuery(sqlCAPS);
+            VALDEROLibrary.dataBase().executeQuery(sqlCommand);
         }
 
         private void CreateGSTCostCentre()
