@@ -94,9 +94,9 @@ namespace VALDERO.BusinessObjects
             mtblCompany = afidb.VALDERODataTable(strSQl);
             if (mtblCompany.Rows.Count > 0)
             {
-                long lng;
-                long.TryParse(mtblCompany.Rows[0]["DEF_COMPANY"].ToString(), out lng);
-                if (lng == lngCompanyId)
+                long lngDefCompany;
+                long.TryParse(mtblCompany.Rows[0]["DEF_COMPANY"].ToString(), out lngDefCompany);
+                if (lngDefCompany == lngCompanyId)
                 {
                     blnIsDefault = true;
                 }
