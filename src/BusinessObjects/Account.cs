@@ -604,7 +604,6 @@ namespace VALDERO.BusinessObjects
                 sql = sql + lngAccountId + " WHERE COMPANY_ID = " + lngCompanyId;
                 VALDEROLibrary.dataBase().executeQuery(sql);
 
-                AFIcontrol myVALDEROControl = AFIcontrol.Instance;
                 // The running application's active account follows the new default straight away.
                 myVALDEROControl.ActiveAccountId = lngAccountId;
                 myVALDEROControl.ActiveAccount = strAccountName;
@@ -631,14 +630,14 @@ namespace VALDERO.BusinessObjects
             return false;
         }
 
-        public bool isStatBalanceValid(decimal inStatBalanceValid)
+        public bool isStatBalanceValid(decimal inStatBalance)
         {
             // The same adjustment as UserBankBalance, but applied to a candidate statement amount
             // instead of the stored one.
-            decimal theOtherBalanceScore = inStatBalanceValid + decOutstandingReceivedAmount - decOutstandingPaidAmount;
-            if ((theOtherBalanceScore) == CurrBalanceMTD)
+            decimal adjustedBalance = inStatBalance + decOutstandingReceivedAmount - decOutstandingPaidAmount;
+            if ((adjustedBalance) == CurrBalanceMTD)
             {
-                if ((theOtherBalanceScore) == CurrBalanceYTD)
+                if ((adjustedBalance) == CurrBalanceYTD)
                 {
                     return true;
                 }
@@ -805,7 +804,6 @@ namespace VALDERO.BusinessObjects
             sql += " where ACCOUNT_ID = " + lngAccountId + " and TRANS_DATE >= " + queryYear;
             sql = sql + " ORDER BY TRANS_DATE ASC";
 
-            DataTable tblTans = new DataTable();
 
             decimal TotalPaidMTD = 0;
             decimal TotalPaidYTD = 0;
