@@ -30,7 +30,6 @@ namespace VALDERO {
                 this.strCOADesc = dtbl.Rows[0]["COA_DESC"].ToString();
                 this.strCOAGST = dtbl.Rows[0]["COA_GST"].ToString();
 
-                this.lngCompanyId = this.CompanyId;
                 this.strOldCOAName = this.strCOAName;
                 this.strOldCOAType = this.strCOAType;
                 this.strOldCOADesc = this.strCOADesc;
@@ -207,7 +206,7 @@ namespace VALDERO {
             strSQL = "INSERT INTO tblCOA "
                 + " ( COMPANY_ID, COA_NAME, COA_TYPE, COA_DESC, COA_GST ) VALUES "
                 + "( " + this.lngCompanyId + ", "
-                + "'" + sqlText((this.strCOAName.ToString()).ToUpper()) + "', "
+                + "'" + sqlText(this.strCOAName.ToUpper()) + "', "
                 + "'" + sqlText(this.strCOAType) + "', "
                 + "'" + (this.strCOADesc).Replace(@"'", @"''") + "', "
                 + "'" + sqlText(this.strCOAGST) + "')";
@@ -217,7 +216,7 @@ namespace VALDERO {
 
         private void updateCOA() {
             string strSQL = "";
-            strSQL = "UPDATE tblCOA SET COA_NAME = '" + sqlText((this.strCOAName.ToString()).ToUpper()) + "', "
+            strSQL = "UPDATE tblCOA SET COA_NAME = '" + sqlText(this.strCOAName.ToUpper()) + "', "
                 + "COA_TYPE = '" + sqlText(this.strCOAType) + "' ,"
                 + "COA_DESC = '" + (this.strCOADesc).Replace(@"'", @"''") + "' ,"
                 + "COA_GST = '" + sqlText(this.strCOAGST) + "' WHERE COAId = " + this.lngCOAId;
