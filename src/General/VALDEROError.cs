@@ -10,7 +10,7 @@ namespace VALDERO.General
     {
         
         private string strErrorNo;
-        private string strErrorMMessage;
+        private string strErrorMessage;
 
         /// <summary>
         /// Codes are looked up by number, so keep existing numbers unchanged and add new ones at
@@ -72,7 +72,7 @@ namespace VALDERO.General
         {
             // The number is kept as text because errorNo is exposed as a string.
             strErrorNo = Convert.ToString(errorNo);
-            strErrorMMessage = errorLists[errorNo];
+            strErrorMessage = errorLists[errorNo];
         }
 
         public string errorNo
@@ -87,7 +87,7 @@ namespace VALDERO.General
         {
             get
             {
-                return strErrorMMessage;
+                return strErrorMessage;
             }
         }
     }
