@@ -138,10 +138,10 @@ namespace VALDERO.DataObjects
             using (var connection = new SQLiteConnection(ConnStr))
             {
                 connection.Open();
-                using (SQLiteCommand fmd = connection.CreateCommand())
+                using (SQLiteCommand command = connection.CreateCommand())
                 {
-                    fmd.CommandText = string.Format("PRAGMA table_info({0})", tableName);
-                    using (var reader = fmd.ExecuteReader())
+                    command.CommandText = string.Format("PRAGMA table_info({0})", tableName);
+                    using (var reader = command.ExecuteReader())
                     {
                         var nameIndex = reader.GetOrdinal("Name");
                         while (reader.Read())
