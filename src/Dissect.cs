@@ -37,15 +37,15 @@ namespace VALDERO
         public bool Cleared;
 
         /// <summary>
-        /// Saves the current field values as line number Rows of the transaction. The caller sets
+        /// Saves the current field values as entry number EntryNo of the transaction. The caller sets
         /// both amounts to the line amount; a receipt (JNR) keeps only RecAmt and a payment only
         /// PayAmt.
         /// </summary>
-        public void save(Transact Transaction, int Rows)
+        public void save(Transact Transaction, int EntryNo)
         {
             myTransaction = Transaction;
-            Transact line = new Transact(Transaction.TransID, Rows);
-            line.EntryNo = Rows;
+            Transact line = new Transact(Transaction.TransID, EntryNo);
+            line.EntryNo = EntryNo;
             line.COAId = COAId;
             line.PaymentNo = PaymentNo;
             line.COAType = new COA(COAId).COAType;
