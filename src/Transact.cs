@@ -87,11 +87,10 @@ namespace VALDERO
             string query;
             string dteDateString;
 
-            AFIcontrol acntrl = AFIcontrol.Instance;
             // MS Access takes the id in the default DateTime text form. Other databases store it
             // as yyyyMMddHHmmss text, so the same instant must be written the same way in every
             // query.
-            if (acntrl.dbType == "MSAccess")
+            if (cntrl.dbType == "MSAccess")
             {
                 dteDateString = TransactId.ToString();
             }
@@ -117,7 +116,7 @@ namespace VALDERO
                 else
                     lngPaymentNo = 0;
 
-                if (acntrl.dbType == "MSAccess")
+                if (cntrl.dbType == "MSAccess")
                 {
                     dteTransDate = (Convert.ToDateTime(dtTransDetail.Rows[0]["TRANS_DATE"].ToString()));
                 }
@@ -162,8 +161,7 @@ namespace VALDERO
             string dteDateString = TransactId.ToString();
             AFIdbase database = VALDEROLibrary.dataBase();
 
-            AFIcontrol acntrl = AFIcontrol.Instance;
-            if (acntrl.dbType == "MSAccess")
+            if (cntrl.dbType == "MSAccess")
             {
                 dteDateString = TransactId.ToString();
             }
@@ -188,7 +186,7 @@ namespace VALDERO
                 else
                     lngPaymentNo = 0;
                 
-                if (acntrl.dbType == "MSAccess")
+                if (cntrl.dbType == "MSAccess")
                 { 
                     dteTransDate = (Convert.ToDateTime(dtTransDetail.Rows[0]["TRANS_DATE"].ToString()));
                 }
@@ -757,7 +755,6 @@ namespace VALDERO
             // the object.
             lngCompanyId = cntrol.ActiveCompanyId;
 
-            String strTransId = dteTransID.ToString();
             string s, c;
             string t, d;
 
