@@ -273,7 +273,7 @@ namespace VALDERO.BusinessObjects
             string sqlDiscounted;
             if (dBase.dbaseType() == "MSAccess")
             {
-                sqlDiscounted = (this.blnDiscounted).ToString() ?? "";
+                sqlDiscounted = this.blnDiscounted.ToString();
             }
             else
             {
@@ -283,7 +283,7 @@ namespace VALDERO.BusinessObjects
             string sqlGSTFlag;
             if (dBase.dbaseType() == "MSAccess")
             {
-                sqlGSTFlag = (this.GSTFlag).ToString() ?? "";
+                sqlGSTFlag = this.GSTFlag.ToString();
             }
             else
             {
@@ -318,7 +318,7 @@ namespace VALDERO.BusinessObjects
             string sqlDiscounted;
             if (dBase.dbaseType() == "MSAccess")
             {
-                sqlDiscounted = (this.blnDiscounted).ToString() ?? "";
+                sqlDiscounted = this.blnDiscounted.ToString();
             }
             else
             {
@@ -328,7 +328,7 @@ namespace VALDERO.BusinessObjects
             string sqlGSTFlag;
             if (dBase.dbaseType() == "MSAccess")
             {
-                sqlGSTFlag = (this.GSTFlag).ToString() ?? "";
+                sqlGSTFlag = this.GSTFlag.ToString();
             }
             else
             {
