@@ -125,11 +125,11 @@ namespace VALDERO.VALDEROMainForms
                 foreach (DataRow dr in dt.Rows)
                 {
                     RowIndex = dgPayments.Rows.Add();
-                    dgPayments.Rows[RowIndex].Cells[0].Value = Convert.ToInt32(VALDEROLibrary.StringNullVal(dr["PaymentNo"].ToString()));
-                    dgPayments.Rows[RowIndex].Cells[1].Value = VALDEROLibrary.stringDisplayDate(dr["PaymentDate"].ToString());
-                    dgPayments.Rows[RowIndex].Cells[2].Value = Convert.ToDecimal(dr["Amount"].ToString());
-                    dgPayments.Rows[RowIndex].Cells[3].Value = VALDEROLibrary.StringNullVal(dr["Ref"].ToString());
-                    dgPayments.Rows[RowIndex].Cells[4].Value = false;
+                    dgPayments.Rows[RowIndex].Cells[PAY_NO].Value = Convert.ToInt32(VALDEROLibrary.StringNullVal(dr["PaymentNo"].ToString()));
+                    dgPayments.Rows[RowIndex].Cells[PAY_DATE].Value = VALDEROLibrary.stringDisplayDate(dr["PaymentDate"].ToString());
+                    dgPayments.Rows[RowIndex].Cells[AMOUNT].Value = Convert.ToDecimal(dr["Amount"].ToString());
+                    dgPayments.Rows[RowIndex].Cells[REF].Value = VALDEROLibrary.StringNullVal(dr["Ref"].ToString());
+                    dgPayments.Rows[RowIndex].Cells[TICK].Value = false;
                 }
             }
         }
@@ -187,10 +187,9 @@ namespace VALDERO.VALDEROMainForms
                         dgRecon.Rows[RowIndex].Cells[REFNO].Value = VALDEROLibrary.StringNullVal(dr["INVNo"].ToString());
                         decPayment = Convert.ToDecimal(VALDEROLibrary.StringNullVal(dr["PaymentAmount"].ToString()));
                         dgRecon.Rows[RowIndex].Cells[INV_AMOUNT].Value = decPayment;
-                        // Column 5 is INV_NET; it is written with the gross amount here and
-                        // overwritten with the net value further down, so this line has no lasting
-                        // effect.
-                        dgRecon.Rows[RowIndex].Cells[5].Value = Convert.ToDecimal(dr["PaymentAmount"].ToString());
+                        // INV_NET is written with the gross amount here and overwritten with the
+                        // net value further down, so this line has no lasting effect.
+                        dgRecon.Rows[RowIndex].Cells[INV_NET].Value = Convert.ToDecimal(dr["PaymentAmount"].ToString());
                         dgRecon.Rows[RowIndex].Cells[CGST_FLAG].Value = VALDEROLibrary.StringNullVal(dr["GSTFlag"].ToString());
 
                         // Only the exact text "Yes" counts as GST-inclusive; any other flag,
