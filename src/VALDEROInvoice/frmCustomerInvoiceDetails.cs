@@ -271,13 +271,12 @@ namespace VALDERO.VALDEROInvoice
                 decOutstanding = Convert.ToDecimal(VALDERO.General.VALDEROLibrary.decNullVal(row["Outstanding"]).ToString());
                 dtDueDate = VALDERO.General.VALDEROLibrary.dateTransactionDate(row["DueDate"].ToString());
                 dtInvoiceDate = VALDERO.General.VALDEROLibrary.dateTransactionDate(row["InvoiceDate"].ToString());
-                Convert.ToDecimal(VALDERO.General.VALDEROLibrary.decNullVal(row["PaymentAmount"]).ToString());
                 decimal decTotalPaid = Convert.ToDecimal(VALDERO.General.VALDEROLibrary.decNullVal(row["TotalPaid"]).ToString());
 
 
-                dgCustomers.Rows[nRow].Cells[0].Value = lInvoiceNo;
-                dgCustomers.Rows[nRow].Cells[1].Value = lInvoiceId;
-                dgCustomers.Rows[nRow].Cells[2].Value = lCustomerId;
+                dgCustomers.Rows[nRow].Cells[INVOICENO].Value = lInvoiceNo;
+                dgCustomers.Rows[nRow].Cells[INVOICEID].Value = lInvoiceId;
+                dgCustomers.Rows[nRow].Cells[CUSTOMERID].Value = lCustomerId;
 
                 // Payments add up only across consecutive rows with the same InvoiceId. If an
                 // invoice's rows are not adjacent, its total starts over at each break.
@@ -293,17 +292,17 @@ namespace VALDERO.VALDEROInvoice
 
                 // Dates and amounts are stored as formatted strings in the current culture's
                 // currency format, so the grid sorts these columns as text.
-                dgCustomers.Rows[nRow].Cells[3].Value = dtInvoiceDate.ToString("dd/MM/yyyy");
-                dgCustomers.Rows[nRow].Cells[6].Value = strDatePaid;
-                dgCustomers.Rows[nRow].Cells[4].Value = decTotalCost.ToString("c");
+                dgCustomers.Rows[nRow].Cells[INVOICEDATE].Value = dtInvoiceDate.ToString("dd/MM/yyyy");
+                dgCustomers.Rows[nRow].Cells[DATEPAID].Value = strDatePaid;
+                dgCustomers.Rows[nRow].Cells[AMOUNT].Value = decTotalCost.ToString("c");
 
-                dgCustomers.Rows[nRow].Cells[5].Value = decAmountPaid.ToString("c");
+                dgCustomers.Rows[nRow].Cells[AMOUNTPAID].Value = decAmountPaid.ToString("c");
                 // Outstanding is computed from the running payment sum, not from the query's
                 // Outstanding column. For an invoice of 100.00 paid 30.00 and then 50.00, its two
                 // rows show 70.00 and 20.00, and the last row shows the balance after every
                 // payment.
-                dgCustomers.Rows[nRow].Cells[7].Value = (decTotalCost - decTotalAmountPaid).ToString("c");
-                dgCustomers.Rows[nRow].Cells[8].Value = dtDueDate.ToString("dd/MM/yyyy");
+                dgCustomers.Rows[nRow].Cells[OUTSTANDING].Value = (decTotalCost - decTotalAmountPaid).ToString("c");
+                dgCustomers.Rows[nRow].Cells[DUEDATE].Value = dtDueDate.ToString("dd/MM/yyyy");
             }
 
         }
@@ -320,9 +319,9 @@ namespace VALDERO.VALDEROInvoice
 
             int intCurrentRow = dgCustomers.CurrentRow.Index;
 
-            // Cells[1] is the hidden InvoiceId column. The invoice form is opened by that id, not
+            // INVOICEID is the hidden InvoiceId column. The invoice form is opened by that id, not
             // by the invoice number shown.
-            frmInvoice myFrmInvoice = new frmInvoice(VALDERO.General.VALDEROLibrary.toLong(VALDERO.General.VALDEROLibrary.StringNullVal(dgCustomers.Rows[intCurrentRow].Cells[1].Value).ToString()) , false);
+            frmInvoice myFrmInvoice = new frmInvoice(VALDERO.General.VALDEROLibrary.toLong(VALDERO.General.VALDEROLibrary.StringNullVal(dgCustomers.Rows[intCurrentRow].Cells[INVOICEID].Value)) , false);
 
             // The grid is reloaded whenever the invoice form reports a change, even while that
             // form is still open as a modal dialog.
@@ -350,7 +349,7 @@ namespace VALDERO.VALDEROInvoice
 
             // Called during data binding as well as on user choice. A selected value that converts
             // to 0 is taken as no customer.
-            intCustomerNo = Convert.ToInt32(VALDERO.General.VALDEROLibrary.intNullVal(cboCustomer.SelectedValue));
+            intCustomerNo = VALDERO.General.VALDEROLibrary.intNullVal(cboCustomer.SelectedValue);
 
             // A zero value skips the reload and keeps the rows already shown. The field still
             // holds 0 until a real customer is chosen.
