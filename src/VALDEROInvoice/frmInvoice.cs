@@ -485,11 +485,11 @@ namespace VALDERO.VALDEROInvoice {
 					//Set defaults for the new row
 					dgInvoiceItems.Rows[iRow].Cells[GSTFLAG].Value = "Yes";
                     dgInvoiceItems.Rows[iRow].Cells[OPTION].Value = "Line";
-					dgInvoiceItems.Rows[iRow].Cells[1].Value = getNextLineNo().ToString();
-					dgInvoiceItems.CurrentCell = dgInvoiceItems.Rows[iRow].Cells[2];
+					dgInvoiceItems.Rows[iRow].Cells[LINENO].Value = getNextLineNo().ToString();
+					dgInvoiceItems.CurrentCell = dgInvoiceItems.Rows[iRow].Cells[OPTION];
 
 					//Set Discounted amount
-					if (txtDiscount.Text.ToString().intNullVal() > 0)
+					if (txtDiscount.Text.intNullVal() > 0)
 					{
 						dgInvoiceItems.Rows[iRow].Cells[DISCOUNTFLAG].Value = true;
 						myInvoiceLine.Discounted = true;
@@ -523,7 +523,7 @@ namespace VALDERO.VALDEROInvoice {
 					mRow.Cells[QTY].Value = "";
 					mRow.Cells[UNITPRICE].Value = "";
 					mRow.Cells[NETPRICE].Value = "";
-					mRow.Cells[11].Value = "";
+					mRow.Cells[GST].Value = "";
 					mRow.Cells[DISCOUNT].Value = "";
 					mRow.Cells[DISCOUNTAMOUNT].Value = "";
 					dgInvoiceItems.CurrentCell = mRow.Cells[OPTION];
@@ -555,7 +555,7 @@ namespace VALDERO.VALDEROInvoice {
 					mRow.Cells[QTY].Value = "";
 					mRow.Cells[UNITPRICE].Value = "";
 					mRow.Cells[NETPRICE].Value = "";
-					mRow.Cells[11].Value = "";
+					mRow.Cells[GST].Value = "";
 					mRow.Cells[DISCOUNTAMOUNT].Value = "";
 					mRow.Cells[TOTALPRICE].Value = "";
 					dgInvoiceItems.CurrentCell = mRow.Cells[OPTION];
@@ -691,9 +691,9 @@ namespace VALDERO.VALDEROInvoice {
 		}
 
 
-		private bool InvoiceExists(long LineNo) 
+		private bool InvoiceExists(long InvoiceNo) 
 		{
-			string mySQL = "SELECT * FROM tblInvoice WHERE InvoiceNo =" + LineNo;
+			string mySQL = "SELECT * FROM tblInvoice WHERE InvoiceNo =" + InvoiceNo;
 			DataTable mTable = new DataTable();
 			mTable = VALDEROLibrary.dataBase().VALDERODataTable(mySQL);
 			if (mTable.Rows.Count > 0) return true;
@@ -710,14 +710,13 @@ namespace VALDERO.VALDEROInvoice {
 
 			int iRow = e.RowIndex;
 			DataGridViewRow dr = dgInvoiceItems.Rows[iRow];
-			long LineNo = VALDEROLibrary.toLong(VALDEROLibrary.intNullVal(dr.Cells[1].Value).ToString());
+			long LineNo = VALDEROLibrary.toLong(VALDEROLibrary.intNullVal(dr.Cells[LINENO].Value).ToString());
 			myInvoiceLine = getInvoiceLine(LineNo);
 			OptionType = myInvoiceLine.LineType;
-			dr.Cells[1].Value = myInvoiceLine.LineNo.ToString();
+			dr.Cells[LINENO].Value = myInvoiceLine.LineNo.ToString();
 		}
 		private void dgInvoiceItems_Validating(object sender, CancelEventArgs e) {
 			if (dgInvoiceItems.CurrentRow == null) return;
-			long iRow = dgInvoiceItems.CurrentRow.Index;
 			if (DeleteRow == true) return;
 			if (LoadRow == true) return;
 		}
@@ -844,7 +843,7 @@ namespace VALDERO.VALDEROInvoice {
 
 
 			if (!validateCell(iCol,sCellValue)) {
-				dgInvoiceItems.CurrentCell = dgInvoiceItems.Rows[iRow].Cells[3];
+				dgInvoiceItems.CurrentCell = dgInvoiceItems.Rows[iRow].Cells[QTY];
 				return false;
 			}
 
@@ -868,7 +867,7 @@ namespace VALDERO.VALDEROInvoice {
 				}
 
 				MessageBox.Show(strLineComplete, "Invoice Line Error", System.Windows.Forms.MessageBoxButtons.OK);
-				dgInvoiceItems.CurrentCell = dgInvoiceItems.Rows[iRow].Cells[3];
+				dgInvoiceItems.CurrentCell = dgInvoiceItems.Rows[iRow].Cells[QTY];
 				return false;
 			}			
 			//update the line item for the current row
@@ -905,7 +904,7 @@ namespace VALDERO.VALDEROInvoice {
 			myInvoice.CustomerId = VALDEROLibrary.intNullVal(cboCustomers.SelectedValue);
 			myInvoice.InvoiceNo = txtInvoiceNo.Text.toLong();
 			myInvoice.Terms = Convert.ToInt32(cboTerms.SelectedValue);
-			myInvoice.Discount =  Convert.ToDecimal(txtDiscount.Text.decNullVal());
+			myInvoice.Discount =  txtDiscount.Text.decNullVal();
 			myInvoiceLine.InvoiceNo = myInvoice.InvoiceId;
 			if (myInvoice.isDirty)	myInvoice.Save();
 
@@ -943,7 +942,6 @@ namespace VALDERO.VALDEROInvoice {
 				else return;
 			}
             frmDisplayCrystalReport frm = new frmDisplayCrystalReport();
-            long CompanyId = AFIcontrol.Instance.ActiveAccountId;
             frm.runInvoice(myInvoice.InvoiceId,myInvoice.InvoiceNo);
 			frm.Show();
 			frm.WindowState = FormWindowState.Maximized;
@@ -967,10 +965,8 @@ namespace VALDERO.VALDEROInvoice {
 		/// Qty cell. Adjustments also lock the discount cells.
 		/// </summary>
 		private void cb_SelectedIndexChanged(object sender, EventArgs e) {
-			string sText = ((ComboBox)sender).Text;
 			if (dgInvoiceItems.CurrentCell.ColumnIndex == OPTION) {
 				string newName = VALDEROLibrary.StringNullVal(dgInvoiceItems.CurrentCell.EditedFormattedValue);
-				int iRow = dgInvoiceItems.CurrentRow.Index.intNullVal();
 				if (newName == OptionType ) return;
 				switch (newName) 
 				{
@@ -978,19 +974,19 @@ namespace VALDERO.VALDEROInvoice {
 
 					//set the default values for the Qty
 							OptionType = "Line";
-							dgInvoiceItems.CurrentRow.Cells[3].ReadOnly = false;
-							dgInvoiceItems.CurrentRow.Cells[3].Style.BackColor = System.Drawing.Color.White;
-							dgInvoiceItems.CurrentRow.Cells[3].Style.ForeColor = System.Drawing.Color.Black;
+							dgInvoiceItems.CurrentRow.Cells[QTY].ReadOnly = false;
+							dgInvoiceItems.CurrentRow.Cells[QTY].Style.BackColor = System.Drawing.Color.White;
+							dgInvoiceItems.CurrentRow.Cells[QTY].Style.ForeColor = System.Drawing.Color.Black;
 							SendKeys.Send("{tab}");
 					return;
 				case "Service":
 					//set the default values
 						OptionType = "Service";
 						// Prepare Qty for Service
-						dgInvoiceItems.CurrentRow.Cells[3].ReadOnly = true;
-						dgInvoiceItems.CurrentRow.Cells[3].Style.BackColor = System.Drawing.Color.LightGray;
-						dgInvoiceItems.CurrentRow.Cells[3].Style.ForeColor = System.Drawing.Color.LightGray;
-						dgInvoiceItems.CurrentRow.Cells[3].Value = 1;
+						dgInvoiceItems.CurrentRow.Cells[QTY].ReadOnly = true;
+						dgInvoiceItems.CurrentRow.Cells[QTY].Style.BackColor = System.Drawing.Color.LightGray;
+						dgInvoiceItems.CurrentRow.Cells[QTY].Style.ForeColor = System.Drawing.Color.LightGray;
+						dgInvoiceItems.CurrentRow.Cells[QTY].Value = 1;
 						myInvoiceLine.Qty = 1;
 						SendKeys.Send("{tab}");
 						SendKeys.Send("{tab}");
@@ -1053,9 +1049,9 @@ namespace VALDERO.VALDEROInvoice {
 			if (dgInvoiceItems.CurrentCell != null && dgInvoiceItems.CurrentCell.ColumnIndex == DISCOUNTFLAG)
 			{
 				dgInvoiceItems.EndEdit();
-				long LineNo = VALDEROLibrary.toLong(VALDEROLibrary.intNullVal(dgInvoiceItems.CurrentRow.Cells[1].Value).ToString());
+				long LineNo = VALDEROLibrary.toLong(VALDEROLibrary.intNullVal(dgInvoiceItems.CurrentRow.Cells[LINENO].Value).ToString());
 				myInvoiceLine = getInvoiceLine(LineNo);
-				bool Discounted = Convert.ToBoolean(VALDEROLibrary.StringNullVal(dgInvoiceItems.CurrentRow.Cells[6].Value));
+				bool Discounted = Convert.ToBoolean(VALDEROLibrary.StringNullVal(dgInvoiceItems.CurrentRow.Cells[DISCOUNTFLAG].Value));
 				myInvoiceLine.Discounted = Discounted;
 				fillDataGrid();
 
@@ -1090,7 +1086,6 @@ namespace VALDERO.VALDEROInvoice {
 		private bool CheckPayments() 
 		{
 			AFIdbase Db = VALDEROLibrary.dataBase();
-			DataTable dt = new DataTable();
 			string sql = "SELECT * FROM tblInvoicePayment WHERE InvoiceNo = " +  myInvoice.InvoiceId;
 				if (Db.VALDERODataTable(sql).Rows.Count > 0) return true;
 			return false;
