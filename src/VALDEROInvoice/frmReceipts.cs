@@ -209,7 +209,6 @@ namespace VALDERO.VALDEROInvoice
             // initPayment ends in AdjustTransGrid, which rebuilds dgTrans rows 0 to 2. The preset
             // codes below must therefore come after it, or they would be wiped.
             initPayment();
-            long CompanyId = AFIcontrol.Instance.ActiveCompanyId;
 
             //Populate the COA fields if passed from the cashbook
             if (COAGST != -1)
@@ -264,7 +263,7 @@ namespace VALDERO.VALDEROInvoice
             {
                 customerId = VALDEROLibrary.toLong(VALDEROLibrary.intNullVal(dtPayment.Rows[0]["CustomerId"]).ToString());
                 amount = Convert.ToDecimal(VALDEROLibrary.decNullVal(dtPayment.Rows[0]["Amount"]).ToString());
-                paymentMethod = VALDEROLibrary.StringNullVal(dtPayment.Rows[0]["PaymentMethod"]).ToString();
+                paymentMethod = VALDEROLibrary.StringNullVal(dtPayment.Rows[0]["PaymentMethod"]);
                 strDate = VALDEROLibrary.StringNullVal(VALDEROLibrary.stringDisplayDate(dtPayment.Rows[0]["PaymentDate"].ToString()));
                 strRef = VALDEROLibrary.StringNullVal(dtPayment.Rows[0]["Ref"].ToString());                 
             }
@@ -306,7 +305,7 @@ namespace VALDERO.VALDEROInvoice
             {
                 amount = Convert.ToDecimal(VALDEROLibrary.decNullVal(drPayment["PaymentAmount"]).ToString());
                 decimal outstanding = Convert.ToDecimal(VALDEROLibrary.decNullVal(drPayment["InvoiceOutstanding"]).ToString());
-                string gstFlag = VALDEROLibrary.StringNullVal(drPayment["GSTFlag"]).ToString();
+                string gstFlag = VALDEROLibrary.StringNullVal(drPayment["GSTFlag"]);
                 decimal gstValue = decimal.Zero;
                 if (gstFlag == "Yes")
                 {
@@ -327,12 +326,12 @@ namespace VALDERO.VALDEROInvoice
                 dgPayment.Rows[newRow].Cells[OUTSTANDING].Value = Convert.ToDecimal(VALDEROLibrary.decNullVal(drPayment["InvoiceOutstanding"]).ToString());
                 dgPayment.Rows[newRow].Cells[OUTSTANDINGGST].Value = gstValue;
                 dgPayment.Rows[newRow].Cells[GSTFLAG].Value = gstFlag;
-                dgPayment.Rows[newRow].Cells[REFNO].Value = VALDEROLibrary.StringNullVal(drPayment["Ref"]).ToString();
+                dgPayment.Rows[newRow].Cells[REFNO].Value = VALDEROLibrary.StringNullVal(drPayment["Ref"]);
 
             }
 
             string strStatus = VALDEROLibrary.ConvertStatus(cboStatus.SelectedItem.ToString()).ToString();
-            int ID = Convert.ToInt32(VALDEROLibrary.intNullVal(cboCustomers.SelectedValue));
+            int ID = VALDEROLibrary.intNullVal(cboCustomers.SelectedValue);
 
             // The status filter here is always Unpaid, whatever cboStatus shows.
             sql = " SELECT * FROM tblInvoice WHERE CustomerID = " + ID + " AND CompanyId = " + myProjectControl.ActiveCompanyId + " AND InvoiceStatus = 'Unpaid' ";
@@ -343,7 +342,7 @@ namespace VALDERO.VALDEROInvoice
             {
                 foreach (DataRow drPayment in dtPayment.Rows)
                 {
-                    long invNumber = VALDEROLibrary.toLong(VALDEROLibrary.intNullVal(drPayment["InvoiceId"]).ToString());
+                    long invoiceId = VALDEROLibrary.toLong(VALDEROLibrary.intNullVal(drPayment["InvoiceId"]).ToString());
                     long invoiceNo = VALDEROLibrary.toLong(VALDEROLibrary.intNullVal(drPayment["InvoiceNo"]).ToString());
                     decimal totalGST = Convert.ToDecimal(VALDEROLibrary.decNullVal(drPayment["TotalCostGST"]).ToString());
                     decimal totalNonGST = Convert.ToDecimal(VALDEROLibrary.decNullVal(drPayment["TotalCostNonGST"]).ToString());
@@ -362,7 +361,7 @@ namespace VALDERO.VALDEROInvoice
                         {
                             int newRow = dgPayment.Rows.Add();
                             dgPayment.Rows[newRow].Cells[INVOICENO].Value = invoiceNo;
-                            dgPayment.Rows[newRow].Cells[INVOICEID].Value = invNumber;
+                            dgPayment.Rows[newRow].Cells[INVOICEID].Value = invoiceId;
                             // Unallocated invoice rows carry no payment date.
                             dgPayment.Rows[newRow].Cells[DATE].Value = "";
 
@@ -383,7 +382,7 @@ namespace VALDERO.VALDEROInvoice
                             int newRow = dgPayment.Rows.Add();
 
                             dgPayment.Rows[newRow].Cells[INVOICENO].Value = invoiceNo;
-                            dgPayment.Rows[newRow].Cells[INVOICEID].Value = invNumber;
+                            dgPayment.Rows[newRow].Cells[INVOICEID].Value = invoiceId;
                             dgPayment.Rows[newRow].Cells[DATE].Value = "";
 
 
@@ -492,7 +491,7 @@ namespace VALDERO.VALDEROInvoice
             string strSQL = "";
             AFIcontrol myProjectControl = AFIcontrol.Instance;
 
-            int ID = Convert.ToInt32(VALDEROLibrary.intNullVal(cboCustomers.SelectedValue));
+            int ID = VALDEROLibrary.intNullVal(cboCustomers.SelectedValue);
             // Zero means no customer is selected. The grid is then left as it was.
             if (ID == 0)
             {
@@ -523,7 +522,7 @@ namespace VALDERO.VALDEROInvoice
             {
                 foreach (DataRow drTable in dTable.Rows)
                 {
-                    long invNumber = VALDEROLibrary.toLong(VALDEROLibrary.intNullVal(drTable["InvoiceId"]).ToString());
+                    long invoiceId = VALDEROLibrary.toLong(VALDEROLibrary.intNullVal(drTable["InvoiceId"]).ToString());
                     long invoiceNo = VALDEROLibrary.toLong(VALDEROLibrary.intNullVal(drTable["InvoiceNo"]).ToString());
                     decimal totalGST = Convert.ToDecimal(VALDEROLibrary.decNullVal(drTable["TotalCostGST"]).ToString());
                     decimal totalNonGST = Convert.ToDecimal(VALDEROLibrary.decNullVal(drTable["TotalCostNonGST"]).ToString());
@@ -539,7 +538,7 @@ namespace VALDERO.VALDEROInvoice
                         int newRow = dgPayment.Rows.Add();
 
                         dgPayment.Rows[newRow].Cells[INVOICENO].Value = invoiceNo;
-                        dgPayment.Rows[newRow].Cells[INVOICEID].Value = invNumber;
+                        dgPayment.Rows[newRow].Cells[INVOICEID].Value = invoiceId;
                         dgPayment.Rows[newRow].Cells[DATE].Value = dtInvoiceDate.ToString("dd/MM/yyyy");
 
                         dgPayment.Rows[newRow].Cells[OWING].Value = (totalGST + gst);
@@ -557,7 +556,7 @@ namespace VALDERO.VALDEROInvoice
                         int newRow = dgPayment.Rows.Add();
 
                         dgPayment.Rows[newRow].Cells[INVOICENO].Value = invoiceNo;
-                        dgPayment.Rows[newRow].Cells[INVOICEID].Value = invNumber;
+                        dgPayment.Rows[newRow].Cells[INVOICEID].Value = invoiceId;
                         dgPayment.Rows[newRow].Cells[DATE].Value = dtInvoiceDate.ToString("dd/MM/yyyy");
 
                         dgPayment.Rows[newRow].Cells[OWING].Value = totalNonGST;
@@ -648,16 +647,16 @@ namespace VALDERO.VALDEROInvoice
         {
             decimal amountPaid = decimal.Zero;
 
-            if (txtAmount.Text.ToString().Trim() != "")
+            if (txtAmount.Text.Trim() != "")
             {
-                if (!VALDEROLibrary.isNumericDecimal(txtAmount.Text.ToString()))
+                if (!VALDEROLibrary.isNumericDecimal(txtAmount.Text))
                     return;
             }
 
-            if (txtAmount.Text.ToString().Trim() == "")
+            if (txtAmount.Text.Trim() == "")
                 amountPaid = decimal.Zero;
             else
-                amountPaid = Convert.ToDecimal(txtAmount.Text.ToString());
+                amountPaid = Convert.ToDecimal(txtAmount.Text);
 
             if (AutoEdit == true)
                 AdjustPayment(amountPaid);
@@ -958,7 +957,7 @@ namespace VALDERO.VALDEROInvoice
             DataGridViewRow dgrPayment = dgPayment.Rows[e.RowIndex];
 
             string strValue = dgrPayment.Cells[AMOUNTPAID].EditedFormattedValue.ToString();
-            string strOldValue = VALDEROLibrary.StringZeroValue(dgrPayment.Cells[AMOUNTPAID].Value).ToString();
+            string strOldValue = VALDEROLibrary.StringZeroValue(dgrPayment.Cells[AMOUNTPAID].Value);
 
             // A non-numeric entry is refused and the cell stays in edit mode.
             if (VALDEROLibrary.isNumericDecimal( strValue ) == false)
@@ -1027,8 +1026,7 @@ namespace VALDERO.VALDEROInvoice
             // Paid in full: nothing is left outstanding on this row.
             if (decNewValue == recalOutstanding)
             {
-                decimal paymentAmount = 0;
-                dgrPayment.Cells[OUTSTANDING].Value = paymentAmount;
+                dgrPayment.Cells[OUTSTANDING].Value = decimal.Zero;
                 dgrPayment.Cells[OUTSTANDINGGST].Value = 0;
 
                 txtUnallocated.Text = calcUnallocatedFunds().ToString();
@@ -1110,7 +1108,7 @@ namespace VALDERO.VALDEROInvoice
 
             decimal recalOutstanding = calcUnallocatedFunds();
 
-            decimal amount = Convert.ToDecimal(VALDEROLibrary.decNullVal(this.txtAmount.Text));
+            decimal amount = VALDEROLibrary.decNullVal(this.txtAmount.Text);
             if (amount == decimal.Zero)
             {
                 MessageBox.Show("You must enter an amount.", "Input Error", MessageBoxButtons.OK);
@@ -1206,8 +1204,8 @@ namespace VALDERO.VALDEROInvoice
 
             foreach (DataGridViewRow dgrPayment in dgPayment.Rows)
             {
-                // Cell 6 is AMOUNTPAID. Rows with nothing paid are not saved.
-                decAmount = Convert.ToDecimal(VALDEROLibrary.StringZeroValue(dgrPayment.Cells[6].Value));
+                // Rows with nothing paid are not saved.
+                decAmount = Convert.ToDecimal(VALDEROLibrary.StringZeroValue(dgrPayment.Cells[AMOUNTPAID].Value));
                 if (decAmount != decimal.Zero)
                 {
                     InvoicePayment invPayment;
@@ -1234,19 +1232,19 @@ namespace VALDERO.VALDEROInvoice
                 {
                     foreach (DataGridViewRow dgrTransPay in dgTrans.Rows)
                     {
-                        decimal decTransAmount = Convert.ToDecimal(VALDEROLibrary.decNullVal(dgrTransPay.Cells[6].Value));
+                        decimal decTransAmount = VALDEROLibrary.decNullVal(dgrTransPay.Cells[6].Value);
                         // Rows with a zero net amount, such as an unused GST or unallocated line,
                         // produce no cashbook entry.
                         if (decTransAmount != decimal.Zero)
                         {
                             VALDERO.General.InvPayment myPay;
-                            myPay.InvoiceDate = VALDEROLibrary.StringNullVal(this.txtDate.Text.ToString());
+                            myPay.InvoiceDate = VALDEROLibrary.StringNullVal(this.txtDate.Text);
                             myPay.Payer = VALDEROLibrary.StringNullVal(dgrTransPay.Cells[1].Value);
                             myPay.COA = VALDEROLibrary.StringNullVal(dgrTransPay.Cells[2].Value);
                             myPay.COADesc = VALDEROLibrary.StringNullVal(dgrTransPay.Cells[3].Value);
                             myPay.RefNo = VALDEROLibrary.StringNullVal(dgrTransPay.Cells[5].Value);
-                            myPay.Amount = Convert.ToDecimal(VALDEROLibrary.decNullVal(dgrTransPay.Cells[6].Value));
-                            myPay.GST = Convert.ToDecimal(VALDEROLibrary.decNullVal(dgrTransPay.Cells[7].Value));
+                            myPay.Amount = VALDEROLibrary.decNullVal(dgrTransPay.Cells[6].Value);
+                            myPay.GST = VALDEROLibrary.decNullVal(dgrTransPay.Cells[7].Value);
                             myPay.COAId = VALDEROLibrary.intNullVal(VALDEROLibrary.decNullVal(dgrTransPay.Cells[9].Value));
                             myPay.PaymentNo = PaymentNo;
                             ListPayments.Add(myPay);
@@ -1274,7 +1272,7 @@ namespace VALDERO.VALDEROInvoice
            
             foreach (DataGridViewRow dgrPay in dgTrans.Rows)
             {
-                decPay = Convert.ToDecimal(VALDEROLibrary.decNullVal(dgrPay.Cells[6].Value));
+                decPay = VALDEROLibrary.decNullVal(dgrPay.Cells[6].Value);
                 strCOA = VALDEROLibrary.StringNullVal(dgrPay.Cells[2].Value);                
 
                 if (decPay > decimal.Zero)
@@ -1512,7 +1510,7 @@ namespace VALDERO.VALDEROInvoice
             if (dgPayment.CurrentRow == null)
                 return;
             int selRow = dgPayment.CurrentRow.Index;
-            long invoiceID = VALDEROLibrary.toLong(VALDEROLibrary.StringNullVal(dgPayment.Rows[selRow].Cells[INVOICEID].Value).ToString());
+            long invoiceID = VALDEROLibrary.toLong(VALDEROLibrary.StringNullVal(dgPayment.Rows[selRow].Cells[INVOICEID].Value));
 
             frmInvoice fInvoice = new frmInvoice(invoiceID, true);
             fInvoice.InvoiceChanged += new System.EventHandler(InvoiceChanged);            
@@ -1531,7 +1529,7 @@ namespace VALDERO.VALDEROInvoice
             decimal decAmount = decimal.Zero;
 
             selRow = dgPayment.CurrentRow.Index;
-            long invoiceID = VALDEROLibrary.toLong(VALDEROLibrary.StringNullVal(dgPayment.Rows[selRow].Cells[INVOICEID].Value).ToString());
+            long invoiceID = VALDEROLibrary.toLong(VALDEROLibrary.StringNullVal(dgPayment.Rows[selRow].Cells[INVOICEID].Value));
             decAmount = Convert.ToDecimal(VALDEROLibrary.StringZeroValue(txtAmount.Text));
 
             Invoice MyInvoice = new Invoice(invoiceID);
