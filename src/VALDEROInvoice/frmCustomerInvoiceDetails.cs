@@ -262,16 +262,16 @@ namespace VALDERO.VALDEROInvoice
                 // every value.
                 int nRow = dgCustomers.Rows.Add();
 
-                lInvoiceId = VALDERO.General.VALDEROLibrary.toLong(VALDERO.General.VALDEROLibrary.intNullVal(row["InvoiceId"]).ToString());
-                lCustomerId = VALDERO.General.VALDEROLibrary.toLong(VALDERO.General.VALDEROLibrary.intNullVal(row["CustomerId"]).ToString());
-                lInvoiceNo = VALDERO.General.VALDEROLibrary.toLong(VALDERO.General.VALDEROLibrary.intNullVal(row["InvoiceNo"]).ToString());
-                decTotalCost = Convert.ToDecimal(VALDERO.General.VALDEROLibrary.decNullVal(row["TotalCost"]).ToString());
-                decAmountPaid = Convert.ToDecimal(VALDERO.General.VALDEROLibrary.decNullVal(row["PaymentAmount"]).ToString());
+                lInvoiceId = VALDERO.General.VALDEROLibrary.intNullVal(row["InvoiceId"]);
+                lCustomerId = VALDERO.General.VALDEROLibrary.intNullVal(row["CustomerId"]);
+                lInvoiceNo = VALDERO.General.VALDEROLibrary.intNullVal(row["InvoiceNo"]);
+                decTotalCost = VALDERO.General.VALDEROLibrary.decNullVal(row["TotalCost"]);
+                decAmountPaid = VALDERO.General.VALDEROLibrary.decNullVal(row["PaymentAmount"]);
                 strDatePaid = VALDERO.General.VALDEROLibrary.StringNullVal(row["PaymentDate"].ToString());
-                decOutstanding = Convert.ToDecimal(VALDERO.General.VALDEROLibrary.decNullVal(row["Outstanding"]).ToString());
+                decOutstanding = VALDERO.General.VALDEROLibrary.decNullVal(row["Outstanding"]);
                 dtDueDate = VALDERO.General.VALDEROLibrary.dateTransactionDate(row["DueDate"].ToString());
                 dtInvoiceDate = VALDERO.General.VALDEROLibrary.dateTransactionDate(row["InvoiceDate"].ToString());
-                decimal decTotalPaid = Convert.ToDecimal(VALDERO.General.VALDEROLibrary.decNullVal(row["TotalPaid"]).ToString());
+                decimal decTotalPaid = VALDERO.General.VALDEROLibrary.decNullVal(row["TotalPaid"]);
 
 
                 dgCustomers.Rows[nRow].Cells[INVOICENO].Value = lInvoiceNo;

@@ -710,7 +710,7 @@ namespace VALDERO.VALDEROInvoice {
 
 			int iRow = e.RowIndex;
 			DataGridViewRow dr = dgInvoiceItems.Rows[iRow];
-			long LineNo = VALDEROLibrary.toLong(VALDEROLibrary.intNullVal(dr.Cells[LINENO].Value).ToString());
+			long LineNo = VALDEROLibrary.intNullVal(dr.Cells[LINENO].Value);
 			myInvoiceLine = getInvoiceLine(LineNo);
 			OptionType = myInvoiceLine.LineType;
 			dr.Cells[LINENO].Value = myInvoiceLine.LineNo.ToString();
@@ -1049,7 +1049,7 @@ namespace VALDERO.VALDEROInvoice {
 			if (dgInvoiceItems.CurrentCell != null && dgInvoiceItems.CurrentCell.ColumnIndex == DISCOUNTFLAG)
 			{
 				dgInvoiceItems.EndEdit();
-				long LineNo = VALDEROLibrary.toLong(VALDEROLibrary.intNullVal(dgInvoiceItems.CurrentRow.Cells[LINENO].Value).ToString());
+				long LineNo = VALDEROLibrary.intNullVal(dgInvoiceItems.CurrentRow.Cells[LINENO].Value);
 				myInvoiceLine = getInvoiceLine(LineNo);
 				bool Discounted = Convert.ToBoolean(VALDEROLibrary.StringNullVal(dgInvoiceItems.CurrentRow.Cells[DISCOUNTFLAG].Value));
 				myInvoiceLine.Discounted = Discounted;

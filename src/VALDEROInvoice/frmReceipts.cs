@@ -261,8 +261,8 @@ namespace VALDERO.VALDEROInvoice
             // If no header row is found, customerId stays 0 and the amount stays zero.
             if (dtPayment.Rows.Count > 0)
             {
-                customerId = VALDEROLibrary.toLong(VALDEROLibrary.intNullVal(dtPayment.Rows[0]["CustomerId"]).ToString());
-                amount = Convert.ToDecimal(VALDEROLibrary.decNullVal(dtPayment.Rows[0]["Amount"]).ToString());
+                customerId = VALDEROLibrary.intNullVal(dtPayment.Rows[0]["CustomerId"]);
+                amount = VALDEROLibrary.decNullVal(dtPayment.Rows[0]["Amount"]);
                 paymentMethod = VALDEROLibrary.StringNullVal(dtPayment.Rows[0]["PaymentMethod"]);
                 strDate = VALDEROLibrary.StringNullVal(VALDEROLibrary.stringDisplayDate(dtPayment.Rows[0]["PaymentDate"].ToString()));
                 strRef = VALDEROLibrary.StringNullVal(dtPayment.Rows[0]["Ref"].ToString());                 
@@ -303,8 +303,8 @@ namespace VALDERO.VALDEROInvoice
 
             foreach (DataRow drPayment in dtPayment.Rows)
             {
-                amount = Convert.ToDecimal(VALDEROLibrary.decNullVal(drPayment["PaymentAmount"]).ToString());
-                decimal outstanding = Convert.ToDecimal(VALDEROLibrary.decNullVal(drPayment["InvoiceOutstanding"]).ToString());
+                amount = VALDEROLibrary.decNullVal(drPayment["PaymentAmount"]);
+                decimal outstanding = VALDEROLibrary.decNullVal(drPayment["InvoiceOutstanding"]);
                 string gstFlag = VALDEROLibrary.StringNullVal(drPayment["GSTFlag"]);
                 decimal gstValue = decimal.Zero;
                 if (gstFlag == "Yes")
@@ -316,14 +316,14 @@ namespace VALDERO.VALDEROInvoice
                 // other invoices.
                 int newRow = dgPayment.Rows.Add();
 
-                dgPayment.Rows[newRow].Cells[INVOICEID].Value = VALDEROLibrary.toLong(VALDEROLibrary.intNullVal(drPayment["InvoiceId"]).ToString());
-                dgPayment.Rows[newRow].Cells[INVOICENO].Value = VALDEROLibrary.toLong(VALDEROLibrary.intNullVal(drPayment["InvoiceNo"]).ToString());
+                dgPayment.Rows[newRow].Cells[INVOICEID].Value = (long)VALDEROLibrary.intNullVal(drPayment["InvoiceId"]);
+                dgPayment.Rows[newRow].Cells[INVOICENO].Value = (long)VALDEROLibrary.intNullVal(drPayment["InvoiceNo"]);
                 dgPayment.Rows[newRow].Cells[DATE].Value =  VALDEROLibrary.dateTransactionDate(drPayment["PaymentDate"].ToString());
-                dgPayment.Rows[newRow].Cells[OWING].Value = Convert.ToDecimal(VALDEROLibrary.decNullVal(drPayment["Owing"]).ToString());
+                dgPayment.Rows[newRow].Cells[OWING].Value = VALDEROLibrary.decNullVal(drPayment["Owing"]);
                 dgPayment.Rows[newRow].Cells[AMOUNTPAID].Value = amount;
-                dgPayment.Rows[newRow].Cells[INVOICEOUTSTANDING].Value = Convert.ToDecimal(VALDEROLibrary.decNullVal(drPayment["InvoiceOutstanding"]).ToString());
-                dgPayment.Rows[newRow].Cells[OWINGGST].Value = Convert.ToDecimal(VALDEROLibrary.decNullVal(drPayment["OwingGST"]).ToString());
-                dgPayment.Rows[newRow].Cells[OUTSTANDING].Value = Convert.ToDecimal(VALDEROLibrary.decNullVal(drPayment["InvoiceOutstanding"]).ToString());
+                dgPayment.Rows[newRow].Cells[INVOICEOUTSTANDING].Value = VALDEROLibrary.decNullVal(drPayment["InvoiceOutstanding"]);
+                dgPayment.Rows[newRow].Cells[OWINGGST].Value = VALDEROLibrary.decNullVal(drPayment["OwingGST"]);
+                dgPayment.Rows[newRow].Cells[OUTSTANDING].Value = VALDEROLibrary.decNullVal(drPayment["InvoiceOutstanding"]);
                 dgPayment.Rows[newRow].Cells[OUTSTANDINGGST].Value = gstValue;
                 dgPayment.Rows[newRow].Cells[GSTFLAG].Value = gstFlag;
                 dgPayment.Rows[newRow].Cells[REFNO].Value = VALDEROLibrary.StringNullVal(drPayment["Ref"]);
@@ -342,14 +342,14 @@ namespace VALDERO.VALDEROInvoice
             {
                 foreach (DataRow drPayment in dtPayment.Rows)
                 {
-                    long invoiceId = VALDEROLibrary.toLong(VALDEROLibrary.intNullVal(drPayment["InvoiceId"]).ToString());
-                    long invoiceNo = VALDEROLibrary.toLong(VALDEROLibrary.intNullVal(drPayment["InvoiceNo"]).ToString());
-                    decimal totalGST = Convert.ToDecimal(VALDEROLibrary.decNullVal(drPayment["TotalCostGST"]).ToString());
-                    decimal totalNonGST = Convert.ToDecimal(VALDEROLibrary.decNullVal(drPayment["TotalCostNonGST"]).ToString());
-                    decimal gst = Convert.ToDecimal(VALDEROLibrary.decNullVal(drPayment["TotalGST"]).ToString());
+                    long invoiceId = VALDEROLibrary.intNullVal(drPayment["InvoiceId"]);
+                    long invoiceNo = VALDEROLibrary.intNullVal(drPayment["InvoiceNo"]);
+                    decimal totalGST = VALDEROLibrary.decNullVal(drPayment["TotalCostGST"]);
+                    decimal totalNonGST = VALDEROLibrary.decNullVal(drPayment["TotalCostNonGST"]);
+                    decimal gst = VALDEROLibrary.decNullVal(drPayment["TotalGST"]);
                     DateTime dtInvoiceDate = VALDEROLibrary.dateTransactionDate(drPayment["InvoiceDate"].ToString());
-                    decimal AmountPaidGST = Convert.ToDecimal(VALDEROLibrary.decNullVal(drPayment["AmountPaidGST"]).ToString());
-                    decimal AmountPaidNonGST = Convert.ToDecimal(VALDEROLibrary.decNullVal(drPayment["AmountPaidNonGST"]).ToString());
+                    decimal AmountPaidGST = VALDEROLibrary.decNullVal(drPayment["AmountPaidGST"]);
+                    decimal AmountPaidNonGST = VALDEROLibrary.decNullVal(drPayment["AmountPaidNonGST"]);
 
                     // Skip any invoice part already added from this payment's allocations, so that
                     // each invoice and flag pair appears only once.
@@ -522,14 +522,14 @@ namespace VALDERO.VALDEROInvoice
             {
                 foreach (DataRow drTable in dTable.Rows)
                 {
-                    long invoiceId = VALDEROLibrary.toLong(VALDEROLibrary.intNullVal(drTable["InvoiceId"]).ToString());
-                    long invoiceNo = VALDEROLibrary.toLong(VALDEROLibrary.intNullVal(drTable["InvoiceNo"]).ToString());
-                    decimal totalGST = Convert.ToDecimal(VALDEROLibrary.decNullVal(drTable["TotalCostGST"]).ToString());
-                    decimal totalNonGST = Convert.ToDecimal(VALDEROLibrary.decNullVal(drTable["TotalCostNonGST"]).ToString());
-                    decimal gst = Convert.ToDecimal(VALDEROLibrary.decNullVal(drTable["TotalGST"]).ToString());
+                    long invoiceId = VALDEROLibrary.intNullVal(drTable["InvoiceId"]);
+                    long invoiceNo = VALDEROLibrary.intNullVal(drTable["InvoiceNo"]);
+                    decimal totalGST = VALDEROLibrary.decNullVal(drTable["TotalCostGST"]);
+                    decimal totalNonGST = VALDEROLibrary.decNullVal(drTable["TotalCostNonGST"]);
+                    decimal gst = VALDEROLibrary.decNullVal(drTable["TotalGST"]);
                     DateTime dtInvoiceDate = VALDEROLibrary.dateTransactionDate(drTable["InvoiceDate"].ToString());
-                    decimal AmountPaidGST = Convert.ToDecimal(VALDEROLibrary.decNullVal(drTable["AmountPaidGST"]).ToString());
-                    decimal AmountPaidNonGST = Convert.ToDecimal(VALDEROLibrary.decNullVal(drTable["AmountPaidNonGST"]).ToString());
+                    decimal AmountPaidGST = VALDEROLibrary.decNullVal(drTable["AmountPaidGST"]);
+                    decimal AmountPaidNonGST = VALDEROLibrary.decNullVal(drTable["AmountPaidNonGST"]);
 
                     // Taxed part: owing is cost plus GST, less whatever has already been paid
                     // against the GST part.
