@@ -904,9 +904,9 @@ namespace VALDERO.VALDEROInvoice
 
             foreach (DataGridViewRow dgrTrans in dgTrans.Rows)
             {
-                if (VALDEROLibrary.StringNullVal(dgrTrans.Cells[INVOICENO].Value) != ("") )
+                if (VALDEROLibrary.StringNullVal(dgrTrans.Cells[0].Value) != ("") )
                 {
-                    dgrTrans.Cells[INVOICENO].Value = strDate;                    
+                    dgrTrans.Cells[0].Value = strDate;                    
                 }
             }
 
