@@ -209,7 +209,6 @@ namespace VALDERO.VALDEROInvoice
             // initPayment ends in AdjustTransGrid, which rebuilds dgTrans rows 0 to 2. The preset
             // codes below must therefore come after it, or they would be wiped.
             initPayment();
-            long CompanyId = AFIcontrol.Instance.ActiveCompanyId;
 
             //Populate the COA fields if passed from the cashbook
             if (COAGST != -1)
@@ -262,9 +261,9 @@ namespace VALDERO.VALDEROInvoice
             // If no header row is found, customerId stays 0 and the amount stays zero.
             if (dtPayment.Rows.Count > 0)
             {
-                customerId = VALDEROLibrary.toLong(VALDEROLibrary.intNullVal(dtPayment.Rows[0]["CustomerId"]).ToString());
-                amount = Convert.ToDecimal(VALDEROLibrary.decNullVal(dtPayment.Rows[0]["Amount"]).ToString());
-                paymentMethod = VALDEROLibrary.StringNullVal(dtPayment.Rows[0]["PaymentMethod"]).ToString();
+                customerId = VALDEROLibrary.intNullVal(dtPayment.Rows[0]["CustomerId"]);
+                amount = VALDEROLibrary.decNullVal(dtPayment.Rows[0]["Amount"]);
+                paymentMethod = VALDEROLibrary.StringNullVal(dtPayment.Rows[0]["PaymentMethod"]);
                 strDate = VALDEROLibrary.StringNullVal(VALDEROLibrary.stringDisplayDate(dtPayment.Rows[0]["PaymentDate"].ToString()));
                 strRef = VALDEROLibrary.StringNullVal(dtPayment.Rows[0]["Ref"].ToString());                 
             }
@@ -304,9 +303,9 @@ namespace VALDERO.VALDEROInvoice
 
             foreach (DataRow drPayment in dtPayment.Rows)
             {
-                amount = Convert.ToDecimal(VALDEROLibrary.decNullVal(drPayment["PaymentAmount"]).ToString());
-                decimal outstanding = Convert.ToDecimal(VALDEROLibrary.decNullVal(drPayment["InvoiceOutstanding"]).ToString());
-                string gstFlag = VALDEROLibrary.StringNullVal(drPayment["GSTFlag"]).ToString();
+                amount = VALDEROLibrary.decNullVal(drPayment["PaymentAmount"]);
+                decimal outstanding = VALDEROLibrary.decNullVal(drPayment["InvoiceOutstanding"]);
+                string gstFlag = VALDEROLibrary.StringNullVal(drPayment["GSTFlag"]);
                 decimal gstValue = decimal.Zero;
                 if (gstFlag == "Yes")
                 {
@@ -317,22 +316,22 @@ namespace VALDERO.VALDEROInvoice
                 // other invoices.
                 int newRow = dgPayment.Rows.Add();
 
-                dgPayment.Rows[newRow].Cells[INVOICEID].Value = VALDEROLibrary.toLong(VALDEROLibrary.intNullVal(drPayment["InvoiceId"]).ToString());
-                dgPayment.Rows[newRow].Cells[INVOICENO].Value = VALDEROLibrary.toLong(VALDEROLibrary.intNullVal(drPayment["InvoiceNo"]).ToString());
+                dgPayment.Rows[newRow].Cells[INVOICEID].Value = (long)VALDEROLibrary.intNullVal(drPayment["InvoiceId"]);
+                dgPayment.Rows[newRow].Cells[INVOICENO].Value = (long)VALDEROLibrary.intNullVal(drPayment["InvoiceNo"]);
                 dgPayment.Rows[newRow].Cells[DATE].Value =  VALDEROLibrary.dateTransactionDate(drPayment["PaymentDate"].ToString());
-                dgPayment.Rows[newRow].Cells[OWING].Value = Convert.ToDecimal(VALDEROLibrary.decNullVal(drPayment["Owing"]).ToString());
+                dgPayment.Rows[newRow].Cells[OWING].Value = VALDEROLibrary.decNullVal(drPayment["Owing"]);
                 dgPayment.Rows[newRow].Cells[AMOUNTPAID].Value = amount;
-                dgPayment.Rows[newRow].Cells[INVOICEOUTSTANDING].Value = Convert.ToDecimal(VALDEROLibrary.decNullVal(drPayment["InvoiceOutstanding"]).ToString());
-                dgPayment.Rows[newRow].Cells[OWINGGST].Value = Convert.ToDecimal(VALDEROLibrary.decNullVal(drPayment["OwingGST"]).ToString());
-                dgPayment.Rows[newRow].Cells[OUTSTANDING].Value = Convert.ToDecimal(VALDEROLibrary.decNullVal(drPayment["InvoiceOutstanding"]).ToString());
+                dgPayment.Rows[newRow].Cells[INVOICEOUTSTANDING].Value = VALDEROLibrary.decNullVal(drPayment["InvoiceOutstanding"]);
+                dgPayment.Rows[newRow].Cells[OWINGGST].Value = VALDEROLibrary.decNullVal(drPayment["OwingGST"]);
+                dgPayment.Rows[newRow].Cells[OUTSTANDING].Value = VALDEROLibrary.decNullVal(drPayment["InvoiceOutstanding"]);
                 dgPayment.Rows[newRow].Cells[OUTSTANDINGGST].Value = gstValue;
                 dgPayment.Rows[newRow].Cells[GSTFLAG].Value = gstFlag;
-                dgPayment.Rows[newRow].Cells[REFNO].Value = VALDEROLibrary.StringNullVal(drPayment["Ref"]).ToString();
+                dgPayment.Rows[newRow].Cells[REFNO].Value = VALDEROLibrary.StringNullVal(drPayment["Ref"]);
 
             }
 
             string strStatus = VALDEROLibrary.ConvertStatus(cboStatus.SelectedItem.ToString()).ToString();
-            int ID = Convert.ToInt32(VALDEROLibrary.intNullVal(cboCustomers.SelectedValue));
+            int ID = VALDEROLibrary.intNullVal(cboCustomers.SelectedValue);
 
             // The status filter here is always Unpaid, whatever cboStatus shows.
             sql = " SELECT * FROM tblInvoice WHERE CustomerID = " + ID + " AND CompanyId = " + myProjectControl.ActiveCompanyId + " AND InvoiceStatus = 'Unpaid' ";
@@ -343,14 +342,14 @@ namespace VALDERO.VALDEROInvoice
             {
                 foreach (DataRow drPayment in dtPayment.Rows)
                 {
-                    long invNumber = VALDEROLibrary.toLong(VALDEROLibrary.intNullVal(drPayment["InvoiceId"]).ToString());
-                    long invoiceNo = VALDEROLibrary.toLong(VALDEROLibrary.intNullVal(drPayment["InvoiceNo"]).ToString());
-                    decimal totalGST = Convert.ToDecimal(VALDEROLibrary.decNullVal(drPayment["TotalCostGST"]).ToString());
-                    decimal totalNonGST = Convert.ToDecimal(VALDEROLibrary.decNullVal(drPayment["TotalCostNonGST"]).ToString());
-                    decimal gst = Convert.ToDecimal(VALDEROLibrary.decNullVal(drPayment["TotalGST"]).ToString());
+                    long invoiceId = VALDEROLibrary.intNullVal(drPayment["InvoiceId"]);
+                    long invoiceNo = VALDEROLibrary.intNullVal(drPayment["InvoiceNo"]);
+                    decimal totalGST = VALDEROLibrary.decNullVal(drPayment["TotalCostGST"]);
+                    decimal totalNonGST = VALDEROLibrary.decNullVal(drPayment["TotalCostNonGST"]);
+                    decimal gst = VALDEROLibrary.decNullVal(drPayment["TotalGST"]);
                     DateTime dtInvoiceDate = VALDEROLibrary.dateTransactionDate(drPayment["InvoiceDate"].ToString());
-                    decimal AmountPaidGST = Convert.ToDecimal(VALDEROLibrary.decNullVal(drPayment["AmountPaidGST"]).ToString());
-                    decimal AmountPaidNonGST = Convert.ToDecimal(VALDEROLibrary.decNullVal(drPayment["AmountPaidNonGST"]).ToString());
+                    decimal AmountPaidGST = VALDEROLibrary.decNullVal(drPayment["AmountPaidGST"]);
+                    decimal AmountPaidNonGST = VALDEROLibrary.decNullVal(drPayment["AmountPaidNonGST"]);
 
                     // Skip any invoice part already added from this payment's allocations, so that
                     // each invoice and flag pair appears only once.
@@ -362,7 +361,7 @@ namespace VALDERO.VALDEROInvoice
                         {
                             int newRow = dgPayment.Rows.Add();
                             dgPayment.Rows[newRow].Cells[INVOICENO].Value = invoiceNo;
-                            dgPayment.Rows[newRow].Cells[INVOICEID].Value = invNumber;
+                            dgPayment.Rows[newRow].Cells[INVOICEID].Value = invoiceId;
                             // Unallocated invoice rows carry no payment date.
                             dgPayment.Rows[newRow].Cells[DATE].Value = "";
 
@@ -383,7 +382,7 @@ namespace VALDERO.VALDEROInvoice
                             int newRow = dgPayment.Rows.Add();
 
                             dgPayment.Rows[newRow].Cells[INVOICENO].Value = invoiceNo;
-                            dgPayment.Rows[newRow].Cells[INVOICEID].Value = invNumber;
+                            dgPayment.Rows[newRow].Cells[INVOICEID].Value = invoiceId;
                             dgPayment.Rows[newRow].Cells[DATE].Value = "";
 
 
@@ -492,7 +491,7 @@ namespace VALDERO.VALDEROInvoice
             string strSQL = "";
             AFIcontrol myProjectControl = AFIcontrol.Instance;
 
-            int ID = Convert.ToInt32(VALDEROLibrary.intNullVal(cboCustomers.SelectedValue));
+            int ID = VALDEROLibrary.intNullVal(cboCustomers.SelectedValue);
             // Zero means no customer is selected. The grid is then left as it was.
             if (ID == 0)
             {
@@ -523,14 +522,14 @@ namespace VALDERO.VALDEROInvoice
             {
                 foreach (DataRow drTable in dTable.Rows)
                 {
-                    long invNumber = VALDEROLibrary.toLong(VALDEROLibrary.intNullVal(drTable["InvoiceId"]).ToString());
-                    long invoiceNo = VALDEROLibrary.toLong(VALDEROLibrary.intNullVal(drTable["InvoiceNo"]).ToString());
-                    decimal totalGST = Convert.ToDecimal(VALDEROLibrary.decNullVal(drTable["TotalCostGST"]).ToString());
-                    decimal totalNonGST = Convert.ToDecimal(VALDEROLibrary.decNullVal(drTable["TotalCostNonGST"]).ToString());
-                    decimal gst = Convert.ToDecimal(VALDEROLibrary.decNullVal(drTable["TotalGST"]).ToString());
+                    long invoiceId = VALDEROLibrary.intNullVal(drTable["InvoiceId"]);
+                    long invoiceNo = VALDEROLibrary.intNullVal(drTable["InvoiceNo"]);
+                    decimal totalGST = VALDEROLibrary.decNullVal(drTable["TotalCostGST"]);
+                    decimal totalNonGST = VALDEROLibrary.decNullVal(drTable["TotalCostNonGST"]);
+                    decimal gst = VALDEROLibrary.decNullVal(drTable["TotalGST"]);
                     DateTime dtInvoiceDate = VALDEROLibrary.dateTransactionDate(drTable["InvoiceDate"].ToString());
-                    decimal AmountPaidGST = Convert.ToDecimal(VALDEROLibrary.decNullVal(drTable["AmountPaidGST"]).ToString());
-                    decimal AmountPaidNonGST = Convert.ToDecimal(VALDEROLibrary.decNullVal(drTable["AmountPaidNonGST"]).ToString());
+                    decimal AmountPaidGST = VALDEROLibrary.decNullVal(drTable["AmountPaidGST"]);
+                    decimal AmountPaidNonGST = VALDEROLibrary.decNullVal(drTable["AmountPaidNonGST"]);
 
                     // Taxed part: owing is cost plus GST, less whatever has already been paid
                     // against the GST part.
@@ -539,7 +538,7 @@ namespace VALDERO.VALDEROInvoice
                         int newRow = dgPayment.Rows.Add();
 
                         dgPayment.Rows[newRow].Cells[INVOICENO].Value = invoiceNo;
-                        dgPayment.Rows[newRow].Cells[INVOICEID].Value = invNumber;
+                        dgPayment.Rows[newRow].Cells[INVOICEID].Value = invoiceId;
                         dgPayment.Rows[newRow].Cells[DATE].Value = dtInvoiceDate.ToString("dd/MM/yyyy");
 
                         dgPayment.Rows[newRow].Cells[OWING].Value = (totalGST + gst);
@@ -557,7 +556,7 @@ namespace VALDERO.VALDEROInvoice
                         int newRow = dgPayment.Rows.Add();
 
                         dgPayment.Rows[newRow].Cells[INVOICENO].Value = invoiceNo;
-                        dgPayment.Rows[newRow].Cells[INVOICEID].Value = invNumber;
+                        dgPayment.Rows[newRow].Cells[INVOICEID].Value = invoiceId;
                         dgPayment.Rows[newRow].Cells[DATE].Value = dtInvoiceDate.ToString("dd/MM/yyyy");
 
                         dgPayment.Rows[newRow].Cells[OWING].Value = totalNonGST;
@@ -648,16 +647,16 @@ namespace VALDERO.VALDEROInvoice
         {
             decimal amountPaid = decimal.Zero;
 
-            if (txtAmount.Text.ToString().Trim() != "")
+            if (txtAmount.Text.Trim() != "")
             {
-                if (!VALDEROLibrary.isNumericDecimal(txtAmount.Text.ToString()))
+                if (!VALDEROLibrary.isNumericDecimal(txtAmount.Text))
                     return;
             }
 
-            if (txtAmount.Text.ToString().Trim() == "")
+            if (txtAmount.Text.Trim() == "")
                 amountPaid = decimal.Zero;
             else
-                amountPaid = Convert.ToDecimal(txtAmount.Text.ToString());
+                amountPaid = Convert.ToDecimal(txtAmount.Text);
 
             if (AutoEdit == true)
                 AdjustPayment(amountPaid);
@@ -905,9 +904,9 @@ namespace VALDERO.VALDEROInvoice
 
             foreach (DataGridViewRow dgrTrans in dgTrans.Rows)
             {
-                if (VALDEROLibrary.StringNullVal(dgrTrans.Cells[INVOICENO].Value) != ("") )
+                if (VALDEROLibrary.StringNullVal(dgrTrans.Cells[0].Value) != ("") )
                 {
-                    dgrTrans.Cells[INVOICENO].Value = strDate;                    
+                    dgrTrans.Cells[0].Value = strDate;                    
                 }
             }
 
@@ -958,7 +957,7 @@ namespace VALDERO.VALDEROInvoice
             DataGridViewRow dgrPayment = dgPayment.Rows[e.RowIndex];
 
             string strValue = dgrPayment.Cells[AMOUNTPAID].EditedFormattedValue.ToString();
-            string strOldValue = VALDEROLibrary.StringZeroValue(dgrPayment.Cells[AMOUNTPAID].Value).ToString();
+            string strOldValue = VALDEROLibrary.StringZeroValue(dgrPayment.Cells[AMOUNTPAID].Value);
 
             // A non-numeric entry is refused and the cell stays in edit mode.
             if (VALDEROLibrary.isNumericDecimal( strValue ) == false)
@@ -1027,8 +1026,7 @@ namespace VALDERO.VALDEROInvoice
             // Paid in full: nothing is left outstanding on this row.
             if (decNewValue == recalOutstanding)
             {
-                decimal paymentAmount = 0;
-                dgrPayment.Cells[OUTSTANDING].Value = paymentAmount;
+                dgrPayment.Cells[OUTSTANDING].Value = decimal.Zero;
                 dgrPayment.Cells[OUTSTANDINGGST].Value = 0;
 
                 txtUnallocated.Text = calcUnallocatedFunds().ToString();
@@ -1110,7 +1108,7 @@ namespace VALDERO.VALDEROInvoice
 
             decimal recalOutstanding = calcUnallocatedFunds();
 
-            decimal amount = Convert.ToDecimal(VALDEROLibrary.decNullVal(this.txtAmount.Text));
+            decimal amount = VALDEROLibrary.decNullVal(this.txtAmount.Text);
             if (amount == decimal.Zero)
             {
                 MessageBox.Show("You must enter an amount.", "Input Error", MessageBoxButtons.OK);
@@ -1206,8 +1204,8 @@ namespace VALDERO.VALDEROInvoice
 
             foreach (DataGridViewRow dgrPayment in dgPayment.Rows)
             {
-                // Cell 6 is AMOUNTPAID. Rows with nothing paid are not saved.
-                decAmount = Convert.ToDecimal(VALDEROLibrary.StringZeroValue(dgrPayment.Cells[6].Value));
+                // Rows with nothing paid are not saved.
+                decAmount = Convert.ToDecimal(VALDEROLibrary.StringZeroValue(dgrPayment.Cells[AMOUNTPAID].Value));
                 if (decAmount != decimal.Zero)
                 {
                     InvoicePayment invPayment;
@@ -1234,19 +1232,19 @@ namespace VALDERO.VALDEROInvoice
                 {
                     foreach (DataGridViewRow dgrTransPay in dgTrans.Rows)
                     {
-                        decimal decTransAmount = Convert.ToDecimal(VALDEROLibrary.decNullVal(dgrTransPay.Cells[6].Value));
+                        decimal decTransAmount = VALDEROLibrary.decNullVal(dgrTransPay.Cells[6].Value);
                         // Rows with a zero net amount, such as an unused GST or unallocated line,
                         // produce no cashbook entry.
                         if (decTransAmount != decimal.Zero)
                         {
                             VALDERO.General.InvPayment myPay;
-                            myPay.InvoiceDate = VALDEROLibrary.StringNullVal(this.txtDate.Text.ToString());
+                            myPay.InvoiceDate = VALDEROLibrary.StringNullVal(this.txtDate.Text);
                             myPay.Payer = VALDEROLibrary.StringNullVal(dgrTransPay.Cells[1].Value);
                             myPay.COA = VALDEROLibrary.StringNullVal(dgrTransPay.Cells[2].Value);
                             myPay.COADesc = VALDEROLibrary.StringNullVal(dgrTransPay.Cells[3].Value);
                             myPay.RefNo = VALDEROLibrary.StringNullVal(dgrTransPay.Cells[5].Value);
-                            myPay.Amount = Convert.ToDecimal(VALDEROLibrary.decNullVal(dgrTransPay.Cells[6].Value));
-                            myPay.GST = Convert.ToDecimal(VALDEROLibrary.decNullVal(dgrTransPay.Cells[7].Value));
+                            myPay.Amount = VALDEROLibrary.decNullVal(dgrTransPay.Cells[6].Value);
+                            myPay.GST = VALDEROLibrary.decNullVal(dgrTransPay.Cells[7].Value);
                             myPay.COAId = VALDEROLibrary.intNullVal(VALDEROLibrary.decNullVal(dgrTransPay.Cells[9].Value));
                             myPay.PaymentNo = PaymentNo;
                             ListPayments.Add(myPay);
@@ -1274,7 +1272,7 @@ namespace VALDERO.VALDEROInvoice
            
             foreach (DataGridViewRow dgrPay in dgTrans.Rows)
             {
-                decPay = Convert.ToDecimal(VALDEROLibrary.decNullVal(dgrPay.Cells[6].Value));
+                decPay = VALDEROLibrary.decNullVal(dgrPay.Cells[6].Value);
                 strCOA = VALDEROLibrary.StringNullVal(dgrPay.Cells[2].Value);                
 
                 if (decPay > decimal.Zero)
@@ -1512,7 +1510,7 @@ namespace VALDERO.VALDEROInvoice
             if (dgPayment.CurrentRow == null)
                 return;
             int selRow = dgPayment.CurrentRow.Index;
-            long invoiceID = VALDEROLibrary.toLong(VALDEROLibrary.StringNullVal(dgPayment.Rows[selRow].Cells[INVOICEID].Value).ToString());
+            long invoiceID = VALDEROLibrary.toLong(VALDEROLibrary.StringNullVal(dgPayment.Rows[selRow].Cells[INVOICEID].Value));
 
             frmInvoice fInvoice = new frmInvoice(invoiceID, true);
             fInvoice.InvoiceChanged += new System.EventHandler(InvoiceChanged);            
@@ -1531,7 +1529,7 @@ namespace VALDERO.VALDEROInvoice
             decimal decAmount = decimal.Zero;
 
             selRow = dgPayment.CurrentRow.Index;
-            long invoiceID = VALDEROLibrary.toLong(VALDEROLibrary.StringNullVal(dgPayment.Rows[selRow].Cells[INVOICEID].Value).ToString());
+            long invoiceID = VALDEROLibrary.toLong(VALDEROLibrary.StringNullVal(dgPayment.Rows[selRow].Cells[INVOICEID].Value));
             decAmount = Convert.ToDecimal(VALDEROLibrary.StringZeroValue(txtAmount.Text));
 
             Invoice MyInvoice = new Invoice(invoiceID);
