@@ -3,7 +3,6 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
-using System.Globalization;
 using System.Windows.Forms;
 using VALDERO.BusinessObjects;
 using VALDERO.General;
@@ -78,7 +77,6 @@ namespace VALDERO
             // The box is ticked only when this account matches the active company's default. It is
             // never unticked here, so it keeps the designer's unchecked state otherwise.
             AFIcontrol CurrCtlRec = AFIcontrol.Instance;
-            long AccountId = CurrCtlRec.DefaultAccountId;
             var CurrCompany = new Company(CurrCtlRec.ActiveCompanyId);
             if (myAccount.AccountId == CurrCompany.DefAccount)
             {
@@ -393,7 +391,6 @@ namespace VALDERO
         /// </summary>
         private void ApplyCommenceDate(string inDate)
         {
-            string cDateFormat = CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern;
             var indate = Convert.ToDateTime(inDate);
             string d = indate.ToString("dd/M/yyyy");
 
@@ -417,9 +414,9 @@ namespace VALDERO
             {
                 try
                 {
-                    var indate = Convert.ToDecimal(txtNewCommBalance.Text);
+                    var balance = Convert.ToDecimal(txtNewCommBalance.Text);
 
-                    myAccount.ApplyCommenceBalance(indate);
+                    myAccount.ApplyCommenceBalance(balance);
                     txtCommBalance.Text = myAccount.SystemOpenBalance.ToString("$0.00");
                     txtYearOpeningBalance.Text = myAccount.YearOpeningBalance.ToString("$0.00");
                     txtMonthOpeningBalance.Text = myAccount.MonthOpeningBalance.ToString("$0.00");
