@@ -77,8 +77,8 @@ namespace VALDERO
         /// <summary>Create a new record for a new account.</summary>
         private void btnNew_Click(object sender, EventArgs e)
         {
-            frmAccountMaintenance frmAccountSel = new frmAccountMaintenance();
-            frmAccountSel.ShowDialog(this);
+            frmAccountMaintenance frmAccount = new frmAccountMaintenance();
+            frmAccount.ShowDialog(this);
             FillDatagrid();
             SelectAccount();
             RefreshMenu();
