@@ -160,8 +160,8 @@ namespace VALDERO
             {
                 return;
             }
-            dgCompany.Columns[0].HeaderText = "Company Name";
-            dgCompany.Columns[0].Width = 220;
+            dgCompany.Columns[COL_NAME].HeaderText = "Company Name";
+            dgCompany.Columns[COL_NAME].Width = 220;
             dgCompany.Columns[1].HeaderText = "ABN";
             dgCompany.Columns[1].Width = 110;
             dgCompany.Columns[2].HeaderText = "Phone No";
