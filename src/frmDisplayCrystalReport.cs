@@ -1090,7 +1090,7 @@ namespace VALDERO
 
             foreach (DataRow dr in _tblDataTable.Rows)
             {
-                _Discount = _Discount + Convert.ToDecimal(VALDEROLibrary.decNullVal(dr["TotalDiscount"].ToString()));
+                _Discount = _Discount + VALDEROLibrary.decNullVal(dr["TotalDiscount"].ToString());
             }
 
             Company _company = new Company(_ActiveCompanyId);

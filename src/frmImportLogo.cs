@@ -12,7 +12,7 @@ namespace VALDERO {
 
         private void btnFind_Click(object sender, EventArgs e) {
             if (ofdGetLogo.ShowDialog() == DialogResult.OK) {
-                txtLogoFileName.Text = ofdGetLogo.FileName.ToString();
+                txtLogoFileName.Text = ofdGetLogo.FileName;
             } else {
                 FileImported = false;
             }
