@@ -740,8 +740,7 @@ namespace VALDERO
                         if (f.Name == "frmRecon")
                         {
 
-                            frmRecon mainform = new frmRecon();
-                            mainform = (frmRecon)f;
+                            frmRecon mainform = (frmRecon)f;
                             switch (frmname)
                             {
                                 case "frmEOM":
