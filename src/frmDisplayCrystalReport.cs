@@ -325,7 +325,7 @@ namespace VALDERO
         {
             AFIcontrol _mcontrol = AFIcontrol.Instance;
 
-            Cursor.Current = Cursors.WaitCursor; ;
+            Cursor.Current = Cursors.WaitCursor;
 
             DataSet _tblDataSet = new DataSet();
             DataTable _tblDataTable = new DataTable();
