@@ -16,7 +16,7 @@ namespace VALDERO
 	{
 		/// <summary>
 		/// Column positions in dgTransaction; SetDataGrid builds the columns in this order, so
-		/// these values and the literal indexes used elsewhere must stay in step with it.
+		/// these values must stay in step with it.
 		/// </summary>
 		private const int TRANS_ID = 0;
 		private const int ENTRY_NO = 1;
@@ -510,7 +510,7 @@ namespace VALDERO
 				string errorNo = valdeRoError.errorNo;
 				string errorMessage = valdeRoError.errorMessage;
 				MessageBox.Show(errorNo + ": " + errorMessage, "Dissection  Error", MessageBoxButtons.OK, MessageBoxIcon.Question);
-				dgTransaction.CurrentCell = dataGridViewRow.Cells[6];
+				dgTransaction.CurrentCell = dataGridViewRow.Cells[COA_NAME];
 				dgTransaction.BeginEdit(true);
 			}
 			else if (isInvoice(index))
@@ -519,20 +519,20 @@ namespace VALDERO
 				string errorNo2 = valdeRoError2.errorNo;
 				string errorMessage2 = valdeRoError2.errorMessage;
 				MessageBox.Show(errorNo2 + ": " + errorMessage2, "Invoice Payment Error", MessageBoxButtons.OK, MessageBoxIcon.Question);
-				dgTransaction.CurrentCell = dataGridViewRow.Cells[6];
+				dgTransaction.CurrentCell = dataGridViewRow.Cells[COA_NAME];
 				dgTransaction.BeginEdit(true);
 			}
 			else
 			{
 				AFIcontrol aFIcontrol = AFIcontrol.Instance;
 				// The typed COA name is passed in upper case so the picker can start from it.
-				var frmCoa = new frmCOA(strTransType, VALDEROLibrary.StringNullVal(dataGridViewRow.Cells[6].EditedFormattedValue).ToString().ToUpper());
+				var frmCoa = new frmCOA(strTransType, VALDEROLibrary.StringNullVal(dataGridViewRow.Cells[COA_NAME].EditedFormattedValue).ToString().ToUpper());
 				frmCoa.ShowDialog(this);
 				if (aFIcontrol.COASelected)
 				{
-					dataGridViewRow.Cells[5].Value = aFIcontrol.SelectedCOAId;
-					dataGridViewRow.Cells[6].Value = aFIcontrol.SelectedCOA;
-					dataGridViewRow.Cells[7].Value = aFIcontrol.SelectedCOADesc;
+					dataGridViewRow.Cells[COAID].Value = aFIcontrol.SelectedCOAId;
+					dataGridViewRow.Cells[COA_NAME].Value = aFIcontrol.SelectedCOA;
+					dataGridViewRow.Cells[COA_DESC].Value = aFIcontrol.SelectedCOADesc;
 					// GST_FLAG is the stored value and GST_DROP_DOWN is the visible combo. Both
 					// are set together so that isDirtyRow and saveTransaction read the same flag.
 					dataGridViewRow.Cells[GST_FLAG].Value = aFIcontrol.SelectedCOAFlag;
@@ -541,7 +541,7 @@ namespace VALDERO
 				}
 			}
 
-			dgTransaction.CurrentCell = dataGridViewRow.Cells[8];
+			dgTransaction.CurrentCell = dataGridViewRow.Cells[REC_AMT];
 			dgTransaction.BeginEdit(true);
 		}
 
@@ -561,12 +561,12 @@ namespace VALDERO
 				DataGridViewRow dataGridViewRow = dgTransaction.Rows[rowIndex];
 				if (tabCashBook.SelectedIndex == 2)
 				{
-					text2 = VALDEROLibrary.StringNullVal(dataGridViewRow.Cells[9].Value);
+					text2 = VALDEROLibrary.StringNullVal(dataGridViewRow.Cells[REF_NO].Value);
 				}
 
 				else
 				{
-					text2 = VALDEROLibrary.stringDisplayDate(VALDEROLibrary.StringNullVal(dataGridViewRow.Cells[2].Value));
+					text2 = VALDEROLibrary.stringDisplayDate(VALDEROLibrary.StringNullVal(dataGridViewRow.Cells[TRANS_DATE].Value));
 					// When the search text is a valid date, both sides are normalised with
 					// ConvertDate, so that different ways of writing the same date can match as
 					// plain substrings.
@@ -580,7 +580,7 @@ namespace VALDERO
 				if (text2.ToUpper().Contains(text.ToUpper()))
 				{
 					dgTransaction.Rows[rowIndex].Selected = true;
-					dgTransaction.CurrentCell = dgTransaction.Rows[rowIndex].Cells[2];
+					dgTransaction.CurrentCell = dgTransaction.Rows[rowIndex].Cells[TRANS_DATE];
 					txtFindString.Focus();
 					return;
 				}
@@ -596,12 +596,12 @@ namespace VALDERO
 				DataGridViewRow dataGridViewRow2 = dgTransaction.Rows[rowIndex];
 				if (tabCashBook.SelectedIndex == 2)
 				{
-					text2 = VALDEROLibrary.StringNullVal(dataGridViewRow2.Cells[9].Value);
+					text2 = VALDEROLibrary.StringNullVal(dataGridViewRow2.Cells[REF_NO].Value);
 				}
 
 				else
 				{
-					text2 = VALDEROLibrary.stringDisplayDate(VALDEROLibrary.StringNullVal(dataGridViewRow2.Cells[2].Value));
+					text2 = VALDEROLibrary.stringDisplayDate(VALDEROLibrary.StringNullVal(dataGridViewRow2.Cells[TRANS_DATE].Value));
 					if (VALDEROLibrary.ValidDate(text))
 					{
 						text2 = VALDEROLibrary.ConvertDate(text2);
@@ -612,7 +612,7 @@ namespace VALDERO
 				if (text2.ToUpper().Contains(text.ToUpper()))
 				{
 					dgTransaction.Rows[rowIndex].Selected = true;
-					dgTransaction.CurrentCell = dgTransaction.Rows[rowIndex].Cells[2];
+					dgTransaction.CurrentCell = dgTransaction.Rows[rowIndex].Cells[TRANS_DATE];
 					txtFindString.Focus();
 					break;
 				}
@@ -655,7 +655,7 @@ namespace VALDERO
 				return;
 			}
 
-			if (columnIndex == 6)
+			if (columnIndex == COA_NAME)
 			{
 				if (!isDissection(rowIndex))
 				{
@@ -663,9 +663,9 @@ namespace VALDERO
 				}
 			}
 
-			if (columnIndex == 8)
+			if (columnIndex == REC_AMT)
 			{
-				if (decimal.TryParse(VALDEROLibrary.StringNullVal(dgTransaction.Rows[rowIndex].Cells[8].EditedFormattedValue).Trim(), NumberStyles.Number | NumberStyles.AllowCurrencySymbol, CultureInfo.CurrentCulture, out _))
+				if (decimal.TryParse(VALDEROLibrary.StringNullVal(dgTransaction.Rows[rowIndex].Cells[REC_AMT].EditedFormattedValue).Trim(), NumberStyles.Number | NumberStyles.AllowCurrencySymbol, CultureInfo.CurrentCulture, out _))
 				{
 					recalc();
 				}
@@ -707,7 +707,7 @@ namespace VALDERO
 			string formattedValue = e.FormattedValue.ToString();
 			string name = dgTransaction.Columns[columnIndex].Name;
 			// A blank Entry_NO is treated as 0, which marks a new row.
-			string text = dgTransaction.Rows[rowIndex].Cells[1].Value.ToString();
+			string text = dgTransaction.Rows[rowIndex].Cells[ENTRY_NO].Value.ToString();
 			if (text == "")
 			{
 				text = "0";
@@ -751,8 +751,8 @@ namespace VALDERO
 				// The date is stored in the cell as the transaction-date string, not as the
 				// display text. CellFormatting converts it back for display.
 				string value2 = VALDEROLibrary.stringTransDate(Convert.ToDateTime(formattedValue));
-				dgTransaction.Rows[rowIndex].Cells[2].Value = value2;
-				dgTransaction.Rows[rowIndex].Cells[2].Value = value2;
+				dgTransaction.Rows[rowIndex].Cells[TRANS_DATE].Value = value2;
+				dgTransaction.Rows[rowIndex].Cells[TRANS_DATE].Value = value2;
 				break;
 			}
 			case "REC_AMT":
@@ -820,10 +820,10 @@ namespace VALDERO
 			// values the user just typed.
 			dgTransaction.EndEdit();
 			string text = VALDEROLibrary.StringNullVal(currentRow.Cells[GST_DROP_DOWN].Value).ToString();
-			decimal num = Convert.ToDecimal(VALDEROLibrary.decNullVal(currentRow.Cells[8].Value));
+			decimal num = Convert.ToDecimal(VALDEROLibrary.decNullVal(currentRow.Cells[REC_AMT].Value));
 			decimal num2 = VALDEROLibrary.GST(num, text);
 			decimal num3 = num - num2;
-			currentRow.Cells[8].Value = num;
+			currentRow.Cells[REC_AMT].Value = num;
 			currentRow.Cells[BANKED_AMT].Value = num;
 			currentRow.Cells[NET_AMT].Value = num3;
 			currentRow.Cells[GST_AMT].Value = num2;
@@ -842,10 +842,10 @@ namespace VALDERO
 			dgTransaction.EndEdit();
 			DataGridViewRow dataGridViewRow = dgTransaction.Rows[RowIndex];
 			string text = VALDEROLibrary.StringNullVal(dataGridViewRow.Cells[GST_DROP_DOWN].Value).ToString();
-			decimal num = Convert.ToDecimal(VALDEROLibrary.decNullVal(dataGridViewRow.Cells[8].Value));
+			decimal num = Convert.ToDecimal(VALDEROLibrary.decNullVal(dataGridViewRow.Cells[REC_AMT].Value));
 			decimal num2 = VALDEROLibrary.GST(num, text);
 			decimal num3 = num - num2;
-			dataGridViewRow.Cells[8].Value = num;
+			dataGridViewRow.Cells[REC_AMT].Value = num;
 			dataGridViewRow.Cells[BANKED_AMT].Value = num;
 			dataGridViewRow.Cells[NET_AMT].Value = num3;
 			dataGridViewRow.Cells[GST_AMT].Value = num2;
@@ -858,7 +858,7 @@ namespace VALDERO
 			int rowIndex = e.RowIndex;
 			// The description, banked, net and GST columns are derived. Tabbing past them keeps
 			// the cursor on cells the user can edit.
-			if (dgTransaction.CurrentCell.ColumnIndex == 7 || dgTransaction.CurrentCell.ColumnIndex == BANKED_AMT || dgTransaction.CurrentCell.ColumnIndex == NET_AMT || dgTransaction.CurrentCell.ColumnIndex == GST_AMT)
+			if (dgTransaction.CurrentCell.ColumnIndex == COA_DESC || dgTransaction.CurrentCell.ColumnIndex == BANKED_AMT || dgTransaction.CurrentCell.ColumnIndex == NET_AMT || dgTransaction.CurrentCell.ColumnIndex == GST_AMT)
 			{
 				SendKeys.Send("{tab}");
 			}
@@ -869,7 +869,7 @@ namespace VALDERO
 			}
 
 			// The COA tool button is enabled only while the COA column is active.
-			if (columnIndex == 6)
+			if (columnIndex == COA_NAME)
 			{
 				toolStripCOA.Enabled = true;
 				return;
@@ -881,8 +881,8 @@ namespace VALDERO
 				// When focus moves off the COA cell, the typed name is upper-cased and, if valid
 				// and changed, the COA id, description and GST flag are filled in from the COA
 				// record.
-				string text = VALDEROLibrary.StringNullVal(dgTransaction.Rows[rowIndex].Cells[6].Value).ToUpper();
-				dgTransaction.Rows[rowIndex].Cells[6].Value = text;
+				string text = VALDEROLibrary.StringNullVal(dgTransaction.Rows[rowIndex].Cells[COA_NAME].Value).ToUpper();
+				dgTransaction.Rows[rowIndex].Cells[COA_NAME].Value = text;
 				long activeCompanyId = AFIcontrol.Instance.ActiveCompanyId;
 				if (text != "")
 				{
@@ -898,12 +898,12 @@ namespace VALDERO
 						if (text.ToUpper() != strOldCOA.ToUpper())
 						{
 							var cOA = new COA(text, strTransType, activeCompanyId);
-							if (VALDEROLibrary.StringNullVal(dgTransaction.Rows[rowIndex].Cells[7].Value).ToString() != cOA.COADesc)
+							if (VALDEROLibrary.StringNullVal(dgTransaction.Rows[rowIndex].Cells[COA_DESC].Value).ToString() != cOA.COADesc)
 							{
-								dgTransaction.Rows[rowIndex].Cells[6].Value = cOA.COAName.ToUpper();
+								dgTransaction.Rows[rowIndex].Cells[COA_NAME].Value = cOA.COAName.ToUpper();
 								strOldCOA = cOA.COAName.ToUpper();
-								dgTransaction.Rows[rowIndex].Cells[7].Value = cOA.COADesc;
-								dgTransaction.Rows[rowIndex].Cells[5].Value = cOA.COAId;
+								dgTransaction.Rows[rowIndex].Cells[COA_DESC].Value = cOA.COADesc;
+								dgTransaction.Rows[rowIndex].Cells[COAID].Value = cOA.COAId;
 								dgTransaction.Rows[rowIndex].Cells[GST_FLAG].Value = cOA.COAGST;
 								dgTransaction.Rows[rowIndex].Cells[GST_DROP_DOWN].Value = cOA.COAGST;
 							}
@@ -946,7 +946,7 @@ namespace VALDERO
 			if (intLastRowIndex > -1)
 			{
 				DataGridViewRow dataGridViewRow2 = dgTransaction.Rows[intLastRowIndex];
-				if (VALDEROLibrary.intNullVal(dataGridViewRow2.Cells[1].Value.ToString()) == 0 && isDirtyRow(intLastRowIndex))
+				if (VALDEROLibrary.intNullVal(dataGridViewRow2.Cells[ENTRY_NO].Value.ToString()) == 0 && isDirtyRow(intLastRowIndex))
 				{
 					if (!saveTransaction(dataGridViewRow2))
 					{
@@ -963,12 +963,12 @@ namespace VALDERO
 				// The stored date format depends on the database: MSAccess gives a parseable date,
 				// and other databases give yyyyMMdd text.
 				DateTime dateTime = ((!(AFIcontrol.Instance.dbType == "MSAccess")) ? DateTime.ParseExact(dt.Rows[intLastRowIndex]["TRANS_DATE"].ToString(), "yyyyMMdd", CultureInfo.InvariantCulture) : Convert.ToDateTime(dt.Rows[intLastRowIndex]["TRANS_DATE"].ToString()));
-				dataGridViewRow.Cells[2].Value = VALDEROLibrary.stringTransDate(dateTime);
-				dataGridViewRow.Cells[3].Value = dataGridViewRow3.Cells[3].Value;
-				dataGridViewRow.Cells[8].Value = 0;
-				dataGridViewRow.Cells[5].Value = dataGridViewRow3.Cells[5].Value;
-				dataGridViewRow.Cells[6].Value = dataGridViewRow3.Cells[6].Value;
-				dataGridViewRow.Cells[7].Value = dataGridViewRow3.Cells[7].Value;
+				dataGridViewRow.Cells[TRANS_DATE].Value = VALDEROLibrary.stringTransDate(dateTime);
+				dataGridViewRow.Cells[PAYER_PAYEE].Value = dataGridViewRow3.Cells[PAYER_PAYEE].Value;
+				dataGridViewRow.Cells[REC_AMT].Value = 0;
+				dataGridViewRow.Cells[COAID].Value = dataGridViewRow3.Cells[COAID].Value;
+				dataGridViewRow.Cells[COA_NAME].Value = dataGridViewRow3.Cells[COA_NAME].Value;
+				dataGridViewRow.Cells[COA_DESC].Value = dataGridViewRow3.Cells[COA_DESC].Value;
 				if (AutoCleared)
 				{
 					dataGridViewRow.Cells[CLEARED].Value = "Cleared";
@@ -977,10 +977,10 @@ namespace VALDERO
 				if (AutoNumber)
 				{
 					string transType = ((!(strTransType == "I")) ? "JNP" : "JNR");
-					dataGridViewRow.Cells[9].Value = NextRefNo(transType);
+					dataGridViewRow.Cells[REF_NO].Value = NextRefNo(transType);
 				}
 
-				var cOA = new COA(Convert.ToInt16(VALDEROLibrary.intNullVal(dataGridViewRow.Cells[5].Value)));
+				var cOA = new COA(Convert.ToInt16(VALDEROLibrary.intNullVal(dataGridViewRow.Cells[COAID].Value)));
 				dataGridViewRow.Cells[GST_FLAG].Value = cOA.COAGST;
 				dataGridViewRow.Cells[GST_DROP_DOWN].Value = cOA.COAGST;
 			}
@@ -988,14 +988,14 @@ namespace VALDERO
 			else
 			{
 				string value = DateTime.Now.ToString("dd/MM/yyyy");
-				dataGridViewRow.Cells[2].Value = value.ToString();
-				dataGridViewRow.Cells[8].Value = 0;
-				dataGridViewRow.Cells[1].Value = 0;
+				dataGridViewRow.Cells[TRANS_DATE].Value = value.ToString();
+				dataGridViewRow.Cells[REC_AMT].Value = 0;
+				dataGridViewRow.Cells[ENTRY_NO].Value = 0;
 				dataGridViewRow.Cells[GST_FLAG].Value = "Y";
 				dataGridViewRow.Cells[GST_DROP_DOWN].Value = "Y";
 			}
 
-			dgTransaction.CurrentCell = dataGridViewRow.Cells[2];
+			dgTransaction.CurrentCell = dataGridViewRow.Cells[TRANS_DATE];
 			dgTransaction.BeginEdit(true);
 			DirtyRow = true;
 			NewRow = false;
@@ -1014,7 +1014,7 @@ namespace VALDERO
 				int rowIndex = dgTransaction.CurrentCell.RowIndex;
 				DataGridViewRow dataGridViewRow = dgTransaction.Rows[rowIndex];
 				FormisClosing = true;
-				if (Convert.ToInt16(VALDEROLibrary.intNullVal(dataGridViewRow.Cells[1].Value.ToString())) > 0)
+				if (Convert.ToInt16(VALDEROLibrary.intNullVal(dataGridViewRow.Cells[ENTRY_NO].Value.ToString())) > 0)
 				{
 					if (strOldCleared != dataGridViewRow.Cells[CLEARED].Value.ToString())
 					{
@@ -1094,13 +1094,13 @@ namespace VALDERO
 				OldRow = dgTransaction.Rows[e.RowIndex];
 				if (isDissection(dataGridViewRow.Index) || isInvoice(dataGridViewRow.Index))
 				{
-					dataGridViewRow.Cells[2].ReadOnly = true;
-					dataGridViewRow.Cells[3].ReadOnly = true;
-					dataGridViewRow.Cells[6].ReadOnly = true;
-					dataGridViewRow.Cells[7].ReadOnly = true;
-					dataGridViewRow.Cells[8].ReadOnly = true;
+					dataGridViewRow.Cells[TRANS_DATE].ReadOnly = true;
+					dataGridViewRow.Cells[PAYER_PAYEE].ReadOnly = true;
+					dataGridViewRow.Cells[COA_NAME].ReadOnly = true;
+					dataGridViewRow.Cells[COA_DESC].ReadOnly = true;
+					dataGridViewRow.Cells[REC_AMT].ReadOnly = true;
 					dataGridViewRow.Cells[GST_FLAG].ReadOnly = true;
-					dataGridViewRow.Cells[9].ReadOnly = true;
+					dataGridViewRow.Cells[REF_NO].ReadOnly = true;
 					dataGridViewRow.Cells[GST_DROP_DOWN].ReadOnly = true;
 					if (Convert.ToDecimal(dataGridViewRow.Cells[BANKED_AMT].Value.ToString()) == 0m)
 					{
@@ -1144,10 +1144,10 @@ namespace VALDERO
 				return false;
 			}
 
-			if (VALDEROLibrary.StringNullVal(row.Cells[0].Value) == "")
+			if (VALDEROLibrary.StringNullVal(row.Cells[TRANS_ID].Value) == "")
 			{
 				var transact = new Transact();
-				transact.COAId = Convert.ToInt64(VALDEROLibrary.StringZeroValue(row.Cells[5].Value).ToString());
+				transact.COAId = Convert.ToInt64(VALDEROLibrary.StringZeroValue(row.Cells[COAID].Value).ToString());
 				DateTime dateTime;
 				try
 				{
@@ -1159,9 +1159,9 @@ namespace VALDERO
 				}
 
 				transact.TransDate = dateTime;
-				transact.RefNo = row.Cells[9].Value.ToString();
-				transact.PayerPayee = row.Cells[3].Value.ToString();
-				decimal num = Convert.ToDecimal(row.Cells[8].Value.ToString());
+				transact.RefNo = row.Cells[REF_NO].Value.ToString();
+				transact.PayerPayee = row.Cells[PAYER_PAYEE].Value.ToString();
+				decimal num = Convert.ToDecimal(row.Cells[REC_AMT].Value.ToString());
 				string transType;
 				if (strTransType == "I")
 				{
@@ -1199,11 +1199,11 @@ namespace VALDERO
 
 				transact.COAType = new COA(transact.COAId).COAType;
 				try { transact.save(); } catch { return false; }
-				row.Cells[0].Value = transact.TransID;
+				row.Cells[TRANS_ID].Value = transact.TransID;
 			}
 			else
 			{
-				var transact = new Transact(VALDEROLibrary.dateTransactionId(row.Cells[0].Value.ToString()));
+				var transact = new Transact(VALDEROLibrary.dateTransactionId(row.Cells[TRANS_ID].Value.ToString()));
 				if (isDissection(index))
 				{
 					try
@@ -1221,22 +1221,22 @@ namespace VALDERO
 					}
 				}
 
-				transact.COAId = Convert.ToInt64(row.Cells[5].Value.ToString());
+				transact.COAId = Convert.ToInt64(row.Cells[COAID].Value.ToString());
 				DateTime dateTime2 = VALDEROLibrary.dateTransactionDate(row.Cells["TRANS_DATE"].Value.ToString());
 				transact.TransDate = dateTime2;
-				transact.RefNo = row.Cells[9].Value.ToString();
-				transact.PayerPayee = row.Cells[3].Value.ToString();
+				transact.RefNo = row.Cells[REF_NO].Value.ToString();
+				transact.PayerPayee = row.Cells[PAYER_PAYEE].Value.ToString();
 				string transType2;
 				if (strTransType == "I")
 				{
 					transType2 = "JNR";
-					transact.RecAmt = Convert.ToDecimal(row.Cells[8].Value.ToString());
+					transact.RecAmt = Convert.ToDecimal(row.Cells[REC_AMT].Value.ToString());
 				}
 
 				else
 				{
 					transType2 = "JNP";
-					transact.PayAmt = Convert.ToDecimal(row.Cells[8].Value.ToString());
+					transact.PayAmt = Convert.ToDecimal(row.Cells[REC_AMT].Value.ToString());
 				}
 
 				transact.TransType = transType2;
@@ -1286,7 +1286,7 @@ namespace VALDERO
 			AFIcontrol aFIcontrol = AFIcontrol.Instance;
 			var account = new Account(aFIcontrol.ActiveAccountId);
 			string strE = "";
-			string text = VALDEROLibrary.StringNullVal(dgTransaction.Rows[RowIndex].Cells[2].Value);
+			string text = VALDEROLibrary.StringNullVal(dgTransaction.Rows[RowIndex].Cells[TRANS_DATE].Value);
 			// Placeholder date used when the cell is empty. In that case strE stays empty, so the
 			// date check below rejects the row.
 			DateTime dateTime = Convert.ToDateTime("1/1/1900");
@@ -1320,8 +1320,8 @@ namespace VALDERO
 							}
 
 							string value = VALDEROLibrary.stringTransDate(Convert.ToDateTime(text));
-							dgTransaction.Rows[RowIndex].Cells[2].Value = value;
-							dgTransaction.Rows[RowIndex].Cells[2].Value = value;
+							dgTransaction.Rows[RowIndex].Cells[TRANS_DATE].Value = value;
+							dgTransaction.Rows[RowIndex].Cells[TRANS_DATE].Value = value;
 							dateTime = DateTime.ParseExact(value, "yyyyMMdd", CultureInfo.InvariantCulture);
 						}
 						else
@@ -1374,7 +1374,7 @@ namespace VALDERO
 				return false;
 			}
 
-			string text2 = VALDEROLibrary.StringNullVal(dgTransaction.Rows[RowIndex].Cells[6].Value);
+			string text2 = VALDEROLibrary.StringNullVal(dgTransaction.Rows[RowIndex].Cells[COA_NAME].Value);
 			long activeCompanyId = aFIcontrol.ActiveCompanyId;
 			if (!COA.isValidCOAName(text2, strTransType, activeCompanyId))
 			{
@@ -1386,7 +1386,7 @@ namespace VALDERO
 			}
 
 			decimal amount;
-			if (!decimal.TryParse(VALDEROLibrary.StringNullVal(dgTransaction.Rows[RowIndex].Cells[8].Value).Trim(), NumberStyles.Number | NumberStyles.AllowCurrencySymbol, CultureInfo.CurrentCulture, out amount))
+			if (!decimal.TryParse(VALDEROLibrary.StringNullVal(dgTransaction.Rows[RowIndex].Cells[REC_AMT].Value).Trim(), NumberStyles.Number | NumberStyles.AllowCurrencySymbol, CultureInfo.CurrentCulture, out amount))
 			{
 				var valdeRoError6 = new VALDEROError(1026);
 				string errorNo6 = valdeRoError6.errorNo;
@@ -1606,10 +1606,10 @@ namespace VALDERO
 				dgTransaction.EndEdit();
 			}
 
-			((DataGridViewTextBoxColumn)dgTransaction.Columns[3]).MaxInputLength = 40;
-			((DataGridViewTextBoxColumn)dgTransaction.Columns[9]).MaxInputLength = 10;
+			((DataGridViewTextBoxColumn)dgTransaction.Columns[PAYER_PAYEE]).MaxInputLength = 40;
+			((DataGridViewTextBoxColumn)dgTransaction.Columns[REF_NO]).MaxInputLength = 10;
 			// The cursor is placed on the date cell of the last row, ready for data entry.
-			dgTransaction.CurrentCell = dgTransaction.Rows[num].Cells[2];
+			dgTransaction.CurrentCell = dgTransaction.Rows[num].Cells[TRANS_DATE];
 			dgTransaction.FirstDisplayedScrollingRowIndex = dgTransaction.RowCount - 1;
 			dgTransaction.BeginEdit(true);
 			dgTransaction.Select();
@@ -1648,7 +1648,7 @@ namespace VALDERO
 				dgTransaction.EndEdit();
 			}
 
-			if (Convert.ToInt16(VALDEROLibrary.intNullVal(dgTransaction.Rows[index].Cells[1].Value.ToString())) > 0)
+			if (Convert.ToInt16(VALDEROLibrary.intNullVal(dgTransaction.Rows[index].Cells[ENTRY_NO].Value.ToString())) > 0)
 			{
 				if (strOldCleared != dgTransaction.Rows[index].Cells[CLEARED].Value.ToString())
 				{
@@ -1673,8 +1673,8 @@ namespace VALDERO
 		private void btnDissect_Click(object sender, EventArgs e)
 		{
 			int index = dgTransaction.CurrentRow.Index;
-			string value = dgTransaction.Rows[index].Cells[0].Value.ToString();
-			string value2 = VALDEROLibrary.StringNullVal(dgTransaction.Rows[index].Cells[2].FormattedValue).ToString();
+			string value = dgTransaction.Rows[index].Cells[TRANS_ID].Value.ToString();
+			string value2 = VALDEROLibrary.StringNullVal(dgTransaction.Rows[index].Cells[TRANS_DATE].FormattedValue).ToString();
 			AFIcontrol aFIcontrol = AFIcontrol.Instance;
 			value2 = VALDEROLibrary.ConvertDate(value2);
 			try
@@ -1694,14 +1694,14 @@ namespace VALDERO
 			else
 			{
 				DateTime dateTime = DateTime.Today;
-				if (VALDEROLibrary.StringNullVal(dgTransaction.Rows[index].Cells[2].Value.ToString()) != "")
+				if (VALDEROLibrary.StringNullVal(dgTransaction.Rows[index].Cells[TRANS_DATE].Value.ToString()) != "")
 				{
 					// On Mono the EndEdit above also commits an unchanged date edit as its display text.
-					dateTime = VALDEROLibrary.dateTransactionDate(dgTransaction.Rows[index].Cells[2].Value.ToString());
+					dateTime = VALDEROLibrary.dateTransactionDate(dgTransaction.Rows[index].Cells[TRANS_DATE].Value.ToString());
 				}
 
 				string strDate = dateTime.ToString("dd/MM/yyyy");
-				long coaId = Convert.ToInt64(VALDEROLibrary.intNullVal(dgTransaction.Rows[index].Cells[5].Value).ToString());
+				long coaId = Convert.ToInt64(VALDEROLibrary.intNullVal(dgTransaction.Rows[index].Cells[COAID].Value).ToString());
 				if (value == "")
 				{
 					form = new frmDissection(strDate, strTransType, coaId);
@@ -1764,7 +1764,7 @@ namespace VALDERO
 			{
 				if (MessageBox.Show("You are about to delete an invoice Payment. This will result in this payment being reversed in the invoice system.", "Journal Delete", MessageBoxButtons.YesNo, MessageBoxIcon.Hand) == DialogResult.Yes)
 				{
-					new Payment(VALDEROLibrary.intNullVal(dgTransaction.CurrentRow.Cells[4].Value)).delete();
+					new Payment(VALDEROLibrary.intNullVal(dgTransaction.CurrentRow.Cells[PAYMENT_NO].Value)).delete();
 				}
 
 				else
@@ -1783,7 +1783,7 @@ namespace VALDERO
 			DeleteRow = true;
 			try
 			{
-				string text = dgTransaction.Rows[index].Cells[0].Value.ToString();
+				string text = dgTransaction.Rows[index].Cells[TRANS_ID].Value.ToString();
 				if (text != "")
 				{
 					Transact transact = new Transact(VALDEROLibrary.dateTransactionId(text));
@@ -1854,7 +1854,7 @@ namespace VALDERO
 			int index = dgTransaction.CurrentRow.Index;
 			// A new dirty row is saved before a report runs, so the report includes it. A failed
 			// save cancels the report.
-			if (Convert.ToInt16(VALDEROLibrary.intNullVal(dgTransaction.Rows[index].Cells[1].Value.ToString())) == 0 && isDirtyRow() && !isBlankRow(index))
+			if (Convert.ToInt16(VALDEROLibrary.intNullVal(dgTransaction.Rows[index].Cells[ENTRY_NO].Value.ToString())) == 0 && isDirtyRow() && !isBlankRow(index))
 			{
 				if (!saveTransaction(dgTransaction.Rows[index]))
 				{
@@ -1931,7 +1931,7 @@ namespace VALDERO
 			}
 
 			var currentRow = dgTransaction.CurrentRow;
-			if (VALDEROLibrary.intNullVal(currentRow.Cells[1].Value.ToString()) == 0 || (VALDEROLibrary.intNullVal(currentRow.Cells[1].Value.ToString()) > 0 && Convert.ToDecimal(currentRow.Cells[BANKED_AMT].Value.ToString()) > 0m))
+			if (VALDEROLibrary.intNullVal(currentRow.Cells[ENTRY_NO].Value.ToString()) == 0 || (VALDEROLibrary.intNullVal(currentRow.Cells[ENTRY_NO].Value.ToString()) > 0 && Convert.ToDecimal(currentRow.Cells[BANKED_AMT].Value.ToString()) > 0m))
 			{
 				if (currentRow.Cells[CLEARED].Value.ToString() == "Cleared")
 				{
@@ -2119,11 +2119,11 @@ namespace VALDERO
 			if (!GridInit && !DeleteRow)
 			{
 				DataGridViewRow currentRow = dgTransaction.CurrentRow;
-				strOldDate = currentRow.Cells[2].Value.ToString();
-				strOldPayee = currentRow.Cells[3].Value.ToString();
-				strOldCOA = currentRow.Cells[6].Value.ToString();
-				strOldRecAmt = currentRow.Cells[8].Value.ToString();
-				strOldRefNo = currentRow.Cells[9].Value.ToString();
+				strOldDate = currentRow.Cells[TRANS_DATE].Value.ToString();
+				strOldPayee = currentRow.Cells[PAYER_PAYEE].Value.ToString();
+				strOldCOA = currentRow.Cells[COA_NAME].Value.ToString();
+				strOldRecAmt = currentRow.Cells[REC_AMT].Value.ToString();
+				strOldRefNo = currentRow.Cells[REF_NO].Value.ToString();
 				strOldFlag = currentRow.Cells[GST_FLAG].Value.ToString();
 				strOldCleared = currentRow.Cells[CLEARED].Value.ToString();
 			}
@@ -2134,11 +2134,11 @@ namespace VALDERO
 			if (!GridInit && !DeleteRow)
 			{
 				DataGridViewRow dataGridViewRow = dgTransaction.Rows[CurrentIndex];
-				strOldDate = dataGridViewRow.Cells[2].Value.ToString();
-				strOldPayee = dataGridViewRow.Cells[3].Value.ToString();
-				strOldCOA = dataGridViewRow.Cells[6].Value.ToString();
-				strOldRecAmt = dataGridViewRow.Cells[8].Value.ToString();
-				strOldRefNo = dataGridViewRow.Cells[9].Value.ToString();
+				strOldDate = dataGridViewRow.Cells[TRANS_DATE].Value.ToString();
+				strOldPayee = dataGridViewRow.Cells[PAYER_PAYEE].Value.ToString();
+				strOldCOA = dataGridViewRow.Cells[COA_NAME].Value.ToString();
+				strOldRecAmt = dataGridViewRow.Cells[REC_AMT].Value.ToString();
+				strOldRefNo = dataGridViewRow.Cells[REF_NO].Value.ToString();
 				strOldFlag = dataGridViewRow.Cells[GST_FLAG].Value.ToString();
 				strOldCleared = dataGridViewRow.Cells[CLEARED].Value.ToString();
 			}
@@ -2158,27 +2158,27 @@ namespace VALDERO
 				return false;
 			}
 
-			if (strOldDate.Trim() != VALDEROLibrary.StringNullVal(dataGridViewRow.Cells[2].Value).ToString().Trim())
+			if (strOldDate.Trim() != VALDEROLibrary.StringNullVal(dataGridViewRow.Cells[TRANS_DATE].Value).ToString().Trim())
 			{
 				return true;
 			}
 
-			if (strOldPayee.Trim() != VALDEROLibrary.StringNullVal(dataGridViewRow.Cells[3].Value).ToString().Trim())
+			if (strOldPayee.Trim() != VALDEROLibrary.StringNullVal(dataGridViewRow.Cells[PAYER_PAYEE].Value).ToString().Trim())
 			{
 				return true;
 			}
 
-			if (strOldCOA.Trim() != VALDEROLibrary.StringNullVal(dataGridViewRow.Cells[6].Value).ToString().Trim())
+			if (strOldCOA.Trim() != VALDEROLibrary.StringNullVal(dataGridViewRow.Cells[COA_NAME].Value).ToString().Trim())
 			{
 				return true;
 			}
 
-			if (strOldRecAmt.Trim() != VALDEROLibrary.StringNullVal(dataGridViewRow.Cells[8].Value).ToString().Trim())
+			if (strOldRecAmt.Trim() != VALDEROLibrary.StringNullVal(dataGridViewRow.Cells[REC_AMT].Value).ToString().Trim())
 			{
 				return true;
 			}
 
-			if (strOldRefNo.Trim() != VALDEROLibrary.StringNullVal(dataGridViewRow.Cells[9].Value).ToString().Trim())
+			if (strOldRefNo.Trim() != VALDEROLibrary.StringNullVal(dataGridViewRow.Cells[REF_NO].Value).ToString().Trim())
 			{
 				return true;
 			}
@@ -2209,27 +2209,27 @@ namespace VALDERO
 				return false;
 			}
 
-			if (strOldDate.Trim() != VALDEROLibrary.StringNullVal(dataGridViewRow.Cells[2].Value).ToString().Trim())
+			if (strOldDate.Trim() != VALDEROLibrary.StringNullVal(dataGridViewRow.Cells[TRANS_DATE].Value).ToString().Trim())
 			{
 				return true;
 			}
 
-			if (strOldPayee.Trim() != VALDEROLibrary.StringNullVal(dataGridViewRow.Cells[3].Value).ToString().Trim())
+			if (strOldPayee.Trim() != VALDEROLibrary.StringNullVal(dataGridViewRow.Cells[PAYER_PAYEE].Value).ToString().Trim())
 			{
 				return true;
 			}
 
-			if (strOldCOA.Trim() != VALDEROLibrary.StringNullVal(dataGridViewRow.Cells[6].Value).ToString().Trim())
+			if (strOldCOA.Trim() != VALDEROLibrary.StringNullVal(dataGridViewRow.Cells[COA_NAME].Value).ToString().Trim())
 			{
 				return true;
 			}
 
-			if (strOldRecAmt.Trim() != VALDEROLibrary.StringNullVal(dataGridViewRow.Cells[8].Value).ToString().Trim())
+			if (strOldRecAmt.Trim() != VALDEROLibrary.StringNullVal(dataGridViewRow.Cells[REC_AMT].Value).ToString().Trim())
 			{
 				return true;
 			}
 
-			if (strOldRefNo.Trim() != VALDEROLibrary.StringNullVal(dataGridViewRow.Cells[9].Value).ToString().Trim())
+			if (strOldRefNo.Trim() != VALDEROLibrary.StringNullVal(dataGridViewRow.Cells[REF_NO].Value).ToString().Trim())
 			{
 				return true;
 			}
@@ -2255,7 +2255,7 @@ namespace VALDERO
 			int rowCount = dgTransaction.RowCount;
 			NewRowIndex = rowCount - 1;
 			LastRowIndex = NewRowIndex;
-			dgTransaction.CurrentCell = dgTransaction.Rows[NewRowIndex].Cells[2];
+			dgTransaction.CurrentCell = dgTransaction.Rows[NewRowIndex].Cells[TRANS_DATE];
 			dgTransaction.BeginEdit(true);
 		}
 
@@ -2277,7 +2277,7 @@ namespace VALDERO
 			if (e.KeyCode == Keys.Escape)
 			{
 				int index = dgTransaction.CurrentRow.Index;
-				if (VALDEROLibrary.StringNullVal(dgTransaction.Rows[index].Cells[0].Value) == "")
+				if (VALDEROLibrary.StringNullVal(dgTransaction.Rows[index].Cells[TRANS_ID].Value) == "")
 				{
 					dgTransaction.Rows.RemoveAt(index);
 					if (index > 0)
@@ -2344,7 +2344,7 @@ namespace VALDERO
 			DateTime dateTime = DateTime.Today;
 			try
 			{
-				dateTime = VALDEROLibrary.dateTransactionDate(dataGridViewRow.Cells[2].Value.ToString());
+				dateTime = VALDEROLibrary.dateTransactionDate(dataGridViewRow.Cells[TRANS_DATE].Value.ToString());
 			}
 			catch
 			{
@@ -2365,11 +2365,11 @@ namespace VALDERO
 			DeleteRow = false;
 			LastRowIndex = index3;
 			NewRowIndex = index3 + 1;
-			dataGridViewRow2.Cells[2].Value = VALDEROLibrary.stringTransDate(dateTime);
-			dataGridViewRow2.Cells[3].Value = dataGridViewRow.Cells[3].Value;
-			dataGridViewRow2.Cells[5].Value = dataGridViewRow.Cells[5].Value;
-			dataGridViewRow2.Cells[6].Value = dataGridViewRow.Cells[6].Value;
-			dataGridViewRow2.Cells[7].Value = dataGridViewRow.Cells[7].Value;
+			dataGridViewRow2.Cells[TRANS_DATE].Value = VALDEROLibrary.stringTransDate(dateTime);
+			dataGridViewRow2.Cells[PAYER_PAYEE].Value = dataGridViewRow.Cells[PAYER_PAYEE].Value;
+			dataGridViewRow2.Cells[COAID].Value = dataGridViewRow.Cells[COAID].Value;
+			dataGridViewRow2.Cells[COA_NAME].Value = dataGridViewRow.Cells[COA_NAME].Value;
+			dataGridViewRow2.Cells[COA_DESC].Value = dataGridViewRow.Cells[COA_DESC].Value;
 			if (AutoCleared)
 			{
 				dataGridViewRow2.Cells[CLEARED].Value = "Cleared";
@@ -2379,14 +2379,14 @@ namespace VALDERO
 			if (AutoNumber)
 			{
 				string transType = ((!(strTransType == "I")) ? "JNP" : "JNR");
-				dataGridViewRow2.Cells[9].Value = NextRefNo(transType);
+				dataGridViewRow2.Cells[REF_NO].Value = NextRefNo(transType);
 			}
 
-			var cOA = new COA(Convert.ToInt16(VALDEROLibrary.intNullVal(dataGridViewRow2.Cells[5].Value)));
+			var cOA = new COA(Convert.ToInt16(VALDEROLibrary.intNullVal(dataGridViewRow2.Cells[COAID].Value)));
 			dataGridViewRow2.Cells[GST_FLAG].Value = cOA.COAGST;
 			dataGridViewRow2.Cells[GST_DROP_DOWN].Value = cOA.COAGST;
-			dataGridViewRow2.Cells[1].Value = 0;
-			dgTransaction.CurrentCell = dataGridViewRow2.Cells[2];
+			dataGridViewRow2.Cells[ENTRY_NO].Value = 0;
+			dgTransaction.CurrentCell = dataGridViewRow2.Cells[TRANS_DATE];
 			dgTransaction.BeginEdit(true);
 			DirtyRow = true;
 			NewRow = false;
@@ -2394,7 +2394,7 @@ namespace VALDERO
 
 		private bool isNewRow(int RowIndex)
 		{
-			if (VALDEROLibrary.StringNullVal(dgTransaction.Rows[RowIndex].Cells[0].Value) == "")
+			if (VALDEROLibrary.StringNullVal(dgTransaction.Rows[RowIndex].Cells[TRANS_ID].Value) == "")
 			{
 				return true;
 			}
@@ -2425,7 +2425,7 @@ namespace VALDERO
 
 			else
 			{
-				if (Convert.ToInt16(VALDEROLibrary.intNullVal(dgTransaction.Rows[rowIndex].Cells[1].Value.ToString())) > 0)
+				if (Convert.ToInt16(VALDEROLibrary.intNullVal(dgTransaction.Rows[rowIndex].Cells[ENTRY_NO].Value.ToString())) > 0)
 				{
 					if (strOldCleared != dgTransaction.Rows[rowIndex].Cells[CLEARED].Value.ToString())
 					{
@@ -2465,23 +2465,23 @@ namespace VALDERO
 				return false;
 			}
 
-			if (VALDEROLibrary.StringNullVal(dgTransaction.Rows[RowIndex].Cells[2].Value) != "")
+			if (VALDEROLibrary.StringNullVal(dgTransaction.Rows[RowIndex].Cells[TRANS_DATE].Value) != "")
 			{
 				return false;
 			}
 
-			if (VALDEROLibrary.StringNullVal(dgTransaction.Rows[RowIndex].Cells[6].Value) != "")
+			if (VALDEROLibrary.StringNullVal(dgTransaction.Rows[RowIndex].Cells[COA_NAME].Value) != "")
 			{
 				return false;
 			}
 
-			string text = VALDEROLibrary.StringNullVal(dgTransaction.Rows[RowIndex].Cells[9].Value).ToString();
+			string text = VALDEROLibrary.StringNullVal(dgTransaction.Rows[RowIndex].Cells[REF_NO].Value).ToString();
 			if (text.Trim() != "")
 			{
 				return false;
 			}
 
-			text = VALDEROLibrary.StringNullVal(dgTransaction.Rows[RowIndex].Cells[8].Value);
+			text = VALDEROLibrary.StringNullVal(dgTransaction.Rows[RowIndex].Cells[REC_AMT].Value);
 			if (text.Trim() != "0" && text.Trim() != "")
 			{
 				return false;
@@ -2497,12 +2497,12 @@ namespace VALDERO
 		private bool isDissection(int RowIndex)
 		{
 			DataGridViewRow dataGridViewRow = dgTransaction.Rows[RowIndex];
-			if (VALDEROLibrary.StringNullVal(dataGridViewRow.Cells[0].Value) == "")
+			if (VALDEROLibrary.StringNullVal(dataGridViewRow.Cells[TRANS_ID].Value) == "")
 			{
 				return false;
 			}
 
-			Transact transact = new Transact(VALDEROLibrary.dateTransactionId(dataGridViewRow.Cells[0].Value.ToString()));
+			Transact transact = new Transact(VALDEROLibrary.dateTransactionId(dataGridViewRow.Cells[TRANS_ID].Value.ToString()));
 			if (transact.Dissection)
 			{
 				return true;
@@ -2542,7 +2542,7 @@ namespace VALDERO
 						}
 
 						dgTransaction.ClearSelection();
-						dgTransaction.Rows[index].Cells[0].Selected = true;
+						dgTransaction.Rows[index].Cells[TRANS_ID].Selected = true;
 						e.Cancel = true;
 					}
 					else
@@ -2556,20 +2556,20 @@ namespace VALDERO
 
 		private void setToolTips(DataGridViewRow Row)
 		{
-			Row.Cells[2].ToolTipText = "Enter the date of the transaction";
-			Row.Cells[3].ToolTipText = "Enter the name of the payer/payee";
-			Row.Cells[6].ToolTipText = "Enter a valid COA, click the button above to select from a \nlist of valid COAs or to create a new one";
-			Row.Cells[8].ToolTipText = "Enter the dollar amount of the transaction";
+			Row.Cells[TRANS_DATE].ToolTipText = "Enter the date of the transaction";
+			Row.Cells[PAYER_PAYEE].ToolTipText = "Enter the name of the payer/payee";
+			Row.Cells[COA_NAME].ToolTipText = "Enter a valid COA, click the button above to select from a \nlist of valid COAs or to create a new one";
+			Row.Cells[REC_AMT].ToolTipText = "Enter the dollar amount of the transaction";
 		}
 
 		private void dgTransaction_CellMouseEnter(object sender, DataGridViewCellEventArgs e)
 		{
 			switch (e.ColumnIndex)
 			{
-			case 2:
+			case TRANS_DATE:
 				lblHint.Text = "Enter the date the transaction took place. (d/m/y)";
 				break;
-			case 3:
+			case PAYER_PAYEE:
 				if (strTransType == "I")
 				{
 					lblHint.Text = "Enter the name of the person or company paying you. (Must be 40 Characters or less) ";
@@ -2580,19 +2580,19 @@ namespace VALDERO
 				}
 
 				break;
-			case 6:
+			case COA_NAME:
 				lblHint.Text = "Enter the COA code or click on the COA button above to select from a table of valid COA codes.";
 				break;
-			case 9:
+			case REF_NO:
 				lblHint.Text = "Enter the reference number for the transaction (this field is optional).";
 				break;
-			case 8:
+			case REC_AMT:
 				lblHint.Text = "Enter the amount of the transaction.";
 				break;
-			case 11:
+			case CLEARED:
 				lblHint.Text = "Enter 'Cleared' or double click to show that the transaction has cleared your bank account.";
 				break;
-			case 13:
+			case GST_DROP_DOWN:
 				lblHint.Text = "Select a value to show the GST status of the transaction.";
 				break;
 			default:
@@ -2654,7 +2654,7 @@ namespace VALDERO
 				e.FormattingApplied = true;
 			}
 
-			if (e.ColumnIndex != 2 || !(AFIcontrol.Instance.dbType == "SQLite"))
+			if (e.ColumnIndex != TRANS_DATE || !(AFIcontrol.Instance.dbType == "SQLite"))
 			{
 				return;
 			}
@@ -2694,13 +2694,13 @@ namespace VALDERO
 			int index = dgTransaction.CurrentRow.Index;
 			bool flag = false;
 			DateTime date = DateTime.Now;
-			if (VALDEROLibrary.StringNullVal(dgTransaction.Rows[index].Cells[0].Value) == "")
+			if (VALDEROLibrary.StringNullVal(dgTransaction.Rows[index].Cells[TRANS_ID].Value) == "")
 			{
 				flag = true;
 			}
 			else
 			{
-				date = VALDEROLibrary.dateTransactionId(VALDEROLibrary.StringNullVal(dgTransaction.Rows[index].Cells[0].Value));
+				date = VALDEROLibrary.dateTransactionId(VALDEROLibrary.StringNullVal(dgTransaction.Rows[index].Cells[TRANS_ID].Value));
 			}
 
 			int num = 0;
@@ -2810,13 +2810,13 @@ namespace VALDERO
 		{
 			dgTransaction.EndEdit();
 			DateTime date;
-			if (VALDEROLibrary.StringNullVal(dgTransaction.CurrentRow.Cells[2].Value.ToString()) == "")
+			if (VALDEROLibrary.StringNullVal(dgTransaction.CurrentRow.Cells[TRANS_DATE].Value.ToString()) == "")
 			{
 				date = DateTime.Now;
 			}
 			else
 			{
-				date = VALDEROLibrary.dateTransactionDate(dgTransaction.CurrentRow.Cells[2].Value.ToString());
+				date = VALDEROLibrary.dateTransactionDate(dgTransaction.CurrentRow.Cells[TRANS_DATE].Value.ToString());
 			}
 
 			string strDate = date.ToShortDateString();
@@ -2832,9 +2832,9 @@ namespace VALDERO
 
 			if (isInvoice(index))
 			{
-				lngPaymentNo = Convert.ToInt64(VALDEROLibrary.intNullVal(dgTransaction.CurrentRow.Cells[4].Value));
+				lngPaymentNo = Convert.ToInt64(VALDEROLibrary.intNullVal(dgTransaction.CurrentRow.Cells[PAYMENT_NO].Value));
 				AFIdbase aFIdbase = VALDEROLibrary.dataBase();
-				DateTime transId = VALDEROLibrary.dateTransactionId(dgTransaction.CurrentRow.Cells[0].Value.ToString());
+				DateTime transId = VALDEROLibrary.dateTransactionId(dgTransaction.CurrentRow.Cells[TRANS_ID].Value.ToString());
 				long coaGstid = -1L;
 				long coaGstfreeId = -1L;
 				string sql = "SELECT COA_ID FROM tblTransact WHERE TRANS_ID =  " + aFIdbase.SQLDate(VALDEROLibrary.stringTransactid(transId));
@@ -2869,7 +2869,7 @@ namespace VALDERO
 					DeleteRow = true;
 					try
 					{
-						string text = dgTransaction.Rows[deleteIndex].Cells[0].Value.ToString();
+						string text = dgTransaction.Rows[deleteIndex].Cells[TRANS_ID].Value.ToString();
 						if (text != "")
 						{
 							Transact transact = new Transact(VALDEROLibrary.dateTransactionId(text));
@@ -2927,7 +2927,7 @@ namespace VALDERO
 				return false;
 			}
 
-			if (VALDEROLibrary.intNullVal(dgTransaction.Rows[RowIndex].Cells[4].Value) == 0)
+			if (VALDEROLibrary.intNullVal(dgTransaction.Rows[RowIndex].Cells[PAYMENT_NO].Value) == 0)
 			{
 				return false;
 			}
