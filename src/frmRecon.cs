@@ -553,31 +553,31 @@ namespace VALDERO
 		{
 			int index = dgTransaction.CurrentRow.Index + 1;
 			int rowCount = dgTransaction.RowCount;
-			string text = txtFindString.Text.Trim();
+			string findText = txtFindString.Text.Trim();
 			int rowIndex;
-			string text2;
+			string cellText;
 			for (rowIndex = index; rowIndex < rowCount; rowIndex++)
 			{
 				DataGridViewRow dataGridViewRow = dgTransaction.Rows[rowIndex];
 				if (tabCashBook.SelectedIndex == 2)
 				{
-					text2 = VALDEROLibrary.StringNullVal(dataGridViewRow.Cells[REF_NO].Value);
+					cellText = VALDEROLibrary.StringNullVal(dataGridViewRow.Cells[REF_NO].Value);
 				}
 
 				else
 				{
-					text2 = VALDEROLibrary.stringDisplayDate(VALDEROLibrary.StringNullVal(dataGridViewRow.Cells[TRANS_DATE].Value));
+					cellText = VALDEROLibrary.stringDisplayDate(VALDEROLibrary.StringNullVal(dataGridViewRow.Cells[TRANS_DATE].Value));
 					// When the search text is a valid date, both sides are normalised with
 					// ConvertDate, so that different ways of writing the same date can match as
 					// plain substrings.
-					if (VALDEROLibrary.ValidDate(text))
+					if (VALDEROLibrary.ValidDate(findText))
 					{
-						text2 = VALDEROLibrary.ConvertDate(text2);
-						text = VALDEROLibrary.ConvertDate(text);
+						cellText = VALDEROLibrary.ConvertDate(cellText);
+						findText = VALDEROLibrary.ConvertDate(findText);
 					}
 				}
 
-				if (text2.ToUpper().Contains(text.ToUpper()))
+				if (cellText.ToUpper().Contains(findText.ToUpper()))
 				{
 					dgTransaction.Rows[rowIndex].Selected = true;
 					dgTransaction.CurrentCell = dgTransaction.Rows[rowIndex].Cells[TRANS_DATE];
@@ -593,23 +593,23 @@ namespace VALDERO
 			rowIndex = index;
 			while (rowIndex < rowCount)
 			{
-				DataGridViewRow dataGridViewRow2 = dgTransaction.Rows[rowIndex];
+				DataGridViewRow dataGridViewRow = dgTransaction.Rows[rowIndex];
 				if (tabCashBook.SelectedIndex == 2)
 				{
-					text2 = VALDEROLibrary.StringNullVal(dataGridViewRow2.Cells[REF_NO].Value);
+					cellText = VALDEROLibrary.StringNullVal(dataGridViewRow.Cells[REF_NO].Value);
 				}
 
 				else
 				{
-					text2 = VALDEROLibrary.stringDisplayDate(VALDEROLibrary.StringNullVal(dataGridViewRow2.Cells[TRANS_DATE].Value));
-					if (VALDEROLibrary.ValidDate(text))
+					cellText = VALDEROLibrary.stringDisplayDate(VALDEROLibrary.StringNullVal(dataGridViewRow.Cells[TRANS_DATE].Value));
+					if (VALDEROLibrary.ValidDate(findText))
 					{
-						text2 = VALDEROLibrary.ConvertDate(text2);
-						text = VALDEROLibrary.ConvertDate(text);
+						cellText = VALDEROLibrary.ConvertDate(cellText);
+						findText = VALDEROLibrary.ConvertDate(findText);
 					}
 				}
 
-				if (text2.ToUpper().Contains(text.ToUpper()))
+				if (cellText.ToUpper().Contains(findText.ToUpper()))
 				{
 					dgTransaction.Rows[rowIndex].Selected = true;
 					dgTransaction.CurrentCell = dgTransaction.Rows[rowIndex].Cells[TRANS_DATE];
@@ -707,10 +707,10 @@ namespace VALDERO
 			string formattedValue = e.FormattedValue.ToString();
 			string name = dgTransaction.Columns[columnIndex].Name;
 			// A blank Entry_NO is treated as 0, which marks a new row.
-			string text = dgTransaction.Rows[rowIndex].Cells[ENTRY_NO].Value.ToString();
-			if (text == "")
+			string entryNo = dgTransaction.Rows[rowIndex].Cells[ENTRY_NO].Value.ToString();
+			if (entryNo == "")
 			{
-				text = "0";
+				entryNo = "0";
 			}
 
 			if (isInvoice(rowIndex))
@@ -718,7 +718,7 @@ namespace VALDERO
 				return;
 			}
 
-			if (text != "0")
+			if (entryNo != "0")
 			{
 				return;
 			}
@@ -750,9 +750,9 @@ namespace VALDERO
 				formattedValue = VALDEROLibrary.ConvertDate(formattedValue);
 				// The date is stored in the cell as the transaction-date string, not as the
 				// display text. CellFormatting converts it back for display.
-				string value2 = VALDEROLibrary.stringTransDate(Convert.ToDateTime(formattedValue));
-				dgTransaction.Rows[rowIndex].Cells[TRANS_DATE].Value = value2;
-				dgTransaction.Rows[rowIndex].Cells[TRANS_DATE].Value = value2;
+				string transDate = VALDEROLibrary.stringTransDate(Convert.ToDateTime(formattedValue));
+				dgTransaction.Rows[rowIndex].Cells[TRANS_DATE].Value = transDate;
+				dgTransaction.Rows[rowIndex].Cells[TRANS_DATE].Value = transDate;
 				break;
 			}
 			case "REC_AMT":
@@ -819,14 +819,14 @@ namespace VALDERO
 			// Commits any pending edit first, so that the amount and flag read below are the
 			// values the user just typed.
 			dgTransaction.EndEdit();
-			string text = VALDEROLibrary.StringNullVal(currentRow.Cells[GST_DROP_DOWN].Value).ToString();
-			decimal num = Convert.ToDecimal(VALDEROLibrary.decNullVal(currentRow.Cells[REC_AMT].Value));
-			decimal num2 = VALDEROLibrary.GST(num, text);
-			decimal num3 = num - num2;
-			currentRow.Cells[REC_AMT].Value = num;
-			currentRow.Cells[BANKED_AMT].Value = num;
-			currentRow.Cells[NET_AMT].Value = num3;
-			currentRow.Cells[GST_AMT].Value = num2;
+			string gstFlag = VALDEROLibrary.StringNullVal(currentRow.Cells[GST_DROP_DOWN].Value);
+			decimal amount = VALDEROLibrary.decNullVal(currentRow.Cells[REC_AMT].Value);
+			decimal gstAmount = VALDEROLibrary.GST(amount, gstFlag);
+			decimal netAmount = amount - gstAmount;
+			currentRow.Cells[REC_AMT].Value = amount;
+			currentRow.Cells[BANKED_AMT].Value = amount;
+			currentRow.Cells[NET_AMT].Value = netAmount;
+			currentRow.Cells[GST_AMT].Value = gstAmount;
 			ReCalc = false;
 		}
 
@@ -841,14 +841,14 @@ namespace VALDERO
 
 			dgTransaction.EndEdit();
 			DataGridViewRow dataGridViewRow = dgTransaction.Rows[RowIndex];
-			string text = VALDEROLibrary.StringNullVal(dataGridViewRow.Cells[GST_DROP_DOWN].Value).ToString();
-			decimal num = Convert.ToDecimal(VALDEROLibrary.decNullVal(dataGridViewRow.Cells[REC_AMT].Value));
-			decimal num2 = VALDEROLibrary.GST(num, text);
-			decimal num3 = num - num2;
-			dataGridViewRow.Cells[REC_AMT].Value = num;
-			dataGridViewRow.Cells[BANKED_AMT].Value = num;
-			dataGridViewRow.Cells[NET_AMT].Value = num3;
-			dataGridViewRow.Cells[GST_AMT].Value = num2;
+			string gstFlag = VALDEROLibrary.StringNullVal(dataGridViewRow.Cells[GST_DROP_DOWN].Value);
+			decimal amount = VALDEROLibrary.decNullVal(dataGridViewRow.Cells[REC_AMT].Value);
+			decimal gstAmount = VALDEROLibrary.GST(amount, gstFlag);
+			decimal netAmount = amount - gstAmount;
+			dataGridViewRow.Cells[REC_AMT].Value = amount;
+			dataGridViewRow.Cells[BANKED_AMT].Value = amount;
+			dataGridViewRow.Cells[NET_AMT].Value = netAmount;
+			dataGridViewRow.Cells[GST_AMT].Value = gstAmount;
 			ReCalc = false;
 		}
 
@@ -881,12 +881,12 @@ namespace VALDERO
 				// When focus moves off the COA cell, the typed name is upper-cased and, if valid
 				// and changed, the COA id, description and GST flag are filled in from the COA
 				// record.
-				string text = VALDEROLibrary.StringNullVal(dgTransaction.Rows[rowIndex].Cells[COA_NAME].Value).ToUpper();
-				dgTransaction.Rows[rowIndex].Cells[COA_NAME].Value = text;
+				string coaName = VALDEROLibrary.StringNullVal(dgTransaction.Rows[rowIndex].Cells[COA_NAME].Value).ToUpper();
+				dgTransaction.Rows[rowIndex].Cells[COA_NAME].Value = coaName;
 				long activeCompanyId = AFIcontrol.Instance.ActiveCompanyId;
-				if (text != "")
+				if (coaName != "")
 				{
-					if (!COA.isValidCOAName(text, strTransType, activeCompanyId))
+					if (!COA.isValidCOAName(coaName, strTransType, activeCompanyId))
 					{
 						var valdeRoError = new VALDEROError(1027);
 						string errorNo = valdeRoError.errorNo;
@@ -895,9 +895,9 @@ namespace VALDERO
 					}
 					else
 					{
-						if (text.ToUpper() != strOldCOA.ToUpper())
+						if (coaName.ToUpper() != strOldCOA.ToUpper())
 						{
-							var cOA = new COA(text, strTransType, activeCompanyId);
+							var cOA = new COA(coaName, strTransType, activeCompanyId);
 							if (VALDEROLibrary.StringNullVal(dgTransaction.Rows[rowIndex].Cells[COA_DESC].Value).ToString() != cOA.COADesc)
 							{
 								dgTransaction.Rows[rowIndex].Cells[COA_NAME].Value = cOA.COAName.ToUpper();
@@ -940,15 +940,15 @@ namespace VALDERO
 				return;
 			}
 
-			DataGridViewRow dataGridViewRow = dgTransaction.Rows[index];
+			DataGridViewRow addedRow = dgTransaction.Rows[index];
 			NewRow = true;
 			DeleteRow = false;
 			if (intLastRowIndex > -1)
 			{
-				DataGridViewRow dataGridViewRow2 = dgTransaction.Rows[intLastRowIndex];
-				if (VALDEROLibrary.intNullVal(dataGridViewRow2.Cells[ENTRY_NO].Value.ToString()) == 0 && isDirtyRow(intLastRowIndex))
+				DataGridViewRow lastRow = dgTransaction.Rows[intLastRowIndex];
+				if (VALDEROLibrary.intNullVal(lastRow.Cells[ENTRY_NO].Value.ToString()) == 0 && isDirtyRow(intLastRowIndex))
 				{
-					if (!saveTransaction(dataGridViewRow2))
+					if (!saveTransaction(lastRow))
 					{
 						return;
 					}
@@ -959,43 +959,42 @@ namespace VALDERO
 
 			if (index > 0)
 			{
-				DataGridViewRow dataGridViewRow3 = dgTransaction.Rows[intLastRowIndex];
+				DataGridViewRow lastRow = dgTransaction.Rows[intLastRowIndex];
 				// The stored date format depends on the database: MSAccess gives a parseable date,
 				// and other databases give yyyyMMdd text.
 				DateTime dateTime = ((!(AFIcontrol.Instance.dbType == "MSAccess")) ? DateTime.ParseExact(dt.Rows[intLastRowIndex]["TRANS_DATE"].ToString(), "yyyyMMdd", CultureInfo.InvariantCulture) : Convert.ToDateTime(dt.Rows[intLastRowIndex]["TRANS_DATE"].ToString()));
-				dataGridViewRow.Cells[TRANS_DATE].Value = VALDEROLibrary.stringTransDate(dateTime);
-				dataGridViewRow.Cells[PAYER_PAYEE].Value = dataGridViewRow3.Cells[PAYER_PAYEE].Value;
-				dataGridViewRow.Cells[REC_AMT].Value = 0;
-				dataGridViewRow.Cells[COAID].Value = dataGridViewRow3.Cells[COAID].Value;
-				dataGridViewRow.Cells[COA_NAME].Value = dataGridViewRow3.Cells[COA_NAME].Value;
-				dataGridViewRow.Cells[COA_DESC].Value = dataGridViewRow3.Cells[COA_DESC].Value;
+				addedRow.Cells[TRANS_DATE].Value = VALDEROLibrary.stringTransDate(dateTime);
+				addedRow.Cells[PAYER_PAYEE].Value = lastRow.Cells[PAYER_PAYEE].Value;
+				addedRow.Cells[REC_AMT].Value = 0;
+				addedRow.Cells[COAID].Value = lastRow.Cells[COAID].Value;
+				addedRow.Cells[COA_NAME].Value = lastRow.Cells[COA_NAME].Value;
+				addedRow.Cells[COA_DESC].Value = lastRow.Cells[COA_DESC].Value;
 				if (AutoCleared)
 				{
-					dataGridViewRow.Cells[CLEARED].Value = "Cleared";
+					addedRow.Cells[CLEARED].Value = "Cleared";
 				}
 
 				if (AutoNumber)
 				{
 					string transType = ((!(strTransType == "I")) ? "JNP" : "JNR");
-					dataGridViewRow.Cells[REF_NO].Value = NextRefNo(transType);
+					addedRow.Cells[REF_NO].Value = NextRefNo(transType);
 				}
 
-				var cOA = new COA(Convert.ToInt16(VALDEROLibrary.intNullVal(dataGridViewRow.Cells[COAID].Value)));
-				dataGridViewRow.Cells[GST_FLAG].Value = cOA.COAGST;
-				dataGridViewRow.Cells[GST_DROP_DOWN].Value = cOA.COAGST;
+				var cOA = new COA(Convert.ToInt16(VALDEROLibrary.intNullVal(addedRow.Cells[COAID].Value)));
+				addedRow.Cells[GST_FLAG].Value = cOA.COAGST;
+				addedRow.Cells[GST_DROP_DOWN].Value = cOA.COAGST;
 			}
 
 			else
 			{
-				string value = DateTime.Now.ToString("dd/MM/yyyy");
-				dataGridViewRow.Cells[TRANS_DATE].Value = value.ToString();
-				dataGridViewRow.Cells[REC_AMT].Value = 0;
-				dataGridViewRow.Cells[ENTRY_NO].Value = 0;
-				dataGridViewRow.Cells[GST_FLAG].Value = "Y";
-				dataGridViewRow.Cells[GST_DROP_DOWN].Value = "Y";
+				addedRow.Cells[TRANS_DATE].Value = DateTime.Now.ToString("dd/MM/yyyy");
+				addedRow.Cells[REC_AMT].Value = 0;
+				addedRow.Cells[ENTRY_NO].Value = 0;
+				addedRow.Cells[GST_FLAG].Value = "Y";
+				addedRow.Cells[GST_DROP_DOWN].Value = "Y";
 			}
 
-			dgTransaction.CurrentCell = dataGridViewRow.Cells[TRANS_DATE];
+			dgTransaction.CurrentCell = addedRow.Cells[TRANS_DATE];
 			dgTransaction.BeginEdit(true);
 			DirtyRow = true;
 			NewRow = false;
@@ -1161,29 +1160,29 @@ namespace VALDERO
 				transact.TransDate = dateTime;
 				transact.RefNo = row.Cells[REF_NO].Value.ToString();
 				transact.PayerPayee = row.Cells[PAYER_PAYEE].Value.ToString();
-				decimal num = Convert.ToDecimal(row.Cells[REC_AMT].Value.ToString());
+				decimal amount = Convert.ToDecimal(row.Cells[REC_AMT].Value.ToString());
 				string transType;
 				if (strTransType == "I")
 				{
 					transType = "JNR";
 					// New entries are rounded to 2 decimal places before saving. The update branch
 					// below stores the values unrounded.
-					transact.RecAmt = Math.Round(num, 2);
+					transact.RecAmt = Math.Round(amount, 2);
 				}
 
 				else
 				{
 					transType = "JNP";
-					transact.PayAmt = Math.Round(num, 2);
+					transact.PayAmt = Math.Round(amount, 2);
 				}
 
 				transact.TransType = transType;
-				decimal num2 = Convert.ToDecimal(row.Cells[BANKED_AMT].Value.ToString());
-				transact.BankedAmount = Math.Round(num2, 2);
-				decimal num3 = Convert.ToDecimal(row.Cells[NET_AMT].Value.ToString());
-				transact.NetAmount = Math.Round(num3, 2);
-				decimal num4 = Convert.ToDecimal(row.Cells[GST_AMT].Value.ToString());
-				transact.GSTAmount = Math.Round(num4, 2);
+				decimal bankedAmount = Convert.ToDecimal(row.Cells[BANKED_AMT].Value.ToString());
+				transact.BankedAmount = Math.Round(bankedAmount, 2);
+				decimal netAmount = Convert.ToDecimal(row.Cells[NET_AMT].Value.ToString());
+				transact.NetAmount = Math.Round(netAmount, 2);
+				decimal gstAmount = Convert.ToDecimal(row.Cells[GST_AMT].Value.ToString());
+				transact.GSTAmount = Math.Round(gstAmount, 2);
 				// Entries saved from this grid are always parent entries ("P").
 				transact.ParentEntry = "P";
 				transact.GSTFlag = row.Cells[GST_DROP_DOWN].Value.ToString();
@@ -1222,24 +1221,23 @@ namespace VALDERO
 				}
 
 				transact.COAId = Convert.ToInt64(row.Cells[COAID].Value.ToString());
-				DateTime dateTime2 = VALDEROLibrary.dateTransactionDate(row.Cells["TRANS_DATE"].Value.ToString());
-				transact.TransDate = dateTime2;
+				transact.TransDate = VALDEROLibrary.dateTransactionDate(row.Cells["TRANS_DATE"].Value.ToString());
 				transact.RefNo = row.Cells[REF_NO].Value.ToString();
 				transact.PayerPayee = row.Cells[PAYER_PAYEE].Value.ToString();
-				string transType2;
+				string transType;
 				if (strTransType == "I")
 				{
-					transType2 = "JNR";
+					transType = "JNR";
 					transact.RecAmt = Convert.ToDecimal(row.Cells[REC_AMT].Value.ToString());
 				}
 
 				else
 				{
-					transType2 = "JNP";
+					transType = "JNP";
 					transact.PayAmt = Convert.ToDecimal(row.Cells[REC_AMT].Value.ToString());
 				}
 
-				transact.TransType = transType2;
+				transact.TransType = transType;
 				transact.BankedAmount = Convert.ToDecimal(row.Cells[BANKED_AMT].Value.ToString());
 				transact.NetAmount = Convert.ToDecimal(row.Cells[NET_AMT].Value.ToString());
 				transact.GSTAmount = Convert.ToDecimal(row.Cells[GST_AMT].Value.ToString());
@@ -1285,23 +1283,23 @@ namespace VALDERO
 
 			AFIcontrol aFIcontrol = AFIcontrol.Instance;
 			var account = new Account(aFIcontrol.ActiveAccountId);
-			string strE = "";
-			string text = VALDEROLibrary.StringNullVal(dgTransaction.Rows[RowIndex].Cells[TRANS_DATE].Value);
-			// Placeholder date used when the cell is empty. In that case strE stays empty, so the
+			string shortDate = "";
+			string dateText = VALDEROLibrary.StringNullVal(dgTransaction.Rows[RowIndex].Cells[TRANS_DATE].Value);
+			// Placeholder date used when the cell is empty. In that case shortDate stays empty, so the
 			// date check below rejects the row.
 			DateTime dateTime = Convert.ToDateTime("1/1/1900");
 			dgTransaction.EndEdit();
-			if (text != "")
+			if (dateText != "")
 			{
 				if (aFIcontrol.dbType == "MSAccess")
 				{
-					dateTime = Convert.ToDateTime(text);
+					dateTime = Convert.ToDateTime(dateText);
 				}
 				else
 				{
 					try
 					{
-						dateTime = DateTime.ParseExact(text, "yyyyMMdd", CultureInfo.InvariantCulture);
+						dateTime = DateTime.ParseExact(dateText, "yyyyMMdd", CultureInfo.InvariantCulture);
 					}
 					catch (Exception ex)
 					{
@@ -1310,19 +1308,19 @@ namespace VALDERO
 						// rethrown.
 						if (ex is FormatException)
 						{
-							text = VALDEROLibrary.ConvertDate(text);
+							dateText = VALDEROLibrary.ConvertDate(dateText);
 							// Text that is no date at all is refused, as CellValidating refuses it.
-							if (!VALDEROLibrary.ValidDate(text))
+							if (!VALDEROLibrary.ValidDate(dateText))
 							{
 								var valdeRoError8 = new VALDEROError(1025);
 								MessageBox.Show(valdeRoError8.errorNo + ": " + valdeRoError8.errorMessage, "Date Error", MessageBoxButtons.OK);
 								return false;
 							}
 
-							string value = VALDEROLibrary.stringTransDate(Convert.ToDateTime(text));
-							dgTransaction.Rows[RowIndex].Cells[TRANS_DATE].Value = value;
-							dgTransaction.Rows[RowIndex].Cells[TRANS_DATE].Value = value;
-							dateTime = DateTime.ParseExact(value, "yyyyMMdd", CultureInfo.InvariantCulture);
+							string transDate = VALDEROLibrary.stringTransDate(Convert.ToDateTime(dateText));
+							dgTransaction.Rows[RowIndex].Cells[TRANS_DATE].Value = transDate;
+							dgTransaction.Rows[RowIndex].Cells[TRANS_DATE].Value = transDate;
+							dateTime = DateTime.ParseExact(transDate, "yyyyMMdd", CultureInfo.InvariantCulture);
 						}
 						else
 						{
@@ -1331,10 +1329,10 @@ namespace VALDERO
 					}
 				}
 
-				strE = dateTime.ToShortDateString();
+				shortDate = dateTime.ToShortDateString();
 			}
 
-			if (!VALDEROLibrary.ValidDate(strE))
+			if (!VALDEROLibrary.ValidDate(shortDate))
 			{
 				var valdeRoError = new VALDEROError(1025);
 				string errorNo = valdeRoError.errorNo;
@@ -1374,9 +1372,9 @@ namespace VALDERO
 				return false;
 			}
 
-			string text2 = VALDEROLibrary.StringNullVal(dgTransaction.Rows[RowIndex].Cells[COA_NAME].Value);
+			string coaName = VALDEROLibrary.StringNullVal(dgTransaction.Rows[RowIndex].Cells[COA_NAME].Value);
 			long activeCompanyId = aFIcontrol.ActiveCompanyId;
-			if (!COA.isValidCOAName(text2, strTransType, activeCompanyId))
+			if (!COA.isValidCOAName(coaName, strTransType, activeCompanyId))
 			{
 				var valdeRoError5 = new VALDEROError(1027);
 				string errorNo5 = valdeRoError5.errorNo;
@@ -1420,19 +1418,19 @@ namespace VALDERO
 		private void SetDataGrid()
 		{
 			GridInit = true;
-			bool flag = false;
+			bool blankRowAdded = false;
 			dgTransaction.DataSource = null;
 			dgTransaction.Rows.Clear();
 			string[] itemsToAdd;
-			string text;
+			string transType;
 			if (strTransType == "I")
 			{
-				text = "JNR";
+				transType = "JNR";
 				itemsToAdd = COA.COAFlags("I");
 			}
 			else
 			{
-				text = "JNP";
+				transType = "JNP";
 				itemsToAdd = COA.COAFlags("E");
 			}
 
@@ -1460,20 +1458,20 @@ namespace VALDERO
 			// CASE. Both produce the text "Cleared" or an empty string.
 			if (myDatabase.dbaseType() == "MSAccess")
 			{
-				query = query + " REC_AMT, PAY_AMT, REF_NO,  BANKED_AMT,  IIF(CLEARED,'Cleared','') as CLEAREDXN,GST_FLAG, NET_AMT, GST_AMT, tblTransact.COA_id, tblCOA.COA_NAME, tblCOA.COA_DESC FROM tblTransact INNER JOIN tblCOA ON (tblTransact.COMPANY_ID = tblCOA.Company_id) AND (tblTransact.COA_ID = tblCOA.COAid)" + "WHERE TRANS_TYPE = '" + text + "' AND tblTransact.Company_id =" + activeCompanyId + " AND tblTransact.Account_id =" + activeAccountId + " ORDER BY  TRANS_DATE, TRANS_ID,  ENTRY_NO DESC";
+				query = query + " REC_AMT, PAY_AMT, REF_NO,  BANKED_AMT,  IIF(CLEARED,'Cleared','') as CLEAREDXN,GST_FLAG, NET_AMT, GST_AMT, tblTransact.COA_id, tblCOA.COA_NAME, tblCOA.COA_DESC FROM tblTransact INNER JOIN tblCOA ON (tblTransact.COMPANY_ID = tblCOA.Company_id) AND (tblTransact.COA_ID = tblCOA.COAid)" + "WHERE TRANS_TYPE = '" + transType + "' AND tblTransact.Company_id =" + activeCompanyId + " AND tblTransact.Account_id =" + activeAccountId + " ORDER BY  TRANS_DATE, TRANS_ID,  ENTRY_NO DESC";
 			}
 			else
 			{
-				query = query + " REC_AMT, PAY_AMT, REF_NO,  BANKED_AMT,   CASE CLEARED WHEN 1 THEN 'Cleared' ELSE '' END AS CLEAREDXN,GST_FLAG, NET_AMT, GST_AMT, tblTransact.COA_id, tblCOA.COA_NAME, tblCOA.COA_DESC FROM tblTransact INNER JOIN tblCOA ON (tblTransact.COMPANY_ID = tblCOA.Company_id) AND (tblTransact.COA_ID = tblCOA.COAid)" + "WHERE TRANS_TYPE = '" + text + "' AND tblTransact.Company_id =" + activeCompanyId + " AND tblTransact.Account_id =" + activeAccountId + " ORDER BY  TRANS_DATE, TRANS_ID,  ENTRY_NO DESC";
+				query = query + " REC_AMT, PAY_AMT, REF_NO,  BANKED_AMT,   CASE CLEARED WHEN 1 THEN 'Cleared' ELSE '' END AS CLEAREDXN,GST_FLAG, NET_AMT, GST_AMT, tblTransact.COA_id, tblCOA.COA_NAME, tblCOA.COA_DESC FROM tblTransact INNER JOIN tblCOA ON (tblTransact.COMPANY_ID = tblCOA.Company_id) AND (tblTransact.COA_ID = tblCOA.COAid)" + "WHERE TRANS_TYPE = '" + transType + "' AND tblTransact.Company_id =" + activeCompanyId + " AND tblTransact.Account_id =" + activeAccountId + " ORDER BY  TRANS_DATE, TRANS_ID,  ENTRY_NO DESC";
 			}
 
 			ds = myDatabase.VALDERODataSet(query);
 			dt = myDatabase.VALDERODataTable(query);
 			if (dt.Rows.Count == 0)
 			{
-				DataRow value = dt.NewRow();
-				dt.Rows.Add(value);
-				flag = true;
+				DataRow blankRow = dt.NewRow();
+				dt.Rows.Add(blankRow);
+				blankRowAdded = true;
 			}
 
 			bs.DataSource = dt;
@@ -1600,8 +1598,8 @@ namespace VALDERO
 			dgTransaction.Columns[GST_AMT].SortMode = DataGridViewColumnSortMode.NotSortable;
 			dgTransaction.AutoGenerateColumns = false;
 			dgTransaction.DataSource = bs;
-			int num = dgTransaction.RowCount - 1;
-			if (flag)
+			int lastRowIndex = dgTransaction.RowCount - 1;
+			if (blankRowAdded)
 			{
 				dgTransaction.EndEdit();
 			}
@@ -1609,7 +1607,7 @@ namespace VALDERO
 			((DataGridViewTextBoxColumn)dgTransaction.Columns[PAYER_PAYEE]).MaxInputLength = 40;
 			((DataGridViewTextBoxColumn)dgTransaction.Columns[REF_NO]).MaxInputLength = 10;
 			// The cursor is placed on the date cell of the last row, ready for data entry.
-			dgTransaction.CurrentCell = dgTransaction.Rows[num].Cells[TRANS_DATE];
+			dgTransaction.CurrentCell = dgTransaction.Rows[lastRowIndex].Cells[TRANS_DATE];
 			dgTransaction.FirstDisplayedScrollingRowIndex = dgTransaction.RowCount - 1;
 			dgTransaction.BeginEdit(true);
 			dgTransaction.Select();
@@ -1673,10 +1671,10 @@ namespace VALDERO
 		private void btnDissect_Click(object sender, EventArgs e)
 		{
 			int index = dgTransaction.CurrentRow.Index;
-			string value = dgTransaction.Rows[index].Cells[TRANS_ID].Value.ToString();
-			string value2 = VALDEROLibrary.StringNullVal(dgTransaction.Rows[index].Cells[TRANS_DATE].FormattedValue).ToString();
+			string transIdText = dgTransaction.Rows[index].Cells[TRANS_ID].Value.ToString();
+			string displayDate = VALDEROLibrary.StringNullVal(dgTransaction.Rows[index].Cells[TRANS_DATE].FormattedValue);
 			AFIcontrol aFIcontrol = AFIcontrol.Instance;
-			value2 = VALDEROLibrary.ConvertDate(value2);
+			displayDate = VALDEROLibrary.ConvertDate(displayDate);
 			try
 			{
 				dgTransaction.EndEdit();
@@ -1687,7 +1685,7 @@ namespace VALDERO
 			}
 
 			Form form;
-			if (value2 == "")
+			if (displayDate == "")
 			{
 				form = new frmDissection(strTransType);
 			}
@@ -1701,16 +1699,16 @@ namespace VALDERO
 				}
 
 				string strDate = dateTime.ToString("dd/MM/yyyy");
-				long coaId = Convert.ToInt64(VALDEROLibrary.intNullVal(dgTransaction.Rows[index].Cells[COAID].Value).ToString());
-				if (value == "")
+				long coaId = Convert.ToInt64(VALDEROLibrary.intNullVal(dgTransaction.Rows[index].Cells[COAID].Value));
+				if (transIdText == "")
 				{
 					form = new frmDissection(strDate, strTransType, coaId);
 				}
 				else
 				{
 					// TRANS_ID is a timestamp. Outside Access it is stored as yyyyMMddHHmmss text.
-					DateTime dateTime2 = ((!(aFIcontrol.dbType == "MSAccess")) ? DateTime.ParseExact(value, "yyyyMMddHHmmss", CultureInfo.InvariantCulture) : Convert.ToDateTime(value));
-					form = new frmDissection(dateTime2, strDate, strTransType);
+					DateTime transId = ((!(aFIcontrol.dbType == "MSAccess")) ? DateTime.ParseExact(transIdText, "yyyyMMddHHmmss", CultureInfo.InvariantCulture) : Convert.ToDateTime(transIdText));
+					form = new frmDissection(transId, strDate, strTransType);
 				}
 			}
 
@@ -1783,10 +1781,10 @@ namespace VALDERO
 			DeleteRow = true;
 			try
 			{
-				string text = dgTransaction.Rows[index].Cells[TRANS_ID].Value.ToString();
-				if (text != "")
+				string transIdText = dgTransaction.Rows[index].Cells[TRANS_ID].Value.ToString();
+				if (transIdText != "")
 				{
-					Transact transact = new Transact(VALDEROLibrary.dateTransactionId(text));
+					Transact transact = new Transact(VALDEROLibrary.dateTransactionId(transIdText));
 					transact.delete();
 					SetDataGrid();
 				}
@@ -1983,15 +1981,15 @@ namespace VALDERO
 		/// </summary>
 		private void btnSave_Click(object sender, EventArgs e)
 		{
-			string text = txtBankStatBalance.Text;
-			string text2 = txtBankStatementDate.Text;
-			if (text2 == "")
+			string balanceText = txtBankStatBalance.Text;
+			string statementDate = txtBankStatementDate.Text;
+			if (statementDate == "")
 			{
 				MessageBox.Show("The Bank Statement Date Cannot be blank.", "Format Error");
 				return;
 			}
 
-			if (!VALDEROLibrary.ValidDate(text2))
+			if (!VALDEROLibrary.ValidDate(statementDate))
 			{
 				MessageBox.Show("The Bank Statement Date has invalid format. ", "Format Error");
 				txtBankStatementDate.ForeColor = Color.Red;
@@ -1999,11 +1997,11 @@ namespace VALDERO
 			}
 
 			txtBankStatementDate.ForeColor = Color.Black;
-			decimal num;
+			decimal balance;
 			try
 			{
-				text = VALDEROLibrary.RemoveString(text, "$");
-				num = Convert.ToDecimal(text);
+				balanceText = VALDEROLibrary.RemoveString(balanceText, "$");
+				balance = Convert.ToDecimal(balanceText);
 			}
 			catch
 			{
@@ -2014,10 +2012,10 @@ namespace VALDERO
 			}
 
 			// When the account rejects the balance, nothing is saved and no message is shown.
-			if (myAccount.isStatBalanceValid(num))
+			if (myAccount.isStatBalanceValid(balance))
 			{
-				myAccount.UserBankStatementDate = VALDEROLibrary.ConvertDate(text2);
-				myAccount.UserBankStatementAmount = num;
+				myAccount.UserBankStatementDate = VALDEROLibrary.ConvertDate(statementDate);
+				myAccount.UserBankStatementAmount = balance;
 				myAccount.Save();
 			}
 		}
@@ -2353,40 +2351,40 @@ namespace VALDERO
 			SetDataGrid();
 			// SetDataGrid replaces dt and bs, so the new row is added after the reload and the
 			// binding is set again.
-			DataRow value2 = dt.NewRow();
-			dt.Rows.Add(value2);
+			DataRow addedDataRow = dt.NewRow();
+			dt.Rows.Add(addedDataRow);
 			bs.DataSource = dt;
 			bnTrans.BindingSource = bs;
 			dataGridViewRow = dgTransaction.Rows[index3];
 			// Down handling assumes the rebuilt grid keeps the same row order, so index3 + 1 is
 			// the row just added.
-			DataGridViewRow dataGridViewRow2 = dgTransaction.Rows[index3 + 1];
+			DataGridViewRow addedRow = dgTransaction.Rows[index3 + 1];
 			NewRow = true;
 			DeleteRow = false;
 			LastRowIndex = index3;
 			NewRowIndex = index3 + 1;
-			dataGridViewRow2.Cells[TRANS_DATE].Value = VALDEROLibrary.stringTransDate(dateTime);
-			dataGridViewRow2.Cells[PAYER_PAYEE].Value = dataGridViewRow.Cells[PAYER_PAYEE].Value;
-			dataGridViewRow2.Cells[COAID].Value = dataGridViewRow.Cells[COAID].Value;
-			dataGridViewRow2.Cells[COA_NAME].Value = dataGridViewRow.Cells[COA_NAME].Value;
-			dataGridViewRow2.Cells[COA_DESC].Value = dataGridViewRow.Cells[COA_DESC].Value;
+			addedRow.Cells[TRANS_DATE].Value = VALDEROLibrary.stringTransDate(dateTime);
+			addedRow.Cells[PAYER_PAYEE].Value = dataGridViewRow.Cells[PAYER_PAYEE].Value;
+			addedRow.Cells[COAID].Value = dataGridViewRow.Cells[COAID].Value;
+			addedRow.Cells[COA_NAME].Value = dataGridViewRow.Cells[COA_NAME].Value;
+			addedRow.Cells[COA_DESC].Value = dataGridViewRow.Cells[COA_DESC].Value;
 			if (AutoCleared)
 			{
-				dataGridViewRow2.Cells[CLEARED].Value = "Cleared";
+				addedRow.Cells[CLEARED].Value = "Cleared";
 			}
 
-			setToolTips(dataGridViewRow2);
+			setToolTips(addedRow);
 			if (AutoNumber)
 			{
 				string transType = ((!(strTransType == "I")) ? "JNP" : "JNR");
-				dataGridViewRow2.Cells[REF_NO].Value = NextRefNo(transType);
+				addedRow.Cells[REF_NO].Value = NextRefNo(transType);
 			}
 
-			var cOA = new COA(Convert.ToInt16(VALDEROLibrary.intNullVal(dataGridViewRow2.Cells[COAID].Value)));
-			dataGridViewRow2.Cells[GST_FLAG].Value = cOA.COAGST;
-			dataGridViewRow2.Cells[GST_DROP_DOWN].Value = cOA.COAGST;
-			dataGridViewRow2.Cells[ENTRY_NO].Value = 0;
-			dgTransaction.CurrentCell = dataGridViewRow2.Cells[TRANS_DATE];
+			var cOA = new COA(Convert.ToInt16(VALDEROLibrary.intNullVal(addedRow.Cells[COAID].Value)));
+			addedRow.Cells[GST_FLAG].Value = cOA.COAGST;
+			addedRow.Cells[GST_DROP_DOWN].Value = cOA.COAGST;
+			addedRow.Cells[ENTRY_NO].Value = 0;
+			dgTransaction.CurrentCell = addedRow.Cells[TRANS_DATE];
 			dgTransaction.BeginEdit(true);
 			DirtyRow = true;
 			NewRow = false;
@@ -2475,14 +2473,14 @@ namespace VALDERO
 				return false;
 			}
 
-			string text = VALDEROLibrary.StringNullVal(dgTransaction.Rows[RowIndex].Cells[REF_NO].Value).ToString();
-			if (text.Trim() != "")
+			string cellText = VALDEROLibrary.StringNullVal(dgTransaction.Rows[RowIndex].Cells[REF_NO].Value);
+			if (cellText.Trim() != "")
 			{
 				return false;
 			}
 
-			text = VALDEROLibrary.StringNullVal(dgTransaction.Rows[RowIndex].Cells[REC_AMT].Value);
-			if (text.Trim() != "0" && text.Trim() != "")
+			cellText = VALDEROLibrary.StringNullVal(dgTransaction.Rows[RowIndex].Cells[REC_AMT].Value);
+			if (cellText.Trim() != "0" && cellText.Trim() != "")
 			{
 				return false;
 			}
@@ -2692,22 +2690,22 @@ namespace VALDERO
 		private void PaymentMade(long PaymentNo)
 		{
 			int index = dgTransaction.CurrentRow.Index;
-			bool flag = false;
+			bool rowUnsaved = false;
 			DateTime date = DateTime.Now;
 			if (VALDEROLibrary.StringNullVal(dgTransaction.Rows[index].Cells[TRANS_ID].Value) == "")
 			{
-				flag = true;
+				rowUnsaved = true;
 			}
 			else
 			{
 				date = VALDEROLibrary.dateTransactionId(VALDEROLibrary.StringNullVal(dgTransaction.Rows[index].Cells[TRANS_ID].Value));
 			}
 
-			int num = 0;
-			decimal num2 = 0m;
+			int savedCount = 0;
+			decimal totalAmount = 0m;
 			foreach (InvPayment myListPayment in myListPayments)
 			{
-				num2 = num2 + myListPayment.Amount + myListPayment.GST;
+				totalAmount = totalAmount + myListPayment.Amount + myListPayment.GST;
 			}
 
 			foreach (InvPayment myListPayment2 in myListPayments)
@@ -2715,9 +2713,9 @@ namespace VALDERO
 				Transact transact;
 				// For a new row the first save generates the TRANS_ID, and the later entries reuse
 				// it.
-				if (num == 0)
+				if (savedCount == 0)
 				{
-					if (flag)
+					if (rowUnsaved)
 					{
 						transact = new Transact();
 					}
@@ -2728,12 +2726,12 @@ namespace VALDERO
 				}
 				else
 				{
-					transact = new Transact(date, num + 1);
+					transact = new Transact(date, savedCount + 1);
 				}
 
-				if (num == 0)
+				if (savedCount == 0)
 				{
-					transact.BankedAmount = num2;
+					transact.BankedAmount = totalAmount;
 					transact.ParentEntry = "P";
 				}
 				else
@@ -2741,7 +2739,7 @@ namespace VALDERO
 					transact.BankedAmount = 0m;
 				}
 
-				transact.EntryNo = num + 1;
+				transact.EntryNo = savedCount + 1;
 				transact.TransDate = Convert.ToDateTime(myListPayment2.InvoiceDate.ToString());
 				transact.PayerPayee = myListPayment2.Payer;
 				transact.COAId = myListPayment2.COAId;
@@ -2767,8 +2765,8 @@ namespace VALDERO
 				try
 				{
 					transact.save();
-					num++;
-					if (flag)
+					savedCount++;
+					if (rowUnsaved)
 					{
 						date = transact.TransID;
 					}
@@ -2869,10 +2867,10 @@ namespace VALDERO
 					DeleteRow = true;
 					try
 					{
-						string text = dgTransaction.Rows[deleteIndex].Cells[TRANS_ID].Value.ToString();
-						if (text != "")
+						string transIdText = dgTransaction.Rows[deleteIndex].Cells[TRANS_ID].Value.ToString();
+						if (transIdText != "")
 						{
-							Transact transact = new Transact(VALDEROLibrary.dateTransactionId(text));
+							Transact transact = new Transact(VALDEROLibrary.dateTransactionId(transIdText));
 							transact.delete();
 							SetDataGrid();
 						}
