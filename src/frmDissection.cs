@@ -248,8 +248,8 @@ public class frmDissection : System.Windows.Forms.Form
         }
         else
         {
-            dgTransaction.Columns[9].Visible = false;
-            txtRefNo.Text = dgTransaction.Rows[0].Cells[9].Value.ToString();
+            dgTransaction.Columns[REF_NO].Visible = false;
+            txtRefNo.Text = dgTransaction.Rows[0].Cells[REF_NO].Value.ToString();
         }
 
         if (!VALDEROLibrary.InvoiceLicenced())
@@ -275,7 +275,7 @@ public class frmDissection : System.Windows.Forms.Form
         dgTransaction.Focus();
         // Starts editing at the payer column of the first row; SetDataGrid makes sure a first row
         // always exists.
-        dgTransaction.CurrentCell = dgTransaction.Rows[0].Cells[4];
+        dgTransaction.CurrentCell = dgTransaction.Rows[0].Cells[PAYER_PAYEE];
         dgTransaction.CurrentCell.Selected = true;
 
         
@@ -297,9 +297,8 @@ public class frmDissection : System.Windows.Forms.Form
     {
         string strSQL;
         strSQL = "Select  SUM(AMOUNT) as BankedAmount FROM tblDissect";
-        DataTable xxx = new DataTable();
-        xxx = myDatabase.VALDERODataTable(strSQL);
-        decBankedMoney = Convert.ToDecimal(VALDEROLibrary.StringZeroValue(xxx.Rows[0]["BankedAmount"].ToString()));
+        DataTable bankedTable = myDatabase.VALDERODataTable(strSQL);
+        decBankedMoney = Convert.ToDecimal(VALDEROLibrary.StringZeroValue(bankedTable.Rows[0]["BankedAmount"].ToString()));
         return decBankedMoney;
     }
 	
@@ -854,7 +853,7 @@ public class frmDissection : System.Windows.Forms.Form
 			NewRow.Cells[GST_FLAG].Value = thisCOA.COAGST;
             NewRow.Cells[GST_DROP_DOWN].Value = thisCOA.COAGST;
 
-            dgTransaction.CurrentCell = NewRow.Cells[4];
+            dgTransaction.CurrentCell = NewRow.Cells[PAYER_PAYEE];
             dgTransaction.BeginEdit(true);
 		}
         RowunderConstruction = false;
@@ -997,7 +996,7 @@ public class frmDissection : System.Windows.Forms.Form
         {
             foreach (DataGridViewRow row in dgTransaction.Rows)
             {
-                lngPaymentNo = VALDEROLibrary.toLong(VALDEROLibrary.StringZeroValue(row.Cells[2].Value));
+                lngPaymentNo = VALDEROLibrary.toLong(VALDEROLibrary.StringZeroValue(row.Cells[PAYMENT_NO].Value));
                 if (lngPaymentNo > 0)
                 {
                     Payment thisPayment = new Payment(lngPaymentNo);
@@ -1092,9 +1091,8 @@ public class frmDissection : System.Windows.Forms.Form
     /// </summary>
     private void btnInvoice_Click(object sender, EventArgs e)
     {
-        // This holds a row index despite its name.
-        int ColumnIndex = dgTransaction.CurrentRow.Index;
-        if (isInvoice(ColumnIndex))
+        int RowIndex = dgTransaction.CurrentRow.Index;
+        if (isInvoice(RowIndex))
         {
             lngPaymentNo = Convert.ToInt64(VALDEROLibrary.intNullVal(dgTransaction.CurrentRow.Cells[PAYMENT_NO].Value));
             VALDERO.VALDEROInvoice.frmReceipts frmInv;
@@ -1119,9 +1117,9 @@ public class frmDissection : System.Windows.Forms.Form
                 int numRows = dgTransaction.RowCount;
                 // A row is removed only when it has already been saved, meaning it has a
                 // transaction id; an unsaved row is left as it is.
-                if (VALDEROLibrary.StringNullVal(dgTransaction.Rows[ColumnIndex].Cells[TRANS_ID].Value) != "")
+                if (VALDEROLibrary.StringNullVal(dgTransaction.Rows[RowIndex].Cells[TRANS_ID].Value) != "")
                 {
-                    dgTransaction.Rows.RemoveAt(ColumnIndex);
+                    dgTransaction.Rows.RemoveAt(RowIndex);
                     recalc();
                     this.blnInvoiceChanged = true;
                     return;
@@ -1136,7 +1134,7 @@ public class frmDissection : System.Windows.Forms.Form
             }
 
         }
-        else if (isNewRow(ColumnIndex))
+        else if (isNewRow(RowIndex))
         {
             VALDERO.VALDEROInvoice.frmReceipts frmInv = new VALDERO.VALDEROInvoice.frmReceipts(this.txtDate.Text);
 
@@ -1297,8 +1295,6 @@ public class frmDissection : System.Windows.Forms.Form
         string strSQL;
         strSQL = "SELECT * FROM tblDissect";
 
-        DataTable xxx = new DataTable();
-
         AFIdbase myDB = VALDEROLibrary.dataBase();
 
         foreach(DataRow row in myDB.VALDERODataTable(strSQL).Rows)
@@ -1326,7 +1322,6 @@ public class frmDissection : System.Windows.Forms.Form
 
                 strSQL = "SELECT * FROM tblInvoicePayment WHERE PaymentNo = " + PayNo;
                 
-                DataTable InvoiceTable = new DataTable();
                 foreach (DataRow InvRow in myDB.VALDERODataTable(strSQL).Rows)
                 {
                     initInvoicePayments Inv;
@@ -1417,7 +1412,7 @@ public class frmDissection : System.Windows.Forms.Form
     private void bindingNavigatorDeleteItem_Click(object sender, EventArgs e)
     {
         if (dgTransaction.CurrentRow == null) return;
-        lngPaymentNo = VALDEROLibrary.toLong(VALDEROLibrary.StringZeroValue(dgTransaction.CurrentRow.Cells[2].Value));
+        lngPaymentNo = VALDEROLibrary.toLong(VALDEROLibrary.StringZeroValue(dgTransaction.CurrentRow.Cells[PAYMENT_NO].Value));
         if (lngPaymentNo > 0)
         {
             Payment delPayment = new Payment(lngPaymentNo);
@@ -1444,7 +1439,7 @@ public class frmDissection : System.Windows.Forms.Form
 		string strInputDate = "";
 		string strDate;
 		
-		strDate = (string)txtDate.Text;
+		strDate = txtDate.Text;
 		DateTime dtyDate = Convert.ToDateTime("1/1/1900");
 		dgTransaction.EndEdit();
 				
@@ -1608,7 +1603,7 @@ public class frmDissection : System.Windows.Forms.Form
             int MaxCount = dgTransaction.RowCount;
             if (VALDEROLibrary.StringNullVal(dgTransaction.Rows[CurrentRow].Cells[TRANS_ID].Value) == "")
             {
-                lngPaymentNo = VALDEROLibrary.toLong(VALDEROLibrary.StringZeroValue(dgTransaction.CurrentRow.Cells[2].Value));
+                lngPaymentNo = VALDEROLibrary.toLong(VALDEROLibrary.StringZeroValue(dgTransaction.CurrentRow.Cells[PAYMENT_NO].Value));
                 if (lngPaymentNo > 0)
                 {
                     Payment delPayment = new Payment(lngPaymentNo);
@@ -1656,7 +1651,7 @@ public class frmDissection : System.Windows.Forms.Form
                 NewRow.Cells[GST_FLAG].Value = thisCOA.COAGST;
                 NewRow.Cells[GST_DROP_DOWN].Value = thisCOA.COAGST;
 
-                dgTransaction.CurrentCell = NewRow.Cells[4];
+                dgTransaction.CurrentCell = NewRow.Cells[PAYER_PAYEE];
                 dgTransaction.BeginEdit(true);
                 DirtyRow = true;
                 
@@ -1676,7 +1671,7 @@ public class frmDissection : System.Windows.Forms.Form
     {
         foreach (DataGridViewRow row in dgTransaction.Rows)
         {
-            row.Cells[9].Value = this.txtRefNo.Text;
+            row.Cells[REF_NO].Value = this.txtRefNo.Text;
         }
     }
 
