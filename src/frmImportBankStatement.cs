@@ -851,7 +851,7 @@ namespace VALDERO
                             MessageBox.Show(errNumber + ": " + errMessage, "Validation Error", MessageBoxButtons.OK);
                             dgBankTransactions.Rows[inRow].Cells["ibCOA"].Value = "";
                             dgBankTransactions.Rows[inRow].Cells["ibCOAID"].Value = "";
-                            dgBankTransactions.Rows[inRow].Cells[4].Value = "";
+                            dgBankTransactions.Rows[inRow].Cells["ibCOADesc"].Value = "";
                         }
                         else
                         {
@@ -865,7 +865,7 @@ namespace VALDERO
                             {
                                 dgBankTransactions.Rows[inRow].Cells["ibCOAGST"].Value = myCOA.COAGST;
                             }
-                            strOldCOAName = enteredName.ToString().ToUpper();
+                            strOldCOAName = enteredName.ToUpper();
                             // Cancels the pending edit so the resolved upper-case name is not
                             // overwritten by the raw text typed.
                             dgBankTransactions.CancelEdit();
