@@ -2708,7 +2708,7 @@ namespace VALDERO
 				totalAmount = totalAmount + myListPayment.Amount + myListPayment.GST;
 			}
 
-			foreach (InvPayment myListPayment2 in myListPayments)
+			foreach (InvPayment myListPayment in myListPayments)
 			{
 				Transact transact;
 				// For a new row the first save generates the TRANS_ID, and the later entries reuse
@@ -2740,19 +2740,19 @@ namespace VALDERO
 				}
 
 				transact.EntryNo = savedCount + 1;
-				transact.TransDate = Convert.ToDateTime(myListPayment2.InvoiceDate.ToString());
-				transact.PayerPayee = myListPayment2.Payer;
-				transact.COAId = myListPayment2.COAId;
-				transact.PaymentNo = myListPayment2.PaymentNo;
-				transact.COAName = myListPayment2.COA;
+				transact.TransDate = Convert.ToDateTime(myListPayment.InvoiceDate.ToString());
+				transact.PayerPayee = myListPayment.Payer;
+				transact.COAId = myListPayment.COAId;
+				transact.PaymentNo = myListPayment.PaymentNo;
+				transact.COAName = myListPayment.COA;
 				transact.COAType = "I";
-				transact.RefNo = myListPayment2.RefNo;
-				transact.RecAmt = myListPayment2.Amount + myListPayment2.GST;
-				transact.NetAmount = myListPayment2.Amount;
-				transact.GSTAmount = myListPayment2.GST;
+				transact.RefNo = myListPayment.RefNo;
+				transact.RecAmt = myListPayment.Amount + myListPayment.GST;
+				transact.NetAmount = myListPayment.Amount;
+				transact.GSTAmount = myListPayment.GST;
 				transact.TransType = "JNR";
 				transact.Dissection = false;
-				if (myListPayment2.GST == 0m)
+				if (myListPayment.GST == 0m)
 				{
 					transact.GSTFlag = "N";
 				}
