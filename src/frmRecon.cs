@@ -1961,7 +1961,7 @@ namespace VALDERO
 			}
 		}
 
-		private void button1_Click(object sender, EventArgs e)
+		private void btnAuto_Click(object sender, EventArgs e)
 		{
 			if (AutoNumber)
 			{
@@ -3380,7 +3380,7 @@ namespace VALDERO
 			this.btnAuto.TabIndex = 12;
 			this.btnAuto.Text = "Auto";
 			this.btnAuto.UseVisualStyleBackColor = true;
-			this.btnAuto.Click += new System.EventHandler(this.button1_Click);
+			this.btnAuto.Click += new System.EventHandler(this.btnAuto_Click);
 			// 
 			// lblHeading
 			// 
