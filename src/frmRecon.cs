@@ -515,10 +515,10 @@ namespace VALDERO
 			}
 			else if (isInvoice(index))
 			{
-				var valdeRoError2 = new VALDEROError(1042);
-				string errorNo2 = valdeRoError2.errorNo;
-				string errorMessage2 = valdeRoError2.errorMessage;
-				MessageBox.Show(errorNo2 + ": " + errorMessage2, "Invoice Payment Error", MessageBoxButtons.OK, MessageBoxIcon.Question);
+				var valdeRoError = new VALDEROError(1042);
+				string errorNo = valdeRoError.errorNo;
+				string errorMessage = valdeRoError.errorMessage;
+				MessageBox.Show(errorNo + ": " + errorMessage, "Invoice Payment Error", MessageBoxButtons.OK, MessageBoxIcon.Question);
 				dgTransaction.CurrentCell = dataGridViewRow.Cells[COA_NAME];
 				dgTransaction.BeginEdit(true);
 			}
@@ -739,10 +739,10 @@ namespace VALDERO
 
 				if (!VALDEROLibrary.ValidDate(formattedValue))
 				{
-					var valdeRoError7 = new VALDEROError(1025);
-					string errorNo7 = valdeRoError7.errorNo;
-					string errorMessage7 = valdeRoError7.errorMessage;
-					MessageBox.Show(errorNo7 + ": " + errorMessage7, "Date Error", MessageBoxButtons.OK);
+					var valdeRoError = new VALDEROError(1025);
+					string errorNo = valdeRoError.errorNo;
+					string errorMessage = valdeRoError.errorMessage;
+					MessageBox.Show(errorNo + ": " + errorMessage, "Date Error", MessageBoxButtons.OK);
 					e.Cancel = true;
 					break;
 				}
@@ -759,10 +759,10 @@ namespace VALDERO
 			{
 				if (!decimal.TryParse(formattedValue.Trim(), NumberStyles.Number | NumberStyles.AllowCurrencySymbol, CultureInfo.CurrentCulture, out _))
 				{
-					var valdeRoError6 = new VALDEROError(1026);
-					string errorNo6 = valdeRoError6.errorNo;
-					string errorMessage6 = valdeRoError6.errorMessage;
-					MessageBox.Show(errorNo6 + ": " + errorMessage6, "AMT Error", MessageBoxButtons.OK);
+					var valdeRoError = new VALDEROError(1026);
+					string errorNo = valdeRoError.errorNo;
+					string errorMessage = valdeRoError.errorMessage;
+					MessageBox.Show(errorNo + ": " + errorMessage, "AMT Error", MessageBoxButtons.OK);
 					e.Cancel = true;
 					break;
 				}
@@ -1312,8 +1312,8 @@ namespace VALDERO
 							// Text that is no date at all is refused, as CellValidating refuses it.
 							if (!VALDEROLibrary.ValidDate(dateText))
 							{
-								var valdeRoError8 = new VALDEROError(1025);
-								MessageBox.Show(valdeRoError8.errorNo + ": " + valdeRoError8.errorMessage, "Date Error", MessageBoxButtons.OK);
+								var valdeRoError = new VALDEROError(1025);
+								MessageBox.Show(valdeRoError.errorNo + ": " + valdeRoError.errorMessage, "Date Error", MessageBoxButtons.OK);
 								return false;
 							}
 
@@ -1343,10 +1343,10 @@ namespace VALDERO
 
 			if (dateTime < account.SystemStartDate)
 			{
-				var valdeRoError2 = new VALDEROError(1036);
-				string errorNo2 = valdeRoError2.errorNo;
-				string errorMessage2 = valdeRoError2.errorMessage;
-				if (MessageBox.Show(errorNo2 + ": " + errorMessage2, "Date Error", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.No)
+				var valdeRoError = new VALDEROError(1036);
+				string errorNo = valdeRoError.errorNo;
+				string errorMessage = valdeRoError.errorMessage;
+				if (MessageBox.Show(errorNo + ": " + errorMessage, "Date Error", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.No)
 				{
 					return false;
 				}
@@ -1354,10 +1354,10 @@ namespace VALDERO
 
 			if (dateTime < account.MonthStartDate)
 			{
-				var valdeRoError3 = new VALDEROError(1034);
-				string errorNo3 = valdeRoError3.errorNo;
-				string errorMessage3 = valdeRoError3.errorMessage;
-				if (MessageBox.Show(errorNo3 + ": " + errorMessage3, "Date Error", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.No)
+				var valdeRoError = new VALDEROError(1034);
+				string errorNo = valdeRoError.errorNo;
+				string errorMessage = valdeRoError.errorMessage;
+				if (MessageBox.Show(errorNo + ": " + errorMessage, "Date Error", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.No)
 				{
 					return false;
 				}
@@ -1365,10 +1365,10 @@ namespace VALDERO
 
 			if (dateTime > account.MonthEndDate)
 			{
-				var valdeRoError4 = new VALDEROError(1035);
-				string errorNo4 = valdeRoError4.errorNo;
-				string errorMessage4 = valdeRoError4.errorMessage;
-				MessageBox.Show(errorNo4 + ": " + errorMessage4, "Date Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				var valdeRoError = new VALDEROError(1035);
+				string errorNo = valdeRoError.errorNo;
+				string errorMessage = valdeRoError.errorMessage;
+				MessageBox.Show(errorNo + ": " + errorMessage, "Date Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				return false;
 			}
 
@@ -1376,29 +1376,29 @@ namespace VALDERO
 			long activeCompanyId = aFIcontrol.ActiveCompanyId;
 			if (!COA.isValidCOAName(coaName, strTransType, activeCompanyId))
 			{
-				var valdeRoError5 = new VALDEROError(1027);
-				string errorNo5 = valdeRoError5.errorNo;
-				string errorMessage5 = valdeRoError5.errorMessage;
-				MessageBox.Show(errorNo5 + ": " + errorMessage5, "COA Error", MessageBoxButtons.OK);
+				var valdeRoError = new VALDEROError(1027);
+				string errorNo = valdeRoError.errorNo;
+				string errorMessage = valdeRoError.errorMessage;
+				MessageBox.Show(errorNo + ": " + errorMessage, "COA Error", MessageBoxButtons.OK);
 				return false;
 			}
 
 			decimal amount;
 			if (!decimal.TryParse(VALDEROLibrary.StringNullVal(dgTransaction.Rows[RowIndex].Cells[REC_AMT].Value).Trim(), NumberStyles.Number | NumberStyles.AllowCurrencySymbol, CultureInfo.CurrentCulture, out amount))
 			{
-				var valdeRoError6 = new VALDEROError(1026);
-				string errorNo6 = valdeRoError6.errorNo;
-				string errorMessage6 = valdeRoError6.errorMessage;
-				MessageBox.Show(errorNo6 + ": " + errorMessage6, "AMT Error", MessageBoxButtons.OK);
+				var valdeRoError = new VALDEROError(1026);
+				string errorNo = valdeRoError.errorNo;
+				string errorMessage = valdeRoError.errorMessage;
+				MessageBox.Show(errorNo + ": " + errorMessage, "AMT Error", MessageBoxButtons.OK);
 				return false;
 			}
 
 			if (amount == 0m)
 			{
-				var valdeRoError7 = new VALDEROError(1041);
-				string errorNo7 = valdeRoError7.errorNo;
-				string errorMessage7 = valdeRoError7.errorMessage;
-				if (MessageBox.Show(errorNo7 + ": " + errorMessage7, "AMT Error", MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation) == DialogResult.Cancel)
+				var valdeRoError = new VALDEROError(1041);
+				string errorNo = valdeRoError.errorNo;
+				string errorMessage = valdeRoError.errorMessage;
+				if (MessageBox.Show(errorNo + ": " + errorMessage, "AMT Error", MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation) == DialogResult.Cancel)
 				{
 					return false;
 				}
