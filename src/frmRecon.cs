@@ -2022,17 +2022,17 @@ namespace VALDERO
 
 		private void txtBankStatBalance_Leave(object sender, EventArgs e)
 		{
-			string text = txtBankStatBalance.Text;
-			decimal num;
+			string balanceText = txtBankStatBalance.Text;
+			decimal balance;
 			try
 			{
-				text = VALDEROLibrary.RemoveString(text, "$");
-				if (text.Trim() == "")
+				balanceText = VALDEROLibrary.RemoveString(balanceText, "$");
+				if (balanceText.Trim() == "")
 				{
-					text = "0";
+					balanceText = "0";
 				}
 
-				num = Convert.ToDecimal(text);
+				balance = Convert.ToDecimal(balanceText);
 			}
 			catch
 			{
@@ -2042,7 +2042,7 @@ namespace VALDERO
 				return;
 			}
 
-			if (myAccount.isStatBalanceValid(num))
+			if (myAccount.isStatBalanceValid(balance))
 			{
 				txtUserBankBalance.BackColor = SystemColors.Control;
 			}
@@ -2058,10 +2058,10 @@ namespace VALDERO
 
 		private void txtBankStatementDate_Leave(object sender, EventArgs e)
 		{
-			string text = txtBankStatementDate.Text;
-			if (!(text == ""))
+			string statementDate = txtBankStatementDate.Text;
+			if (!(statementDate == ""))
 			{
-				if (!VALDEROLibrary.ValidDate(text))
+				if (!VALDEROLibrary.ValidDate(statementDate))
 				{
 					MessageBox.Show("The Bank Statement Date has invalid format. ", "Format Error");
 					txtBankStatementDate.ForeColor = Color.Red;
@@ -2292,17 +2292,17 @@ namespace VALDERO
 			if (e.KeyCode == Keys.Up)
 			{
 				DeleteRow = false;
-				int index2 = dgTransaction.CurrentRow.Index;
-				int rowCount2 = dgTransaction.RowCount;
-				if (index2 == rowCount2 - 1 && isNewRow(index2))
+				int upRowIndex = dgTransaction.CurrentRow.Index;
+				int upRowCount = dgTransaction.RowCount;
+				if (upRowIndex == upRowCount - 1 && isNewRow(upRowIndex))
 				{
-					if (!validateRow(index2))
+					if (!validateRow(upRowIndex))
 					{
 						e.Handled = true;
 					}
 					else
 					{
-						DataGridViewRow row = dgTransaction.Rows[index2];
+						DataGridViewRow row = dgTransaction.Rows[upRowIndex];
 						saveTransaction(row);
 						RowInitValues();
 						DirtyRow = false;
@@ -2316,15 +2316,15 @@ namespace VALDERO
 			}
 
 			DeleteRow = false;
-			int index3 = dgTransaction.CurrentRow.Index;
-			int rowCount3 = dgTransaction.RowCount;
-			DataGridViewRow dataGridViewRow = dgTransaction.Rows[index3];
-			if (index3 != rowCount3 - 1)
+			int rowIndex = dgTransaction.CurrentRow.Index;
+			int rowCount = dgTransaction.RowCount;
+			DataGridViewRow dataGridViewRow = dgTransaction.Rows[rowIndex];
+			if (rowIndex != rowCount - 1)
 			{
 				return;
 			}
 
-			if (isDirtyRow(index3))
+			if (isDirtyRow(rowIndex))
 			{
 				// saveTransaction validates the row itself; a failed save keeps the typed row.
 				if (saveTransaction(dataGridViewRow))
@@ -2338,7 +2338,7 @@ namespace VALDERO
 				}
 			}
 
-			dataGridViewRow = dgTransaction.Rows[index3];
+			dataGridViewRow = dgTransaction.Rows[rowIndex];
 			DateTime dateTime = DateTime.Today;
 			try
 			{
@@ -2355,14 +2355,14 @@ namespace VALDERO
 			dt.Rows.Add(addedDataRow);
 			bs.DataSource = dt;
 			bnTrans.BindingSource = bs;
-			dataGridViewRow = dgTransaction.Rows[index3];
-			// Down handling assumes the rebuilt grid keeps the same row order, so index3 + 1 is
+			dataGridViewRow = dgTransaction.Rows[rowIndex];
+			// Down handling assumes the rebuilt grid keeps the same row order, so rowIndex + 1 is
 			// the row just added.
-			DataGridViewRow addedRow = dgTransaction.Rows[index3 + 1];
+			DataGridViewRow addedRow = dgTransaction.Rows[rowIndex + 1];
 			NewRow = true;
 			DeleteRow = false;
-			LastRowIndex = index3;
-			NewRowIndex = index3 + 1;
+			LastRowIndex = rowIndex;
+			NewRowIndex = rowIndex + 1;
 			addedRow.Cells[TRANS_DATE].Value = VALDEROLibrary.stringTransDate(dateTime);
 			addedRow.Cells[PAYER_PAYEE].Value = dataGridViewRow.Cells[PAYER_PAYEE].Value;
 			addedRow.Cells[COAID].Value = dataGridViewRow.Cells[COAID].Value;
@@ -2956,22 +2956,22 @@ namespace VALDERO
 		/// </summary>
 		private void txtBankStatBalance_TextChanged(object sender, EventArgs e)
 		{
-			string text = txtBankStatBalance.Text;
-			decimal num;
+			string balanceText = txtBankStatBalance.Text;
+			decimal balance;
 			try
 			{
-				text = VALDEROLibrary.RemoveString(text, "$");
-				if (text.Trim() == "")
+				balanceText = VALDEROLibrary.RemoveString(balanceText, "$");
+				if (balanceText.Trim() == "")
 				{
 					return;
 				}
 
-				if (text.Trim() == "-")
+				if (balanceText.Trim() == "-")
 				{
 					return;
 				}
 
-				num = Convert.ToDecimal(text);
+				balance = Convert.ToDecimal(balanceText);
 			}
 			catch
 			{
@@ -2981,7 +2981,7 @@ namespace VALDERO
 				return;
 			}
 
-			if (myAccount.isStatBalanceValid(num))
+			if (myAccount.isStatBalanceValid(balance))
 			{
 				txtUserBankBalance.BackColor = SystemColors.Control;
 			}
@@ -2992,10 +2992,10 @@ namespace VALDERO
 
 			decimal outstandingPaidAmount = myAccount.OutstandingPaidAmount;
 			decimal outstandingReceivedAmount = myAccount.OutstandingReceivedAmount;
-			decimal num2 = num - outstandingPaidAmount;
-			txtUserStatLessCheques.Text = num2.ToString("C");
-			decimal num3 = num - outstandingPaidAmount + outstandingReceivedAmount;
-			txtUserBankBalance.Text = num3.ToString("C");
+			decimal balanceLessCheques = balance - outstandingPaidAmount;
+			txtUserStatLessCheques.Text = balanceLessCheques.ToString("C");
+			decimal bankBalance = balance - outstandingPaidAmount + outstandingReceivedAmount;
+			txtUserBankBalance.Text = bankBalance.ToString("C");
 		}
 
 		private void txtBankBalance_TextChanged(object sender, EventArgs e)
