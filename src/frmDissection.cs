@@ -360,17 +360,17 @@ public class frmDissection : System.Windows.Forms.Form
             blnNew = true;
         }
 		dgTransaction.ColumnCount = 12;
-		dgTransaction.Columns[0].Name = "Trans_ID";
-		dgTransaction.Columns[0].DataPropertyName = "TRANS_ID";
-		dgTransaction.Columns[0].Visible = false;
+		dgTransaction.Columns[TRANS_ID].Name = "Trans_ID";
+		dgTransaction.Columns[TRANS_ID].DataPropertyName = "TRANS_ID";
+		dgTransaction.Columns[TRANS_ID].Visible = false;
 
-		dgTransaction.Columns[1].Name = "Entry_NO";
-        dgTransaction.Columns[1].DataPropertyName = "ENTRY_NO";
-		dgTransaction.Columns[1].Visible = false;
+		dgTransaction.Columns[ENTRY_NO].Name = "Entry_NO";
+        dgTransaction.Columns[ENTRY_NO].DataPropertyName = "ENTRY_NO";
+		dgTransaction.Columns[ENTRY_NO].Visible = false;
 
-        dgTransaction.Columns[2].Name = "PaymentNo";
-        dgTransaction.Columns[2].DataPropertyName = "PaymentNo";
-        dgTransaction.Columns[2].Visible = false;
+        dgTransaction.Columns[PAYMENT_NO].Name = "PaymentNo";
+        dgTransaction.Columns[PAYMENT_NO].DataPropertyName = "PaymentNo";
+        dgTransaction.Columns[PAYMENT_NO].Visible = false;
 
         dgTransaction.Columns[PAYER_PAYEE].Name = "PAYER_PAYEE";
         dgTransaction.Columns[PAYER_PAYEE].DataPropertyName = "PAYER_PAYEE";

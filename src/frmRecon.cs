@@ -1476,77 +1476,77 @@ namespace VALDERO
 
 			bs.DataSource = dt;
 			bnTrans.BindingSource = bs;
-			dgTransaction.Columns[0].Name = "Trans_ID";
-			dgTransaction.Columns[0].DataPropertyName = "TRANS_ID";
-			dgTransaction.Columns[0].Visible = false;
-			dgTransaction.Columns[1].Name = "Entry_NO";
-			dgTransaction.Columns[1].DataPropertyName = "Entry_NO";
-			dgTransaction.Columns[1].Visible = false;
-			dgTransaction.Columns[2].Name = "TRANS_DATE";
-			dgTransaction.Columns[2].DataPropertyName = "TRANS_DATE";
-			dgTransaction.Columns[2].HeaderText = "Date";
-			dgTransaction.Columns[2].SortMode = DataGridViewColumnSortMode.NotSortable;
-			dgTransaction.Columns[2].Width = 70;
+			dgTransaction.Columns[TRANS_ID].Name = "Trans_ID";
+			dgTransaction.Columns[TRANS_ID].DataPropertyName = "TRANS_ID";
+			dgTransaction.Columns[TRANS_ID].Visible = false;
+			dgTransaction.Columns[ENTRY_NO].Name = "Entry_NO";
+			dgTransaction.Columns[ENTRY_NO].DataPropertyName = "Entry_NO";
+			dgTransaction.Columns[ENTRY_NO].Visible = false;
+			dgTransaction.Columns[TRANS_DATE].Name = "TRANS_DATE";
+			dgTransaction.Columns[TRANS_DATE].DataPropertyName = "TRANS_DATE";
+			dgTransaction.Columns[TRANS_DATE].HeaderText = "Date";
+			dgTransaction.Columns[TRANS_DATE].SortMode = DataGridViewColumnSortMode.NotSortable;
+			dgTransaction.Columns[TRANS_DATE].Width = 70;
 			if (strTransType == "I")
 			{
-				dgTransaction.Columns[3].Name = "PAYER_PAYEE";
-				dgTransaction.Columns[3].DataPropertyName = "PAYER_PAYEE";
-				dgTransaction.Columns[3].HeaderText = "Payer";
-				dgTransaction.Columns[3].SortMode = DataGridViewColumnSortMode.NotSortable;
-				dgTransaction.Columns[3].Width = 200;
+				dgTransaction.Columns[PAYER_PAYEE].Name = "PAYER_PAYEE";
+				dgTransaction.Columns[PAYER_PAYEE].DataPropertyName = "PAYER_PAYEE";
+				dgTransaction.Columns[PAYER_PAYEE].HeaderText = "Payer";
+				dgTransaction.Columns[PAYER_PAYEE].SortMode = DataGridViewColumnSortMode.NotSortable;
+				dgTransaction.Columns[PAYER_PAYEE].Width = 200;
 			}
 			else
 			{
-				dgTransaction.Columns[3].Name = "PAYER_PAYEE";
-				dgTransaction.Columns[3].DataPropertyName = "PAYER_PAYEE";
-				dgTransaction.Columns[3].HeaderText = "Payee";
-				dgTransaction.Columns[3].SortMode = DataGridViewColumnSortMode.NotSortable;
-				dgTransaction.Columns[3].Width = 200;
+				dgTransaction.Columns[PAYER_PAYEE].Name = "PAYER_PAYEE";
+				dgTransaction.Columns[PAYER_PAYEE].DataPropertyName = "PAYER_PAYEE";
+				dgTransaction.Columns[PAYER_PAYEE].HeaderText = "Payee";
+				dgTransaction.Columns[PAYER_PAYEE].SortMode = DataGridViewColumnSortMode.NotSortable;
+				dgTransaction.Columns[PAYER_PAYEE].Width = 200;
 			}
 
-			dgTransaction.Columns[4].Name = "PaymentNo";
-			dgTransaction.Columns[4].DataPropertyName = "PaymentNo";
-			dgTransaction.Columns[4].Visible = false;
-			dgTransaction.Columns[5].Name = "COAID";
-			dgTransaction.Columns[5].DataPropertyName = "COA_ID";
-			dgTransaction.Columns[5].HeaderText = "COA";
-			dgTransaction.Columns[5].Width = 200;
-			dgTransaction.Columns[5].Visible = false;
-			dgTransaction.Columns[6].Name = "COA_NAME";
-			dgTransaction.Columns[6].DataPropertyName = "COA_NAME";
-			dgTransaction.Columns[6].HeaderText = "COA No";
-			dgTransaction.Columns[6].SortMode = DataGridViewColumnSortMode.NotSortable;
-			dgTransaction.Columns[6].Width = 70;
-			dgTransaction.Columns[7].Name = "COA_DESC";
-			dgTransaction.Columns[7].DataPropertyName = "COA_DESC";
-			dgTransaction.Columns[7].ReadOnly = true;
-			dgTransaction.Columns[7].HeaderText = "Description";
-			dgTransaction.Columns[7].SortMode = DataGridViewColumnSortMode.NotSortable;
-			dgTransaction.Columns[7].Width = 150;
-			dgTransaction.Columns[9].Name = "REF_NO";
-			dgTransaction.Columns[9].DataPropertyName = "REF_NO";
-			dgTransaction.Columns[9].HeaderText = "Ref No";
-			dgTransaction.Columns[9].Width = 70;
-			dgTransaction.Columns[9].SortMode = DataGridViewColumnSortMode.NotSortable;
+			dgTransaction.Columns[PAYMENT_NO].Name = "PaymentNo";
+			dgTransaction.Columns[PAYMENT_NO].DataPropertyName = "PaymentNo";
+			dgTransaction.Columns[PAYMENT_NO].Visible = false;
+			dgTransaction.Columns[COAID].Name = "COAID";
+			dgTransaction.Columns[COAID].DataPropertyName = "COA_ID";
+			dgTransaction.Columns[COAID].HeaderText = "COA";
+			dgTransaction.Columns[COAID].Width = 200;
+			dgTransaction.Columns[COAID].Visible = false;
+			dgTransaction.Columns[COA_NAME].Name = "COA_NAME";
+			dgTransaction.Columns[COA_NAME].DataPropertyName = "COA_NAME";
+			dgTransaction.Columns[COA_NAME].HeaderText = "COA No";
+			dgTransaction.Columns[COA_NAME].SortMode = DataGridViewColumnSortMode.NotSortable;
+			dgTransaction.Columns[COA_NAME].Width = 70;
+			dgTransaction.Columns[COA_DESC].Name = "COA_DESC";
+			dgTransaction.Columns[COA_DESC].DataPropertyName = "COA_DESC";
+			dgTransaction.Columns[COA_DESC].ReadOnly = true;
+			dgTransaction.Columns[COA_DESC].HeaderText = "Description";
+			dgTransaction.Columns[COA_DESC].SortMode = DataGridViewColumnSortMode.NotSortable;
+			dgTransaction.Columns[COA_DESC].Width = 150;
+			dgTransaction.Columns[REF_NO].Name = "REF_NO";
+			dgTransaction.Columns[REF_NO].DataPropertyName = "REF_NO";
+			dgTransaction.Columns[REF_NO].HeaderText = "Ref No";
+			dgTransaction.Columns[REF_NO].Width = 70;
+			dgTransaction.Columns[REF_NO].SortMode = DataGridViewColumnSortMode.NotSortable;
 			if (strTransType == "I")
 			{
-				dgTransaction.Columns[8].Name = "REC_AMT";
-				dgTransaction.Columns[8].DataPropertyName = "REC_AMT";
-				dgTransaction.Columns[8].HeaderText = "Rec Amount";
-				dgTransaction.Columns[8].DefaultCellStyle.Format = "c";
-				dgTransaction.Columns[8].SortMode = DataGridViewColumnSortMode.NotSortable;
-				dgTransaction.Columns[8].Width = 70;
+				dgTransaction.Columns[REC_AMT].Name = "REC_AMT";
+				dgTransaction.Columns[REC_AMT].DataPropertyName = "REC_AMT";
+				dgTransaction.Columns[REC_AMT].HeaderText = "Rec Amount";
+				dgTransaction.Columns[REC_AMT].DefaultCellStyle.Format = "c";
+				dgTransaction.Columns[REC_AMT].SortMode = DataGridViewColumnSortMode.NotSortable;
+				dgTransaction.Columns[REC_AMT].Width = 70;
 			}
 			else
 			{
 				// The column keeps the name REC_AMT on the payments tabs so that CellValidating
 				// still matches it, while it is bound to PAY_AMT.
-				dgTransaction.Columns[8].Name = "REC_AMT";
-				dgTransaction.Columns[8].DataPropertyName = "PAY_AMT";
-				dgTransaction.Columns[8].HeaderText = "Paid Amount";
-				dgTransaction.Columns[8].DefaultCellStyle.Format = "c";
-				dgTransaction.Columns[8].SortMode = DataGridViewColumnSortMode.NotSortable;
-				dgTransaction.Columns[8].Width = 70;
+				dgTransaction.Columns[REC_AMT].Name = "REC_AMT";
+				dgTransaction.Columns[REC_AMT].DataPropertyName = "PAY_AMT";
+				dgTransaction.Columns[REC_AMT].HeaderText = "Paid Amount";
+				dgTransaction.Columns[REC_AMT].DefaultCellStyle.Format = "c";
+				dgTransaction.Columns[REC_AMT].SortMode = DataGridViewColumnSortMode.NotSortable;
+				dgTransaction.Columns[REC_AMT].Width = 70;
 			}
 
 			dgTransaction.Columns[BANKED_AMT].Name = "BANKED_AMT";
