@@ -1567,34 +1567,34 @@ namespace VALDERO
 			dgTransaction.Columns[GST_FLAG].Visible = false;
 			// This combo column has no DataPropertyName, so it is not bound. RowStateChanged
 			// copies GST_FLAG into it.
-			var dataGridViewComboBoxColumn = new DataGridViewComboBoxColumn();
-			dataGridViewComboBoxColumn.Name = "GST_DROP_DOWN";
+			var gstFlagColumn = new DataGridViewComboBoxColumn();
+			gstFlagColumn.Name = "GST_DROP_DOWN";
 			// Items, not DataSource: on Mono a combo bound to a DataSource opens on its first item
 			// rather than the cell's flag, and passing through the column then changed the flag.
-			dataGridViewComboBoxColumn.Items.AddRange(itemsToAdd);
-			dataGridViewComboBoxColumn.HeaderText = "Flag";
-			dataGridViewComboBoxColumn.FlatStyle = FlatStyle.Flat;
-			dataGridViewComboBoxColumn.DefaultCellStyle.BackColor = Color.FromKnownColor(KnownColor.Info);
-			dataGridViewComboBoxColumn.Width = 50;
-			dgTransaction.Columns.Add(dataGridViewComboBoxColumn);
+			gstFlagColumn.Items.AddRange(itemsToAdd);
+			gstFlagColumn.HeaderText = "Flag";
+			gstFlagColumn.FlatStyle = FlatStyle.Flat;
+			gstFlagColumn.DefaultCellStyle.BackColor = Color.FromKnownColor(KnownColor.Info);
+			gstFlagColumn.Width = 50;
+			dgTransaction.Columns.Add(gstFlagColumn);
 			dgTransaction.Columns[GST_DROP_DOWN].SortMode = DataGridViewColumnSortMode.NotSortable;
-			var dataGridViewTextBoxColumn = new DataGridViewTextBoxColumn();
-			dataGridViewTextBoxColumn.Name = "NET_AMT";
-			dataGridViewTextBoxColumn.DataPropertyName = "NET_AMT";
-			dataGridViewTextBoxColumn.HeaderText = "Net Amount";
-			dataGridViewTextBoxColumn.Width = 70;
-			dataGridViewTextBoxColumn.DefaultCellStyle.Format = "c";
-			dataGridViewTextBoxColumn.ReadOnly = true;
-			dgTransaction.Columns.Add(dataGridViewTextBoxColumn);
+			var netAmountColumn = new DataGridViewTextBoxColumn();
+			netAmountColumn.Name = "NET_AMT";
+			netAmountColumn.DataPropertyName = "NET_AMT";
+			netAmountColumn.HeaderText = "Net Amount";
+			netAmountColumn.Width = 70;
+			netAmountColumn.DefaultCellStyle.Format = "c";
+			netAmountColumn.ReadOnly = true;
+			dgTransaction.Columns.Add(netAmountColumn);
 			dgTransaction.Columns[NET_AMT].SortMode = DataGridViewColumnSortMode.NotSortable;
-			var dataGridViewTextBoxColumn2 = new DataGridViewTextBoxColumn();
-			dataGridViewTextBoxColumn2.Name = "GST_AMT";
-			dataGridViewTextBoxColumn2.DataPropertyName = "GST_AMT";
-			dataGridViewTextBoxColumn2.HeaderText = "GST";
-			dataGridViewTextBoxColumn2.Width = 70;
-			dataGridViewTextBoxColumn2.DefaultCellStyle.Format = "c";
-			dataGridViewTextBoxColumn2.ReadOnly = true;
-			dgTransaction.Columns.Add(dataGridViewTextBoxColumn2);
+			var gstAmountColumn = new DataGridViewTextBoxColumn();
+			gstAmountColumn.Name = "GST_AMT";
+			gstAmountColumn.DataPropertyName = "GST_AMT";
+			gstAmountColumn.HeaderText = "GST";
+			gstAmountColumn.Width = 70;
+			gstAmountColumn.DefaultCellStyle.Format = "c";
+			gstAmountColumn.ReadOnly = true;
+			dgTransaction.Columns.Add(gstAmountColumn);
 			dgTransaction.Columns[GST_AMT].SortMode = DataGridViewColumnSortMode.NotSortable;
 			dgTransaction.AutoGenerateColumns = false;
 			dgTransaction.DataSource = bs;
@@ -2903,11 +2903,11 @@ namespace VALDERO
 
 			else if (isNewRow(index))
 			{
-				var frmInvoiceReceipt2 = new VALDEROInvoice.frmReceipts(strDate);
-				frmInvoiceReceipt2.ShowDialog(this);
-				lngPaymentNo = frmInvoiceReceipt2.PaymentNo;
-				myListPayments = frmInvoiceReceipt2.ListPayments;
-				if (frmInvoiceReceipt2.RecordSaved)
+				var frmInvoiceReceipt = new VALDEROInvoice.frmReceipts(strDate);
+				frmInvoiceReceipt.ShowDialog(this);
+				lngPaymentNo = frmInvoiceReceipt.PaymentNo;
+				myListPayments = frmInvoiceReceipt.ListPayments;
+				if (frmInvoiceReceipt.RecordSaved)
 				{
 					recalc();
 					PaymentMade(lngPaymentNo);
