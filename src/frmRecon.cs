@@ -566,7 +566,7 @@ namespace VALDERO
 
 				else
 				{
-					cellText = VALDEROLibrary.stringDisplayDate(VALDEROLibrary.StringNullVal(dataGridViewRow.Cells[TRANS_DATE].Value));
+					cellText = VALDEROLibrary.StringNullVal(dataGridViewRow.Cells[TRANS_DATE].FormattedValue);
 					// When the search text is a valid date, both sides are normalised with
 					// ConvertDate, so that different ways of writing the same date can match as
 					// plain substrings.
@@ -601,7 +601,7 @@ namespace VALDERO
 
 				else
 				{
-					cellText = VALDEROLibrary.stringDisplayDate(VALDEROLibrary.StringNullVal(dataGridViewRow.Cells[TRANS_DATE].Value));
+					cellText = VALDEROLibrary.StringNullVal(dataGridViewRow.Cells[TRANS_DATE].FormattedValue);
 					if (VALDEROLibrary.ValidDate(findText))
 					{
 						cellText = VALDEROLibrary.ConvertDate(cellText);

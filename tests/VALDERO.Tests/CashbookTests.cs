@@ -307,6 +307,35 @@ namespace VALDERO.Tests
             form.Dispose();
         }
 
+        /// <summary>
+        /// Find on the Receipts tab moves to the row whose date holds the text, although Mono has
+        /// committed that row's date back as its display text, and leaves the current cell when
+        /// nothing matches.
+        /// </summary>
+        [Fact]
+        public void FindMovesToTheDateARowShowsAfterMonoCommittedItsDisplayText()
+        {
+            foreach (string day in new[] { "14", "15", "16" })
+                VALDEROLibrary.dataBase().executeQuery(
+                    "INSERT INTO tblTransact (TRANS_ID, COMPANY_ID, ACCOUNT_ID, TRANS_DATE, TRANS_TYPE, COA_ID, PAYER_PAYEE, REC_AMT, PARENT_ENTRY) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?)",
+                    "202307" + day + "100000", AFIcontrol.Instance.ActiveCompanyId, AccountId, "202307" + day, "JNR", Sales.COAId, "Smith", 10, "P");
+            var form = new frmRecon();
+            form.Show();
+            Call(form, "frmRecon_Activated", form, EventArgs.Empty);
+            var grid = Field<DataGridView>(form, "dgTransaction");
+            grid.CurrentCell = grid.Rows[0].Cells[3];
+            grid.Rows[2].Cells[2].Value = "16/07/2023";
+            Field<TextBox>(form, "txtFindString").Text = "16/07/2023";
+            Field<Button>(form, "btnFind").PerformClick();
+            Assert.Equal(2, grid.CurrentCell.RowIndex);
+
+            grid.CurrentCell = grid.Rows[0].Cells[3];
+            Field<TextBox>(form, "txtFindString").Text = "zz";
+            Field<Button>(form, "btnFind").PerformClick();
+            Assert.Equal(0, grid.CurrentCell.RowIndex);
+            form.Dispose();
+        }
+
         /// <summary>Types a receipt into the grid's last row, leaving it unsaved.</summary>
         private static DataGridViewRow Type(frmRecon form, string payee, decimal amount)
         {
