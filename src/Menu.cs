@@ -471,6 +471,7 @@ namespace VALDERO
                 {
                     frmCompanySel fCompanySel = new frmCompanySel();
                     fCompanySel.ShowDialog(this);
+                    fCompanySel.Dispose();
                     // The company screen may change the active company, so the display and menu
                     // are refreshed after it closes.
                     ReSet();

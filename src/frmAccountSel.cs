@@ -79,6 +79,7 @@ namespace VALDERO
         {
             frmAccountMaintenance frmAccount = new frmAccountMaintenance();
             frmAccount.ShowDialog(this);
+            frmAccount.Dispose();
             FillDatagrid();
             SelectAccount();
             RefreshMenu();
@@ -93,6 +94,7 @@ namespace VALDERO
             frmAccountMaintenance frmAccount = new frmAccountMaintenance(Convert.ToInt64(dgAccount.Rows[intRow].Cells[3].Value.ToString()));
             frmAccount.StartPosition = FormStartPosition.CenterScreen ;
             frmAccount.ShowDialog(this);
+            frmAccount.Dispose();
             FillDatagrid();
             // Reloading the grid clears the selection, so the active account is highlighted again.
             SelectAccount();

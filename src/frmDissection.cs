@@ -617,6 +617,7 @@ public class frmDissection : System.Windows.Forms.Form
         
 		frmCOA COAForm = new frmCOA(this.strCOAType, VALDEROLibrary.StringNullVal(currentRow.Cells[COA_DESC].Value).ToString());
 		COAForm.ShowDialog(this);
+		COAForm.Dispose();
 
 		try
 		{
@@ -1106,47 +1107,51 @@ public class frmDissection : System.Windows.Forms.Form
                 frmInv = new VALDERO.VALDEROInvoice.frmReceipts(lngPaymentNo, -1, -1);
             }
 
-            frmInv.ShowDialog(this);
-            myListPayments = frmInv.ListPayments;
-            lngPaymentNo = frmInv.PaymentNo;
-
-
-
-            if (frmInv.RecordDeleted)
+            using (frmInv)
             {
-                int numRows = dgTransaction.RowCount;
-                // A row is removed only when it has already been saved, meaning it has a
-                // transaction id; an unsaved row is left as it is.
-                if (VALDEROLibrary.StringNullVal(dgTransaction.Rows[RowIndex].Cells[TRANS_ID].Value) != "")
+                frmInv.ShowDialog(this);
+                myListPayments = frmInv.ListPayments;
+                lngPaymentNo = frmInv.PaymentNo;
+
+
+
+                if (frmInv.RecordDeleted)
                 {
-                    dgTransaction.Rows.RemoveAt(RowIndex);
+                    int numRows = dgTransaction.RowCount;
+                    // A row is removed only when it has already been saved, meaning it has a
+                    // transaction id; an unsaved row is left as it is.
+                    if (VALDEROLibrary.StringNullVal(dgTransaction.Rows[RowIndex].Cells[TRANS_ID].Value) != "")
+                    {
+                        dgTransaction.Rows.RemoveAt(RowIndex);
+                        recalc();
+                        this.blnInvoiceChanged = true;
+                        return;
+                    }
+                }
+                if (frmInv.RecordSaved)
+                {
                     recalc();
+                    this.PaymentChanged(lngPaymentNo);
                     this.blnInvoiceChanged = true;
                     return;
                 }
-            }
-            if (frmInv.RecordSaved)
-            {
-                recalc();
-                this.PaymentChanged(lngPaymentNo);
-                this.blnInvoiceChanged = true;
-                return;
             }
 
         }
         else if (isNewRow(RowIndex))
         {
-            VALDERO.VALDEROInvoice.frmReceipts frmInv = new VALDERO.VALDEROInvoice.frmReceipts(this.txtDate.Text);
-
-            frmInv.ShowDialog(this);
-            lngPaymentNo = frmInv.PaymentNo;
-            myListPayments = frmInv.ListPayments;
-            if (frmInv.RecordSaved)
+            using (VALDERO.VALDEROInvoice.frmReceipts frmInv = new VALDERO.VALDEROInvoice.frmReceipts(this.txtDate.Text))
             {
-                recalc();
-                this.PaymentMade(lngPaymentNo);
-                this.blnInvoiceChanged = true;
-                return;
+                frmInv.ShowDialog(this);
+                lngPaymentNo = frmInv.PaymentNo;
+                myListPayments = frmInv.ListPayments;
+                if (frmInv.RecordSaved)
+                {
+                    recalc();
+                    this.PaymentMade(lngPaymentNo);
+                    this.blnInvoiceChanged = true;
+                    return;
+                }
             }
         }
         else
@@ -1163,6 +1168,7 @@ public class frmDissection : System.Windows.Forms.Form
                 this.PaymentMade(lngPaymentNo);
                 this.blnInvoiceChanged = true;
             }
+            frmInv.Dispose();
         }
 
 

@@ -484,6 +484,7 @@ namespace VALDERO
             }
             frmCOA frmForm = new frmCOA(strType, "");
             frmForm.ShowDialog(this);
+            frmForm.Dispose();
             if (df.COASelected)
             {
                 dgBankTransactions.Rows[iRow].Cells["ibCOAID"].Value = df.SelectedCOAId;
@@ -585,23 +586,25 @@ namespace VALDERO
                 return;
             }
 
-            frmReceipts frmForm = new frmReceipts(strDate);
-            frmForm.ShowDialog(this);
-
-            if (frmForm.RecordSaved)
+            using (frmReceipts frmForm = new frmReceipts(strDate))
             {
-                long PaymentNo = frmForm.PaymentNo;
-                this.myListPayments = frmForm.ListPayments;
-                if (!this.PaymentMade(PaymentNo)) return;
-                //POST IT
-                int rowIndex = dgBankTransactions.CurrentCell.RowIndex;
-                if (rowIndex > -1)
+                frmForm.ShowDialog(this);
+
+                if (frmForm.RecordSaved)
                 {
-                    ChangeBankTotal(rowIndex);
-                    string strTransactid = Transactid.ToString();
-                    dgBankTransactions.Rows[rowIndex].Cells["ibPosted"].Value = "P" + strTransactid;
-                    dgBankTransactions.Rows[rowIndex].DefaultCellStyle.BackColor = Color.Red;
-                    dgBankTransactions.Refresh();
+                    long PaymentNo = frmForm.PaymentNo;
+                    this.myListPayments = frmForm.ListPayments;
+                    if (!this.PaymentMade(PaymentNo)) return;
+                    //POST IT
+                    int rowIndex = dgBankTransactions.CurrentCell.RowIndex;
+                    if (rowIndex > -1)
+                    {
+                        ChangeBankTotal(rowIndex);
+                        string strTransactid = Transactid.ToString();
+                        dgBankTransactions.Rows[rowIndex].Cells["ibPosted"].Value = "P" + strTransactid;
+                        dgBankTransactions.Rows[rowIndex].DefaultCellStyle.BackColor = Color.Red;
+                        dgBankTransactions.Refresh();
+                    }
                 }
             }
         }

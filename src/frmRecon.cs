@@ -494,6 +494,7 @@ namespace VALDERO
 		{
 			var frmFastCheque = new frmFastCheque();
 			frmFastCheque.ShowDialog(this);
+			frmFastCheque.Dispose();
 		}
 
 		/// <summary>
@@ -528,6 +529,7 @@ namespace VALDERO
 				// The typed COA name is passed in upper case so the picker can start from it.
 				var frmCoa = new frmCOA(strTransType, VALDEROLibrary.StringNullVal(dataGridViewRow.Cells[COA_NAME].EditedFormattedValue).ToString().ToUpper());
 				frmCoa.ShowDialog(this);
+				frmCoa.Dispose();
 				if (aFIcontrol.COASelected)
 				{
 					dataGridViewRow.Cells[COAID].Value = aFIcontrol.SelectedCOAId;
@@ -1713,6 +1715,7 @@ namespace VALDERO
 			}
 
 			form.ShowDialog(this);
+			form.Dispose();
 			SetDataGrid();
 			blnGridPreventEdit = true;
 			var account = new Account(aFIcontrol.ActiveAccountId);
@@ -1813,6 +1816,7 @@ namespace VALDERO
 			AFIcontrol ac = AFIcontrol.Instance;
 			frmImportBankStatement frmImportBankStatement = new frmImportBankStatement(1);
 			frmImportBankStatement.ShowDialog(this);
+			frmImportBankStatement.Dispose();
 			ac.ToolstripSet("active");
 			ac.ToolstripSet("journal");
 			SetDataGrid();
@@ -1829,6 +1833,7 @@ namespace VALDERO
 			{
 				var frmEom = new frmEOM();
 				frmEom.ShowDialog(this);
+				frmEom.Dispose();
 				aFIcontrol.ToolstripSet("active");
 				aFIcontrol.ToolstripSet("journal");
 				long activeAccountId = aFIcontrol.ActiveAccountId;
@@ -1868,24 +1873,28 @@ namespace VALDERO
 			case "Outstanding":
 				var frmOutstandingTransactionsRpt = new frmOutstandingTransactionsRpt();
 				frmOutstandingTransactionsRpt.ShowDialog(this);
+				frmOutstandingTransactionsRpt.Dispose();
 				aFIcontrol.ToolstripSet("active");
 				aFIcontrol.ToolstripSet("journal");
 				break;
 			case "TransList":
 				var frmTransListRpt = new frmTransListRpt();
 				frmTransListRpt.ShowDialog(this);
+				frmTransListRpt.Dispose();
 				aFIcontrol.ToolstripSet("active");
 				aFIcontrol.ToolstripSet("journal");
 				break;
 			case "Statement":
 				var frmRecPayRpt = new frmRecPayRpt();
 				frmRecPayRpt.ShowDialog(this);
+				frmRecPayRpt.Dispose();
 				aFIcontrol.ToolstripSet("active");
 				aFIcontrol.ToolstripSet("journal");
 				break;
 			case "GSTCalc":
 				var frmGstCalcSheet = new frmGSTCalcSheet();
 				frmGstCalcSheet.ShowDialog(this);
+				frmGstCalcSheet.Dispose();
 				aFIcontrol.ToolstripSet("active");
 				aFIcontrol.ToolstripSet("journal");
 				break;
@@ -2857,47 +2866,49 @@ namespace VALDERO
 					}
 				}
 
-				var frmInvoiceReceipt = new VALDEROInvoice.frmReceipts(lngPaymentNo, coaGstid, coaGstfreeId);
-				frmInvoiceReceipt.ShowDialog(this);
-				myListPayments = frmInvoiceReceipt.ListPayments;
-				lngPaymentNo = frmInvoiceReceipt.PaymentNo;
-				if (frmInvoiceReceipt.RecordDeleted)
+				using (var frmInvoiceReceipt = new VALDEROInvoice.frmReceipts(lngPaymentNo, coaGstid, coaGstfreeId))
 				{
-					int deleteIndex = dgTransaction.CurrentRow.Index;
-					DeleteRow = true;
-					try
+					frmInvoiceReceipt.ShowDialog(this);
+					myListPayments = frmInvoiceReceipt.ListPayments;
+					lngPaymentNo = frmInvoiceReceipt.PaymentNo;
+					if (frmInvoiceReceipt.RecordDeleted)
 					{
-						string transIdText = dgTransaction.Rows[deleteIndex].Cells[TRANS_ID].Value.ToString();
-						if (transIdText != "")
+						int deleteIndex = dgTransaction.CurrentRow.Index;
+						DeleteRow = true;
+						try
 						{
-							Transact transact = new Transact(VALDEROLibrary.dateTransactionId(transIdText));
-							transact.delete();
-							SetDataGrid();
+							string transIdText = dgTransaction.Rows[deleteIndex].Cells[TRANS_ID].Value.ToString();
+							if (transIdText != "")
+							{
+								Transact transact = new Transact(VALDEROLibrary.dateTransactionId(transIdText));
+								transact.delete();
+								SetDataGrid();
+							}
+							else
+							{
+								dgTransaction.Rows.RemoveAt(deleteIndex);
+							}
+
+							DeleteRow = false;
+							DirtyRow = false;
+							LastRowIndex = dgTransaction.CurrentRow.Index;
 						}
-						else
+						catch (NullReferenceException)
 						{
-							dgTransaction.Rows.RemoveAt(deleteIndex);
+							DeleteRow = false;
+							DirtyRow = false;
+							return;
 						}
 
-						DeleteRow = false;
-						DirtyRow = false;
-						LastRowIndex = dgTransaction.CurrentRow.Index;
+						Account account = new Account(AFIcontrol.Instance.ActiveAccountId);
+						txtBankBalance.Text = account.CurrBalanceYTD.ToString("C");
 					}
-					catch (NullReferenceException)
+
+					if (frmInvoiceReceipt.RecordSaved)
 					{
-						DeleteRow = false;
-						DirtyRow = false;
-						return;
+						recalc();
+						PaymentChanged(lngPaymentNo);
 					}
-
-					Account account = new Account(AFIcontrol.Instance.ActiveAccountId);
-					txtBankBalance.Text = account.CurrBalanceYTD.ToString("C");
-				}
-
-				if (frmInvoiceReceipt.RecordSaved)
-				{
-					recalc();
-					PaymentChanged(lngPaymentNo);
 				}
 			}
 
@@ -2912,6 +2923,7 @@ namespace VALDERO
 					recalc();
 					PaymentMade(lngPaymentNo);
 				}
+				frmInvoiceReceipt.Dispose();
 			}
 		}
 

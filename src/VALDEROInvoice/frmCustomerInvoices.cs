@@ -31,6 +31,7 @@ namespace VALDERO.VALDEROInvoice
             if (customerNo == 0) return;
             frmCustomerInvoiceDetails frm = new frmCustomerInvoiceDetails(customerNo, cboStatus.Text);
             frm.ShowDialog(this);
+            frm.Dispose();
             // The invoice form, opened from the details, hands the menu back when it closes.
             AFIcontrol.Instance.ToolstripSet("inactive");
         }

@@ -389,12 +389,13 @@ namespace VALDERO.VALDEROInvoice {
 		//Select button calls the Customer Selection form
 		private void btnSelect_Click(object sender, System.EventArgs e) {
 			// ShowDialog blocks, so CustomerNo is read only after the selection form has closed.
-			frmCustomerList frm = new frmCustomerList("Select");
-			frm.CustomerSelected+=new EventHandler(CustomerSelected);
-			frm.ShowDialog(this);
-			// Closed without a choice, the customer already chosen stays.
-			if (frm.CustomerNo == 0) return;
-			SelectedCustomerNo = frm.CustomerNo;
+			using (frmCustomerList frm = new frmCustomerList("Select")) {
+				frm.CustomerSelected+=new EventHandler(CustomerSelected);
+				frm.ShowDialog(this);
+				// Closed without a choice, the customer already chosen stays.
+				if (frm.CustomerNo == 0) return;
+				SelectedCustomerNo = frm.CustomerNo;
+			}
 			// Fill customer combo first time.
 			initCustomerCombo(SelectedCustomerNo);
 		

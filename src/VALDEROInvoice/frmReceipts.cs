@@ -1362,6 +1362,7 @@ namespace VALDERO.VALDEROInvoice
                 return;
             frmCOA myCOA = new frmCOA("I", "");
             myCOA.ShowDialog(this);
+            myCOA.Dispose();
             int iRow = this.dgTrans.CurrentRow.Index;
             if (myProjectControl.COASelected)
             {

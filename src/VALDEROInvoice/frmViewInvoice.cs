@@ -61,6 +61,7 @@ namespace VALDERO.VALDEROInvoice
             frmInvoice frm = new frmInvoice(VALDEROLibrary.toLong(dgInvoices.CurrentRow.Cells[0].Value.ToString()), false);
             frm.InvoiceChanged += new EventHandler(InvoiceChanged);
             frm.ShowDialog(this);
+            frm.Dispose();
             // frmInvoice hands the menu back when it closes; this form still holds it.
             AFIcontrol.Instance.ToolstripSet("inactive");
         }

@@ -223,6 +223,7 @@ namespace VALDERO.VALDEROMainForms
             // instance instead of a return value.
             frmCOA Coa = new frmCOA("I","");
             Coa.ShowDialog(this);
+            Coa.Dispose();
 
             int RowIndex;
 

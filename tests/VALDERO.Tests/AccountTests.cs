@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Globalization;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -173,6 +174,32 @@ namespace VALDERO.Tests
                 var grid = (DataGridView)Field(list, "dgAccount");
                 Assert.Equal(1, grid.Rows.Count);
                 Assert.Equal("Cheque Account", grid.Rows[0].Cells[0].Value.ToString());
+            }
+        }
+
+        /// <summary>
+        /// New on the account list disposes the account screen once it has closed; left to the
+        /// finalizer, Mono lays out the list from that thread and the program ends.
+        /// </summary>
+        [Fact]
+        public void NewOnTheAccountListDisposesTheAccountScreenOnceItCloses()
+        {
+            using (var list = new frmAccountSel())
+            {
+                list.Show();
+                frmAccountMaintenance screen = null;
+                EventHandler closeScreen = (sender, args) =>
+                {
+                    frmAccountMaintenance open = Application.OpenForms.OfType<frmAccountMaintenance>().LastOrDefault();
+                    if (open == null || open == screen) return;
+                    screen = open;
+                    open.Close();
+                };
+                Application.Idle += closeScreen;
+                Click(list, "btnNew_Click");
+                Application.Idle -= closeScreen;
+                Assert.NotNull(screen);
+                Assert.True(screen.IsDisposed);
             }
         }
 
